@@ -111,13 +111,13 @@ namespace wallstat1
 				// x = 3000, so they cover the visible drawing area.
 				if (base_select)
 				{
-					for(int i=1;i<=BeamXCount;i++)
+					for(int i=1;i<=baseXCount;i++)
 					{
-						g.DrawLine(pen1_red,PixelOriginX + (int)(BeamX[i]*view_size),PixelOriginY,PixelOriginX +(int)(BeamX[i]*view_size),0);
+						g.DrawLine(pen1_red,PixelOriginX + (int)(baseX[i]*view_size),PixelOriginY,PixelOriginX +(int)(baseX[i]*view_size),0);
 					}
-					for(int i=1;i<=BeamYCount;i++)
+					for(int i=1;i<=baseYCount;i++)
 					{
-						g.DrawLine(pen1_red,PixelOriginX,PixelOriginY-(int)(BeamY[i]*view_size),3000,PixelOriginY-(int)(BeamY[i]*view_size));
+						g.DrawLine(pen1_red,PixelOriginX,PixelOriginY-(int)(baseY[i]*view_size),3000,PixelOriginY-(int)(baseY[i]*view_size));
 					}
 				}
 
@@ -262,12 +262,12 @@ namespace wallstat1
 							if (base_direction == 0)
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX + (int)(BeamX[selected_N]*view_size),PixelOriginY,PixelOriginX + (int)(BeamX[selected_N]*view_size),0);
+									PixelOriginX + (int)(baseX[selected_N]*view_size),PixelOriginY,PixelOriginX + (int)(baseX[selected_N]*view_size),0);
 							}
 							else
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX,PixelOriginY-(int)(BeamY[selected_N]*view_size),1000,PixelOriginY-(int)(BeamY[selected_N]*view_size));
+									PixelOriginX,PixelOriginY-(int)(baseY[selected_N]*view_size),1000,PixelOriginY-(int)(baseY[selected_N]*view_size));
 							}
 							break;
 						case 10:
@@ -1530,17 +1530,17 @@ namespace wallstat1
 				// baseline and at the left edge.
 				if (base_select)
 				{
-					for(int i=1;i<=BeamXCount;i++)
+					for(int i=1;i<=baseXCount;i++)
 					{
-						g.DrawLine(pen1_red,PixelOriginX + (int)(BeamX[i]*view_size),PixelOriginY,PixelOriginX +(int)(BeamX[i]*view_size),
+						g.DrawLine(pen1_red,PixelOriginX + (int)(baseX[i]*view_size),PixelOriginY,PixelOriginX +(int)(baseX[i]*view_size),
 							PixelOriginY-(int)(w_floor[floor_number]*view_size));
-						g.DrawString(BeamX[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX + (int)(BeamX[i]*view_size)),(float)PixelOriginY);
+						g.DrawString(baseX[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX + (int)(baseX[i]*view_size)),(float)PixelOriginY);
 
 					}
-					for(int i=1;i<=BeamZCount;i++)
+					for(int i=1;i<=baseZCount;i++)
 					{
-						g.DrawLine(pen1_red,PixelOriginX,PixelOriginY-(int)(BeamZ[i]*view_size),10000,PixelOriginY-(int)(BeamZ[i]*view_size));
-						g.DrawString(BeamZ[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX),(float)(PixelOriginY-(int)(BeamZ[i]*view_size)));
+						g.DrawLine(pen1_red,PixelOriginX,PixelOriginY-(int)(baseZ[i]*view_size),10000,PixelOriginY-(int)(baseZ[i]*view_size));
+						g.DrawString(baseZ[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX),(float)(PixelOriginY-(int)(baseZ[i]*view_size)));
 					}
 				}
 				if (selected_N > 0)
@@ -1654,12 +1654,12 @@ namespace wallstat1
 							if (base_direction == 0)
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX + (int)(BeamX[selected_N]*view_size),PixelOriginY,PixelOriginX + (int)(BeamX[selected_N]*view_size),0);
+									PixelOriginX + (int)(baseX[selected_N]*view_size),PixelOriginY,PixelOriginX + (int)(baseX[selected_N]*view_size),0);
 							}
 							else
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX,PixelOriginY-(int)(BeamZ[selected_N]*view_size),1000,PixelOriginY-(int)(BeamZ[selected_N]*view_size));
+									PixelOriginX,PixelOriginY-(int)(baseZ[selected_N]*view_size),1000,PixelOriginY-(int)(baseZ[selected_N]*view_size));
 							}
 							break;
 						case 10:
@@ -2198,17 +2198,17 @@ namespace wallstat1
 
 				if (base_select)
 				{
-					for(int i=1;i<=BeamYCount;i++)
+					for(int i=1;i<=baseYCount;i++)
 					{
-						g.DrawLine(pen1_red,PixelOriginX + (int)(BeamY[i]*view_size),PixelOriginY,PixelOriginX +(int)(BeamY[i]*view_size),
+						g.DrawLine(pen1_red,PixelOriginX + (int)(baseY[i]*view_size),PixelOriginY,PixelOriginX +(int)(baseY[i]*view_size),
 							PixelOriginY-(int)(w_floor[floor_number]*view_size));
-						g.DrawString(BeamY[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX + (int)(BeamY[i]*view_size)),(float)PixelOriginY);
+						g.DrawString(baseY[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX + (int)(baseY[i]*view_size)),(float)PixelOriginY);
 
 					}
-					for(int i=1;i<=BeamZCount;i++)
+					for(int i=1;i<=baseZCount;i++)
 					{
-						g.DrawLine(pen1_red,PixelOriginX,PixelOriginY-(int)(BeamZ[i]*view_size),10000,PixelOriginY-(int)(BeamZ[i]*view_size));
-						g.DrawString(BeamZ[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX),(float)(PixelOriginY-(int)(BeamZ[i]*view_size)));
+						g.DrawLine(pen1_red,PixelOriginX,PixelOriginY-(int)(baseZ[i]*view_size),10000,PixelOriginY-(int)(baseZ[i]*view_size));
+						g.DrawString(baseZ[i].ToString(),fnt1,Brushes.Red,(float)(PixelOriginX),(float)(PixelOriginY-(int)(baseZ[i]*view_size)));
 					}
 				}
 				if (selected_N > 0)
@@ -2333,12 +2333,12 @@ namespace wallstat1
 							if (base_direction == 1)
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX + (int)(BeamY[selected_N]*view_size),PixelOriginY,PixelOriginX + (int)(BeamY[selected_N]*view_size),0);
+									PixelOriginX + (int)(baseY[selected_N]*view_size),PixelOriginY,PixelOriginX + (int)(baseY[selected_N]*view_size),0);
 							}
 							else
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX,PixelOriginY-(int)(BeamZ[selected_N]*view_size),1000,PixelOriginY-(int)(BeamZ[selected_N]*view_size));
+									PixelOriginX,PixelOriginY-(int)(baseZ[selected_N]*view_size),1000,PixelOriginY-(int)(baseZ[selected_N]*view_size));
 							}
 							break;
 						case 10:

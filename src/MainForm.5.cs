@@ -40,7 +40,7 @@ namespace wallstat1
                     lastPos = e.Location;
                     // Ctrlキーが押されていたら 複数選択
                     if((Control.ModifierKeys & Keys.Control) == Keys.Control)
-						ctrlPressed=true;
+						ctrl=true;
 					//Ctrlでないとき複数選択をキャンセル
 					else
                     {
@@ -72,7 +72,7 @@ namespace wallstat1
 						}
 					//入力モード以外は、範囲選択
 					else
-						if(makeMode==false)
+						if(make==false)
 						{
 						// Outside input mode, a left press starts a range selection anchored at
 						// the press point.
@@ -86,7 +86,7 @@ namespace wallstat1
 					if(view_mode==0)
 					{
 					//入力モード時の入力座標(直交座標)を決める
-					if(makeMode)
+					if(make)
 						{
 						// Input mode never keeps an earlier selection. A member created below sets
 						// it again.
@@ -104,15 +104,15 @@ namespace wallstat1
 							for(c=1;c<=baseYCount;c=c+1)
 							{
 							// The +5 px offset shifts the click before it is measured against the
-							// line. Screen Y grows downward, so it is negated against originY.
-							if(System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai
-								& System.Math.Abs((-e.Y + originY+5) *100- (int)(baseY[c]*view_size*100)) <= bi
+							// line. Screen Y grows downward, so it is negated against PixelOriginY.
+							if(System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai
+								& System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseY[c]*view_size*100)) <= bi
 								)
 								{
 								di = baseX[a];
 								ei = baseY[c];
-								ai = System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+5) *100- (int)(baseY[c]*view_size*100));
+								ai = System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseY[c]*view_size*100));
 								check=true;
 								}
 							}
@@ -121,17 +121,17 @@ namespace wallstat1
 							// is the distance past the previous module line.
 							if(module_select)
 							{
-							if(System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai
-								& ((-e.Y + originY+10)*100 %  (int)(module/2*view_size*100)) <= bi
+							if(System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai
+								& ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100)) <= bi
 								)
 								{
 								di = baseX[a];
 								// Integer division counts whole half-modules, and multiplying by
 								// module/2 turns the count back into model units. Example: a 100
 								// px offset plus 10 gives 11000/4550 = 2, so 2*910/2 = 910.
-								ei =((-e.Y + originY+10)*100 /  (int)(module/2*view_size*100))*module/2;
-								ai = System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100));
-								bi = ((-e.Y + originY+10)*100 %  (int)(module/2*view_size*100));
+								ei =((-e.Y + PixelOriginY+10)*100 /  (int)(module/2*view_size*100))*module/2;
+								ai = System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100));
+								bi = ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100));
 								check=true;
 								}
 							}
@@ -144,14 +144,14 @@ namespace wallstat1
 							for(a=1;a<=baseYCount;a=a+1)
 							{
 
-							if(((e.X - originX+10)*100 %  (int)(module/2*view_size*100)) <= ai
-								& System.Math.Abs((-e.Y + originY+5) *100- (int)(baseY[a]*view_size*100)) <= bi
+							if(((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100)) <= ai
+								& System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseY[a]*view_size*100)) <= bi
 								)
 								{
-								di =((e.X - originX+10)*100 /  (int)(module/2*view_size*100))*module/2;
+								di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 								ei = baseY[a];
-								ai = ((e.X - originX+10)*100 %  (int)(module/2*view_size*100));
-								bi =System.Math.Abs((-e.Y + originY+5) *100- (int)(baseY[a]*view_size*100));
+								ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
+								bi =System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseY[a]*view_size*100));
 								check=true;
 								}
 							}
@@ -165,14 +165,14 @@ namespace wallstat1
 						if(module_select)
 						{
 						//センター選択
-						if(((e.X - originX+10)*100 %  (int)(module/2*view_size*100)) <= ai
-							& ((-e.Y + originY+10)*100 %  (int)(module/2*view_size*100)) <= bi
+						if(((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100)) <= ai
+							& ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100)) <= bi
 							)
 							{
-							di =((e.X - originX+10)*100 /  (int)(module/2*view_size*100))*module/2;
-							ei =((-e.Y + originY+10)*100 /  (int)(module/2*view_size*100))*module/2;
-							ai = ((e.X - originX+10)*100 %  (int)(module/2*view_size*100));
-							bi = ((-e.Y + originY+10)*100 %  (int)(module/2*view_size*100));
+							di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
+							ei =((-e.Y + PixelOriginY+10)*100 /  (int)(module/2*view_size*100))*module/2;
+							ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
+							bi = ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100));
 							check=true;
 							}
 						}
@@ -207,14 +207,14 @@ namespace wallstat1
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
 								frameElementType[f_Inc]=2;
-								frameX1[f_Inc]=di;
-								frameY1[f_Inc]=ei;
-								frameZ1[f_Inc]=w_floor[view_floor];
-								frameX2[f_Inc]=di;
-								frameY2[f_Inc]=ei;
-								frameZ2[f_Inc]=w_floor[view_floor+1];
-								frameWidth[f_Inc]=last_c_b;
-								frameHeight[f_Inc]=last_c_h;
+								FloorX1[f_Inc]=di;
+								FloorY1[f_Inc]=ei;
+								FrameZ1[f_Inc]=w_floor[view_floor];
+								FloorX2[f_Inc]=di;
+								FloorY2[f_Inc]=ei;
+								FrameZ2[f_Inc]=w_floor[view_floor+1];
+								FrameWidth[f_Inc]=last_c_b;
+								FrameHeight[f_Inc]=last_c_h;
 								f_ParmID[f_Inc]=last_c_ParmID;
 								f_SParmID1[f_Inc]=last_c_SParmID1;
 								f_SParmID2[f_Inc]=last_c_SParmID2;
@@ -238,14 +238,14 @@ namespace wallstat1
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
 								frameElementType[f_Inc]=2;
-								frameX1[f_Inc]=di;
-								frameY1[f_Inc]=ei;
-								frameZ1[f_Inc]=w_floor[view_floor];
-								frameX2[f_Inc]=di;
-								frameY2[f_Inc]=ei;
-								frameZ2[f_Inc]=w_floor[a];
-								frameWidth[f_Inc]=last_c_b;
-								frameHeight[f_Inc]=last_c_h;
+								FloorX1[f_Inc]=di;
+								FloorY1[f_Inc]=ei;
+								FrameZ1[f_Inc]=w_floor[view_floor];
+								FloorX2[f_Inc]=di;
+								FloorY2[f_Inc]=ei;
+								FrameZ2[f_Inc]=w_floor[a];
+								FrameWidth[f_Inc]=last_c_b;
+								FrameHeight[f_Inc]=last_c_h;
 								f_ParmID[f_Inc]=last_c_ParmID;
 								f_SParmID1[f_Inc]=last_c_SParmID1;
 								f_SParmID2[f_Inc]=last_c_SParmID2;
@@ -265,17 +265,17 @@ namespace wallstat1
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
 								frameElementType[f_Inc]=1;
-								frameX1[f_Inc]=last_sx;
-								frameY1[f_Inc]=last_sy;
-								frameZ1[f_Inc]=w_floor[view_floor];
-								frameX2[f_Inc]=di;
-								frameY2[f_Inc]=ei;
-								frameZ2[f_Inc]=w_floor[view_floor];
+								FloorX1[f_Inc]=last_sx;
+								FloorY1[f_Inc]=last_sy;
+								FrameZ1[f_Inc]=w_floor[view_floor];
+								FloorX2[f_Inc]=di;
+								FloorY2[f_Inc]=ei;
+								FrameZ2[f_Inc]=w_floor[view_floor];
 								// A squared plan length of 0.0001 or less (length 0.01) cancels
 								// the new girder. Its slot is marked absent and the counter is
 								// rolled back.
-								if((frameX1[f_Inc]-frameX2[f_Inc])*(frameX1[f_Inc]-frameX2[f_Inc])
-									+(frameY1[f_Inc]-frameY2[f_Inc])*(frameY1[f_Inc]-frameY2[f_Inc]) > 0.0001)
+								if((FloorX1[f_Inc]-FloorX2[f_Inc])*(FloorX1[f_Inc]-FloorX2[f_Inc])
+									+(FloorY1[f_Inc]-FloorY2[f_Inc])*(FloorY1[f_Inc]-FloorY2[f_Inc]) > 0.0001)
 								{
 									// Girders on floor 0 take the last sill section and
 									// parameters. Girders on other floors take the last floor-beam
@@ -283,14 +283,14 @@ namespace wallstat1
 									if(view_floor==0)
 									{
 										f_ParmID[f_Inc]=last_s_ParmID;
-										frameWidth[f_Inc]=last_s_b;
-										frameHeight[f_Inc]=last_s_h;
+										FrameWidth[f_Inc]=last_s_b;
+										FrameHeight[f_Inc]=last_s_h;
 									}
 									else
 									{
 										f_ParmID[f_Inc]=last_f_ParmID;
-										frameWidth[f_Inc]=last_f_b;
-										frameHeight[f_Inc]=last_f_h;
+										FrameWidth[f_Inc]=last_f_b;
+										FrameHeight[f_Inc]=last_f_h;
 									}
 									f_SParmID1[f_Inc]=last_f_SParmID1;
 									f_SParmID2[f_Inc]=last_f_SParmID2;
@@ -325,15 +325,15 @@ namespace wallstat1
 							{
 								w_Inc=w_Inc+1;
 								w_exist[w_Inc]=true;
-								wallX1[w_Inc]=last_sx;
-								wallY1[w_Inc]=last_sy;
-								wallZ1[w_Inc]=w_floor[view_floor];
-								wallX2[w_Inc]=di;
-								wallY2[w_Inc]=ei;
+								WallX1[w_Inc]=last_sx;
+								WallY1[w_Inc]=last_sy;
+								w_z1[w_Inc]=w_floor[view_floor];
+								WallX2[w_Inc]=di;
+								WallY2[w_Inc]=ei;
 								// A wall spans from the viewed level to the next. On the top level
-								// only a message is shown and wallZ2 is left as it was.
+								// only a message is shown and w_z2 is left as it was.
 								if(view_floor < floor_number)
-									wallZ2[w_Inc]=w_floor[view_floor+1];
+									w_z2[w_Inc]=w_floor[view_floor+1];
 								else if(view_floor==floor_number)
 									MessageBox.Show("RF階に壁を追加できません");
 								else
@@ -346,14 +346,14 @@ namespace wallstat1
 										break;
 										}
 									}
-									wallZ2[w_Inc]=w_floor[a];
+									w_z2[w_Inc]=w_floor[a];
 								}
 
 
 								// Same zero-length rule as for girders. The wall is checked on its
 								// plan length only.
-								if((wallX1[w_Inc]-wallX2[w_Inc])*(wallX1[w_Inc]-wallX2[w_Inc])
-									+(wallY1[w_Inc]-wallY2[w_Inc])*(wallY1[w_Inc]-wallY2[w_Inc]) > 0.0001)
+								if((WallX1[w_Inc]-WallX2[w_Inc])*(WallX1[w_Inc]-WallX2[w_Inc])
+									+(WallY1[w_Inc]-WallY2[w_Inc])*(WallY1[w_Inc]-WallY2[w_Inc]) > 0.0001)
 								{
 									w_ParmID[w_Inc]=last_w_ParmID;
 									selected_N=w_Inc;
@@ -384,22 +384,22 @@ namespace wallstat1
 							{
 								w_Inc=w_Inc+1;
 								w_exist[w_Inc]=true;
-								wallX1[w_Inc]=last_sx;
-								wallY1[w_Inc]=last_sy;
-								wallZ1[w_Inc]=w_floor[view_floor];
-								wallX2[w_Inc]=di;
-								wallY2[w_Inc]=ei;
-								wallZ2[w_Inc]=w_floor[view_floor];
+								WallX1[w_Inc]=last_sx;
+								WallY1[w_Inc]=last_sy;
+								w_z1[w_Inc]=w_floor[view_floor];
+								WallX2[w_Inc]=di;
+								WallY2[w_Inc]=ei;
+								w_z2[w_Inc]=w_floor[view_floor];
 								// A new floor is flat: no diagonal mode and no midpoint rise.
 								w_diag[w_Inc]=0;
-								wallZMidpoint[w_Inc]=0;
+								w_zm[w_Inc]=0;
 
 	
 								// A floor needs both a non-zero X span and a non-zero Y span,
 								// because the two points are opposite corners. A line in either
 								// direction is cancelled.
-								if((wallX1[w_Inc]-wallX2[w_Inc])*(wallX1[w_Inc]-wallX2[w_Inc]) > 0.0001
-									& (wallY1[w_Inc]-wallY2[w_Inc])*(wallY1[w_Inc]-wallY2[w_Inc]) > 0.0001)
+								if((WallX1[w_Inc]-WallX2[w_Inc])*(WallX1[w_Inc]-WallX2[w_Inc]) > 0.0001
+									& (WallY1[w_Inc]-WallY2[w_Inc])*(WallY1[w_Inc]-WallY2[w_Inc]) > 0.0001)
 		
 								{
 									w_ParmID[w_Inc]=last_fl_ParmID;
@@ -443,7 +443,7 @@ namespace wallstat1
 								SecondWallY2[w2_Inc]=ei;
 								w2_z2[w2_Inc]=w_floor[view_floor];
 								w2_diag[w2_Inc]=0;
-								wall2ZMidpoint[w2_Inc]=0;
+								w2_zm[w2_Inc]=0;
 
 	
 								// Same corner rule as for floors, applied to the second floor
@@ -483,17 +483,17 @@ namespace wallstat1
 							{
 								b_Inc=b_Inc+1;
 								b_exist[b_Inc]=true;
-								braceX1[b_Inc]=last_sx;
-								braceY1[b_Inc]=last_sy;
-								braceZ1[b_Inc]=w_floor[view_floor];
-								braceX2[b_Inc]=di;
-								braceY2[b_Inc]=ei;
+								BeamX1[b_Inc]=last_sx;
+								BeamY1[b_Inc]=last_sy;
+								b_z1[b_Inc]=w_floor[view_floor];
+								BeamX2[b_Inc]=di;
+								BeamY2[b_Inc]=ei;
 								// A brace always reaches view_floor+1, so view_floor must be below
 								// the last index of w_floor.
-								braceZ2[b_Inc]=w_floor[view_floor+1];
+								b_z2[b_Inc]=w_floor[view_floor+1];
 	
-								if((braceX1[b_Inc]-braceX2[b_Inc])*(braceX1[b_Inc]-braceX2[b_Inc])
-									+(braceY1[b_Inc]-braceY2[b_Inc])*(braceY1[b_Inc]-braceY2[b_Inc]) > 0.0001)
+								if((BeamX1[b_Inc]-BeamX2[b_Inc])*(BeamX1[b_Inc]-BeamX2[b_Inc])
+									+(BeamY1[b_Inc]-BeamY2[b_Inc])*(BeamY1[b_Inc]-BeamY2[b_Inc]) > 0.0001)
 		
 								{
 									b_ParmID[b_Inc]=last_b_ParmID;
@@ -584,12 +584,12 @@ namespace wallstat1
 							{
 								a_Inc=a_Inc+1;
 								a_exist[a_Inc]=true;
-								springX1[a_Inc]=last_sx;
-								springY1[a_Inc]=last_sy;
-								springZ1[a_Inc]=w_floor[view_floor];
-								springX2[a_Inc]=di;
-								springY2[a_Inc]=ei;
-								springZ2[a_Inc]=w_floor[view_floor];
+								AuxX1[a_Inc]=last_sx;
+								AuxY1[a_Inc]=last_sy;
+								a_z1[a_Inc]=w_floor[view_floor];
+								AuxX2[a_Inc]=di;
+								AuxY2[a_Inc]=ei;
+								a_z2[a_Inc]=w_floor[view_floor];
 								
 								// The spring is recorded and marked as last made before the
 								// zero-length test. A spring with length is kept as drawn.
@@ -604,13 +604,13 @@ namespace wallstat1
 								// Both clicks on the same point (length under 0.0001) make a point
 								// spring. Its two ends are then looked up among existing springs
 								// that have length.
-								if(Math.Sqrt((springX2[a_Inc]-springX1[a_Inc])*(springX2[a_Inc]-springX1[a_Inc])
-								+(springY2[a_Inc]-springY1[a_Inc])*(springY2[a_Inc]-springY1[a_Inc])
-								+(springZ2[a_Inc]-springZ1[a_Inc])*(springZ2[a_Inc]-springZ1[a_Inc]))<0.0001)
+								if(Math.Sqrt((AuxX2[a_Inc]-AuxX1[a_Inc])*(AuxX2[a_Inc]-AuxX1[a_Inc])
+								+(AuxY2[a_Inc]-AuxY1[a_Inc])*(AuxY2[a_Inc]-AuxY1[a_Inc])
+								+(a_z2[a_Inc]-a_z1[a_Inc])*(a_z2[a_Inc]-a_z1[a_Inc]))<0.0001)
 								{
 								//始点・終点の要素を探す
-								springEnd1[a_Inc]=0;
-								springEnd2[a_Inc]=0;
+								a_e1[a_Inc]=0;
+								a_e2[a_Inc]=0;
 								// select_Inc counts every matching spring end. select_Spr lists
 								// them, with + for a start end and − for a finish end.
 								select_Inc=0;
@@ -618,33 +618,33 @@ namespace wallstat1
 								{
 								if(a_exist[a])
                                 {
-									if((springX2[a]-springX1[a])*(springX2[a]-springX1[a])
-										+(springY2[a]-springY1[a])*(springY2[a]-springY1[a])
-										+(springZ2[a]-springZ1[a])*(springZ2[a]-springZ1[a])>0.0001)
+									if((AuxX2[a]-AuxX1[a])*(AuxX2[a]-AuxX1[a])
+										+(AuxY2[a]-AuxY1[a])*(AuxY2[a]-AuxY1[a])
+										+(a_z2[a]-a_z1[a])*(a_z2[a]-a_z1[a])>0.0001)
                                     {
 
 									
 									
 									//a要素の始点が任意バネ始点と一致する時
-									if(( springX1[a]-springX1[a_Inc])*( springX1[a]-springX1[a_Inc])
-										+( springX1[a]-springX1[a_Inc])*( springX1[a]-springX1[a_Inc])
-										+( springY1[a]-springY1[a_Inc])*( springY1[a]-springY1[a_Inc])
-										+( springY1[a]-springY1[a_Inc])*( springY1[a]-springY1[a_Inc])
-										+( springZ1[a]-springZ1[a_Inc])*( springZ1[a]-springZ1[a_Inc])
-										+( springZ1[a]-springZ1[a_Inc])*( springZ1[a]-springZ1[a_Inc])<0.00001)
+									if(( AuxX1[a]-AuxX1[a_Inc])*( AuxX1[a]-AuxX1[a_Inc])
+										+( AuxX1[a]-AuxX1[a_Inc])*( AuxX1[a]-AuxX1[a_Inc])
+										+( AuxY1[a]-AuxY1[a_Inc])*( AuxY1[a]-AuxY1[a_Inc])
+										+( AuxY1[a]-AuxY1[a_Inc])*( AuxY1[a]-AuxY1[a_Inc])
+										+( a_z1[a]-a_z1[a_Inc])*( a_z1[a]-a_z1[a_Inc])
+										+( a_z1[a]-a_z1[a_Inc])*( a_z1[a]-a_z1[a_Inc])<0.00001)
                                         {
 										// The first two matches become the spring's two ends.
 										// Further matches are only listed for the three-point
 										// choice.
-										if(springEnd1[a_Inc]==0)
+										if(a_e1[a_Inc]==0)
 											{
-											springEnd1[a_Inc]=a;
+											a_e1[a_Inc]=a;
 											select_Inc++;
 											select_Spr[select_Inc]=a;
 											}
-											else if(springEnd2[a_Inc]==0)
+											else if(a_e2[a_Inc]==0)
 											{
-											springEnd2[a_Inc]=a;
+											a_e2[a_Inc]=a;
 											select_Inc++;
 											select_Spr[select_Inc]=a;
 											}
@@ -655,24 +655,24 @@ namespace wallstat1
 											}
 										}
 									//a要素の終点が任意バネ始点と一致する時
-									if(( springX2[a]-springX1[a_Inc])*( springX2[a]-springX1[a_Inc])
-										+( springX2[a]-springX1[a_Inc])*( springX2[a]-springX1[a_Inc])
-										+( springY2[a]-springY1[a_Inc])*( springY2[a]-springY1[a_Inc])
-										+( springY2[a]-springY1[a_Inc])*( springY2[a]-springY1[a_Inc])
-										+( springZ2[a]-springZ1[a_Inc])*( springZ2[a]-springZ1[a_Inc])
-										+( springZ2[a]-springZ1[a_Inc])*( springZ2[a]-springZ1[a_Inc])<0.00001)
+									if(( AuxX2[a]-AuxX1[a_Inc])*( AuxX2[a]-AuxX1[a_Inc])
+										+( AuxX2[a]-AuxX1[a_Inc])*( AuxX2[a]-AuxX1[a_Inc])
+										+( AuxY2[a]-AuxY1[a_Inc])*( AuxY2[a]-AuxY1[a_Inc])
+										+( AuxY2[a]-AuxY1[a_Inc])*( AuxY2[a]-AuxY1[a_Inc])
+										+( a_z2[a]-a_z1[a_Inc])*( a_z2[a]-a_z1[a_Inc])
+										+( a_z2[a]-a_z1[a_Inc])*( a_z2[a]-a_z1[a_Inc])<0.00001)
                                         {
-										if(springEnd1[a_Inc]==0)
+										if(a_e1[a_Inc]==0)
 											{
 											// A negative index means the matching point is the
 											// finish end of spring a.
-											springEnd1[a_Inc]=-a;
+											a_e1[a_Inc]=-a;
 											select_Inc++;
 											select_Spr[select_Inc]=-a;
 											}
-											else if(springEnd2[a_Inc]==0)
+											else if(a_e2[a_Inc]==0)
 											{
-											springEnd2[a_Inc]=-a;
+											a_e2[a_Inc]=-a;
 											select_Inc++;
 											select_Spr[select_Inc]=-a;
 											}
@@ -686,7 +686,7 @@ namespace wallstat1
                                 }
 								}
 								//片方取れない時
-								if(springEnd2[a_Inc]==0)
+								if(a_e2[a_Inc]==0)
 									{
 									a_exist[a_Inc]=false;
 									a_Inc--;
@@ -756,17 +756,17 @@ namespace wallstat1
 							{
 								d_Inc=d_Inc+1;
 								d_exist[d_Inc]=true;
-								DamperX1[d_Inc]=last_sx;
-								DamperY1[d_Inc]=last_sy;
-								DamperZ1[d_Inc]=w_floor[view_floor];
-								DamperX2[d_Inc]=di;
-								DamperY2[d_Inc]=ei;
+								DoorX1[d_Inc]=last_sx;
+								DoorY1[d_Inc]=last_sy;
+								d_z1[d_Inc]=w_floor[view_floor];
+								DoorX2[d_Inc]=di;
+								DoorY2[d_Inc]=ei;
 								// A damper reaches view_floor+1. The same plan zero-length rule as
 								// walls applies.
-								DamperZ2[d_Inc]=w_floor[view_floor+1];
+								d_z2[d_Inc]=w_floor[view_floor+1];
 	
-								if((DamperX1[d_Inc]-DamperX2[d_Inc])*(DamperX1[d_Inc]-DamperX2[d_Inc])
-									+(DamperY1[d_Inc]-DamperY2[d_Inc])*(DamperY1[d_Inc]-DamperY2[d_Inc]) > 0.0001)
+								if((DoorX1[d_Inc]-DoorX2[d_Inc])*(DoorX1[d_Inc]-DoorX2[d_Inc])
+									+(DoorY1[d_Inc]-DoorY2[d_Inc])*(DoorY1[d_Inc]-DoorY2[d_Inc]) > 0.0001)
 		
 								{
 									d_ParmID[d_Inc]=last_d_ParmID;
@@ -879,13 +879,13 @@ namespace wallstat1
 								// Columns are hit within 20 px of their plan position. They must
 								// stand on the viewed level and rise more than 0.1 above it, or
 								// hang down to it from above.
-								if(f_exist[a] & System.Math.Abs(e.X - originX - (int)(frameX1[a]*view_size))< 20
-									& System.Math.Abs(e.Y - originY + (int)(frameY1[a]*view_size))< 20)
+								if(f_exist[a] & System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
+									& System.Math.Abs(e.Y - PixelOriginY + (int)(FloorY1[a]*view_size))< 20)
 								{
 									// & binds tighter than |, so this reads (starts here and
 									// rises) or (ends here and starts above).
-									if(frameZ1[a]==w_floor[view_floor] & frameZ2[a] > w_floor[view_floor]+0.1
-										| frameZ2[a]==w_floor[view_floor] & frameZ1[a] > w_floor[view_floor]+0.1)
+									if(FrameZ1[a]==w_floor[view_floor] & FrameZ2[a] > w_floor[view_floor]+0.1
+										| FrameZ2[a]==w_floor[view_floor] & FrameZ1[a] > w_floor[view_floor]+0.1)
 									{
 										//画像の変更
 										select_element(a);
@@ -900,14 +900,14 @@ namespace wallstat1
 							{
 								// Only horizontal frames lying at the viewed floor height are
 								// candidates.
-								if(f_exist[a] & frameZ1[a]==frameZ2[a] & frameZ1[a]==w_floor[view_floor])
+								if(f_exist[a] & FrameZ1[a]==FrameZ2[a] & FrameZ1[a]==w_floor[view_floor])
 								{
 									// Member parallel to X: within 20 px vertically, and strictly
 									// between the two end X positions in either order.
-									if(frameY1[a]==frameY2[a])
+									if(FloorY1[a]==FloorY2[a])
 									{
-										if(System.Math.Abs(e.Y - originY + (int)(frameY1[a]*view_size))< 20
-											& ((e.X > originX + (int)(frameX1[a]*view_size)) & (e.X < originX + (int)(frameX2[a]*view_size)) | (e.X > originX + (int)(frameX2[a]*view_size)) & (e.X < originX + (int)(frameX1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(FloorY1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(FloorX1[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX2[a]*view_size)) | (e.X > PixelOriginX + (int)(FloorX2[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -915,10 +915,10 @@ namespace wallstat1
 										}
 							
 									}
-									else if(frameX1[a]==frameX2[a])
+									else if(FloorX1[a]==FloorX2[a])
 									{
-										if(System.Math.Abs(e.X - originX - (int)(frameX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(frameY1[a]*view_size)) & (e.Y < originY - (int)(frameY2[a]*view_size)) | (e.Y > originY - (int)(frameY2[a]*view_size)) & (e.Y < originY - (int)(frameY1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(FloorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FloorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -930,10 +930,10 @@ namespace wallstat1
 										// Slanted member: the click must fall strictly inside the
 										// screen box spanned by its ends. The four terms cover
 										// each ordering of the two corners.
-										if((e.X > originX + (int)(frameX1[a]*view_size))&(e.X < originX + (int)(frameX2[a]*view_size))&(e.Y > originY - (int)(frameY1[a]*view_size)) & (e.Y < originY - (int)(frameY2[a]*view_size))
-										| (e.X > originX + (int)(frameX2[a]*view_size))&(e.X < originX + (int)(frameX1[a]*view_size))&(e.Y > originY - (int)(frameY2[a]*view_size)) & (e.Y < originY - (int)(frameY1[a]*view_size))
-										| (e.X > originX + (int)(frameX2[a]*view_size))&(e.X < originX + (int)(frameX1[a]*view_size))&(e.Y > originY - (int)(frameY1[a]*view_size)) & (e.Y < originY - (int)(frameY2[a]*view_size))
-										| (e.X > originX + (int)(frameX1[a]*view_size))&(e.X < originX + (int)(frameX2[a]*view_size))&(e.Y > originY - (int)(frameY2[a]*view_size)) & (e.Y < originY - (int)(frameY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -953,11 +953,11 @@ namespace wallstat1
 								if(a_exist[a])
 								{
 								//XY平面内
-								if(System.Math.Abs(e.X - originX - (int)(frameX1[a]*view_size))< 20
-									& System.Math.Abs(e.Y - originY + (int)(frameY1[a]*view_size))< 20)
+								if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
+									& System.Math.Abs(e.Y - PixelOriginY + (int)(FloorY1[a]*view_size))< 20)
 								{
-									if(frameZ1[a]==w_floor[view_floor] & frameZ2[a] > w_floor[view_floor]+0.1
-										| frameZ2[a]==w_floor[view_floor] & frameZ1[a] > w_floor[view_floor]+0.1)
+									if(FrameZ1[a]==w_floor[view_floor] & FrameZ2[a] > w_floor[view_floor]+0.1
+										| FrameZ2[a]==w_floor[view_floor] & FrameZ1[a] > w_floor[view_floor]+0.1)
 									{
 										//画像の変更
 										select_element(a);
@@ -966,12 +966,12 @@ namespace wallstat1
 								}
 								// Flat springs at the viewed height use the same line and box
 								// tests as girders.
-								if(springZ1[a]== springZ2[a] &  springZ1[a]==w_floor[view_floor])
+								if(a_z1[a]== a_z2[a] &  a_z1[a]==w_floor[view_floor])
 								{
-								if(springY1[a]== springY2[a])
+								if(AuxY1[a]== AuxY2[a])
 								{
-										if(System.Math.Abs(e.Y - originY + (int)(springY1[a]*view_size))< 20
-											& ((e.X > originX + (int)(springX1[a]*view_size)) & (e.X < originX + (int)(springX2[a]*view_size)) | (e.X > originX + (int)(springX2[a]*view_size)) & (e.X < originX + (int)(springX1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(AuxY1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(AuxX1[a]*view_size)) & (e.X < PixelOriginX + (int)(AuxX2[a]*view_size)) | (e.X > PixelOriginX + (int)(AuxX2[a]*view_size)) & (e.X < PixelOriginX + (int)(AuxX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -979,10 +979,10 @@ namespace wallstat1
 										}
 									
 								}
-								else if(springX1[a]==springX2[a])
+								else if(AuxX1[a]==AuxX2[a])
 								{
-										if(System.Math.Abs(e.X - originX - (int)(springX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(springY1[a]*view_size)) & (e.Y < originY - (int)(springY2[a]*view_size)) | (e.Y > originY - (int)(springY2[a]*view_size)) & (e.Y < originY - (int)(springY1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(AuxX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(AuxY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(AuxY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(AuxY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(AuxY1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -991,10 +991,10 @@ namespace wallstat1
 								}
 								else
 								{
-										if((e.X > originX + (int)(springX1[a]*view_size))&(e.X < originX + (int)(springX2[a]*view_size))&(e.Y > originY - (int)(springY1[a]*view_size)) & (e.Y < originY - (int)(springY2[a]*view_size))
-										| (e.X > originX + (int)(springX2[a]*view_size))&(e.X < originX + (int)(springX1[a]*view_size))&(e.Y > originY - (int)(springY2[a]*view_size)) & (e.Y < originY - (int)(springY1[a]*view_size))
-										| (e.X > originX + (int)(springX2[a]*view_size))&(e.X < originX + (int)(springX1[a]*view_size))&(e.Y > originY - (int)(springY1[a]*view_size)) & (e.Y < originY - (int)(springY2[a]*view_size))
-										| (e.X > originX + (int)(springX1[a]*view_size))&(e.X < originX + (int)(springX2[a]*view_size))&(e.Y > originY - (int)(springY2[a]*view_size)) & (e.Y < originY - (int)(springY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(AuxX1[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX2[a]*view_size))&(e.Y > PixelOriginY - (int)(AuxY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(AuxY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(AuxX2[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX1[a]*view_size))&(e.Y > PixelOriginY - (int)(AuxY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(AuxY1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(AuxX2[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX1[a]*view_size))&(e.Y > PixelOriginY - (int)(AuxY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(AuxY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(AuxX1[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX2[a]*view_size))&(e.Y > PixelOriginY - (int)(AuxY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(AuxY1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1013,14 +1013,14 @@ namespace wallstat1
 								{
 									// A wall is a candidate when it starts on the viewed level and
 									// rises more than 0.1, or ends there from above.
-									if(wallZ1[a]==w_floor[view_floor] &  wallZ2[a] > w_floor[view_floor]+0.1
-										| wallZ2[a]==w_floor[view_floor] &  wallZ1[a] > w_floor[view_floor]+0.1)
+									if(w_z1[a]==w_floor[view_floor] &  w_z2[a] > w_floor[view_floor]+0.1
+										| w_z2[a]==w_floor[view_floor] &  w_z1[a] > w_floor[view_floor]+0.1)
 									{
 
-										if(wallY1[a]==wallY2[a])
+										if(WallY1[a]==WallY2[a])
 										{
-											if(System.Math.Abs(e.Y - originY + (int)(wallY1[a]*view_size))< 20
-												& ((e.X > originX + (int)(wallX1[a]*view_size)) & (e.X < originX + (int)(wallX2[a]*view_size)) | (e.X > originX + (int)(wallX2[a]*view_size)) & (e.X < originX + (int)(wallX1[a]*view_size))))
+											if(System.Math.Abs(e.Y - PixelOriginY + (int)(WallY1[a]*view_size))< 20
+												& ((e.X > PixelOriginX + (int)(WallX1[a]*view_size)) & (e.X < PixelOriginX + (int)(WallX2[a]*view_size)) | (e.X > PixelOriginX + (int)(WallX2[a]*view_size)) & (e.X < PixelOriginX + (int)(WallX1[a]*view_size))))
 											{
 											//画像の変更
 											select_element(a);
@@ -1028,10 +1028,10 @@ namespace wallstat1
 											}
 									
 										}
-										else if(wallX1[a]==wallX2[a])
+										else if(WallX1[a]==WallX2[a])
 										{
-											if(System.Math.Abs(e.X - originX - (int)(wallX1[a]*view_size))< 20
-												& ((e.Y > originY - (int)(wallY1[a]*view_size)) & (e.Y < originY - (int)(wallY2[a]*view_size)) | (e.Y > originY - (int)(wallY2[a]*view_size)) & (e.Y < originY - (int)(wallY1[a]*view_size))))
+											if(System.Math.Abs(e.X - PixelOriginX - (int)(WallX1[a]*view_size))< 20
+												& ((e.Y > PixelOriginY - (int)(WallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(WallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY1[a]*view_size))))
 											{
 												//画像の変更
 												select_element(a);
@@ -1040,10 +1040,10 @@ namespace wallstat1
 										}
 										else
 										{
-											if((e.X > originX + (int)(wallX1[a]*view_size))&(e.X < originX + (int)(wallX2[a]*view_size))&(e.Y > originY - (int)(wallY1[a]*view_size)) & (e.Y < originY - (int)(wallY2[a]*view_size))
-											| (e.X > originX + (int)(wallX2[a]*view_size))&(e.X < originX + (int)(wallX1[a]*view_size))&(e.Y > originY - (int)(wallY2[a]*view_size)) & (e.Y < originY - (int)(wallY1[a]*view_size))
-											| (e.X > originX + (int)(wallX2[a]*view_size))&(e.X < originX + (int)(wallX1[a]*view_size))&(e.Y > originY - (int)(wallY1[a]*view_size)) & (e.Y < originY - (int)(wallY2[a]*view_size))
-											| (e.X > originX + (int)(wallX1[a]*view_size))&(e.X < originX + (int)(wallX2[a]*view_size))&(e.Y > originY - (int)(wallY2[a]*view_size)) & (e.Y < originY - (int)(wallY1[a]*view_size)))
+											if((e.X > PixelOriginX + (int)(WallX1[a]*view_size))&(e.X < PixelOriginX + (int)(WallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY2[a]*view_size))
+											| (e.X > PixelOriginX + (int)(WallX2[a]*view_size))&(e.X < PixelOriginX + (int)(WallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY1[a]*view_size))
+											| (e.X > PixelOriginX + (int)(WallX2[a]*view_size))&(e.X < PixelOriginX + (int)(WallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY2[a]*view_size))
+											| (e.X > PixelOriginX + (int)(WallX1[a]*view_size))&(e.X < PixelOriginX + (int)(WallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY1[a]*view_size)))
 											{
 											//画像の変更
 											select_element(a);
@@ -1060,13 +1060,13 @@ namespace wallstat1
 							{
 								// Floors must lie flat at the viewed height. The click must fall
 								// inside their plan rectangle.
-								if(w_exist[a] & wallZ1[a]==w_floor[view_floor] & wallZ1[a]==wallZ2[a])
+								if(w_exist[a] & w_z1[a]==w_floor[view_floor] & w_z1[a]==w_z2[a])
 								{
 									
-									if((e.X > originX + (int)(wallX1[a]*view_size))&(e.X < originX + (int)(wallX2[a]*view_size))&(e.Y > originY - (int)(wallY1[a]*view_size)) & (e.Y < originY - (int)(wallY2[a]*view_size))
-									| (e.X > originX + (int)(wallX2[a]*view_size))&(e.X < originX + (int)(wallX1[a]*view_size))&(e.Y > originY - (int)(wallY2[a]*view_size)) & (e.Y < originY - (int)(wallY1[a]*view_size))
-									| (e.X > originX + (int)(wallX2[a]*view_size))&(e.X < originX + (int)(wallX1[a]*view_size))&(e.Y > originY - (int)(wallY1[a]*view_size)) & (e.Y < originY - (int)(wallY2[a]*view_size))
-									| (e.X > originX + (int)(wallX1[a]*view_size))&(e.X < originX + (int)(wallX2[a]*view_size))&(e.Y > originY - (int)(wallY2[a]*view_size)) & (e.Y < originY - (int)(wallY1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(WallX1[a]*view_size))&(e.X < PixelOriginX + (int)(WallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(WallX2[a]*view_size))&(e.X < PixelOriginX + (int)(WallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(WallX2[a]*view_size))&(e.X < PixelOriginX + (int)(WallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(WallX1[a]*view_size))&(e.X < PixelOriginX + (int)(WallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(WallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(WallY1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -1085,10 +1085,10 @@ namespace wallstat1
 								if(w2_exist[a] & w2_z1[a]==w_floor[view_floor] & w2_z1[a]==w2_z2[a])
 								{
 									
-									if((e.X > originX + (int)(SecondWallX1[a]*view_size))&(e.X < originX + (int)(SecondWallX2[a]*view_size))&(e.Y > originY - (int)(SecondWallY1[a]*view_size)) & (e.Y < originY - (int)(SecondWallY2[a]*view_size))
-									| (e.X > originX + (int)(SecondWallX2[a]*view_size))&(e.X < originX + (int)(SecondWallX1[a]*view_size))&(e.Y > originY - (int)(SecondWallY2[a]*view_size)) & (e.Y < originY - (int)(SecondWallY1[a]*view_size))
-									| (e.X > originX + (int)(SecondWallX2[a]*view_size))&(e.X < originX + (int)(SecondWallX1[a]*view_size))&(e.Y > originY - (int)(SecondWallY1[a]*view_size)) & (e.Y < originY - (int)(SecondWallY2[a]*view_size))
-									| (e.X > originX + (int)(SecondWallX1[a]*view_size))&(e.X < originX + (int)(SecondWallX2[a]*view_size))&(e.Y > originY - (int)(SecondWallY2[a]*view_size)) & (e.Y < originY - (int)(SecondWallY1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -1104,14 +1104,14 @@ namespace wallstat1
 							{
 								// Braces are matched only when they run exactly from the viewed
 								// level to the next one.
-								if(b_exist[a] & braceZ1[a]==w_floor[view_floor] & braceZ2[a]==w_floor[view_floor+1])
+								if(b_exist[a] & b_z1[a]==w_floor[view_floor] & b_z2[a]==w_floor[view_floor+1])
 								{
-									if(braceY1[a]==braceY2[a])
+									if(BeamY1[a]==BeamY2[a])
 									{
 										// Brace hit lines are tested 25 px away from the member
 										// line.
-										if(System.Math.Abs(e.Y -25- originY + (int)(braceY1[a]*view_size))< 20
-											& ((e.X > originX + (int)(braceX1[a]*view_size)) & (e.X < originX + (int)(braceX2[a]*view_size)) | (e.X > originX + (int)(braceX2[a]*view_size)) & (e.X < originX + (int)(braceX1[a]*view_size))))
+										if(System.Math.Abs(e.Y -25- PixelOriginY + (int)(BeamY1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(BeamX1[a]*view_size)) & (e.X < PixelOriginX + (int)(BeamX2[a]*view_size)) | (e.X > PixelOriginX + (int)(BeamX2[a]*view_size)) & (e.X < PixelOriginX + (int)(BeamX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -1119,10 +1119,10 @@ namespace wallstat1
 										}
 									
 									}
-									else if(braceX1[a]==braceX2[a])
+									else if(BeamX1[a]==BeamX2[a])
 									{
-										if(System.Math.Abs(e.X+25 - originX - (int)(braceX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(braceY1[a]*view_size)) & (e.Y < originY - (int)(braceY2[a]*view_size)) | (e.Y > originY - (int)(braceY2[a]*view_size)) & (e.Y < originY - (int)(braceY1[a]*view_size))))
+										if(System.Math.Abs(e.X+25 - PixelOriginX - (int)(BeamX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(BeamY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(BeamY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -1131,10 +1131,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > originX + (int)(braceX1[a]*view_size))&(e.X < originX + (int)(braceX2[a]*view_size))&(e.Y > originY - (int)(braceY1[a]*view_size)) & (e.Y < originY - (int)(braceY2[a]*view_size))
-										| (e.X > originX + (int)(braceX2[a]*view_size))&(e.X < originX + (int)(braceX1[a]*view_size))&(e.Y > originY - (int)(braceY2[a]*view_size)) & (e.Y < originY - (int)(braceY1[a]*view_size))
-										| (e.X > originX + (int)(braceX2[a]*view_size))&(e.X < originX + (int)(braceX1[a]*view_size))&(e.Y > originY - (int)(braceY1[a]*view_size)) & (e.Y < originY - (int)(braceY2[a]*view_size))
-										| (e.X > originX + (int)(braceX1[a]*view_size))&(e.X < originX + (int)(braceX2[a]*view_size))&(e.Y > originY - (int)(braceY2[a]*view_size)) & (e.Y < originY - (int)(braceY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1158,8 +1158,8 @@ namespace wallstat1
 
 										if(SecondWallY1[a]==SecondWallY2[a])
 										{
-											if(System.Math.Abs(e.Y - originY + (int)(SecondWallY1[a]*view_size))< 20
-												& ((e.X > originX + (int)(SecondWallX1[a]*view_size)) & (e.X < originX + (int)(SecondWallX2[a]*view_size)) | (e.X > originX + (int)(SecondWallX2[a]*view_size)) & (e.X < originX + (int)(SecondWallX1[a]*view_size))))
+											if(System.Math.Abs(e.Y - PixelOriginY + (int)(SecondWallY1[a]*view_size))< 20
+												& ((e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size)) & (e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size)) | (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size)) & (e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))))
 											{
 											//画像の変更
 											select_element(a);
@@ -1169,8 +1169,8 @@ namespace wallstat1
 										}
 										else if(SecondWallX1[a]==SecondWallX2[a])
 										{
-											if(System.Math.Abs(e.X - originX - (int)(SecondWallX1[a]*view_size))< 20
-												& ((e.Y > originY - (int)(SecondWallY1[a]*view_size)) & (e.Y < originY - (int)(SecondWallY2[a]*view_size)) | (e.Y > originY - (int)(SecondWallY2[a]*view_size)) & (e.Y < originY - (int)(SecondWallY1[a]*view_size))))
+											if(System.Math.Abs(e.X - PixelOriginX - (int)(SecondWallX1[a]*view_size))< 20
+												& ((e.Y > PixelOriginY - (int)(SecondWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(SecondWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY1[a]*view_size))))
 											{
 												//画像の変更
 												select_element(a);
@@ -1179,10 +1179,10 @@ namespace wallstat1
 										}
 										else
 										{
-											if((e.X > originX + (int)(SecondWallX1[a]*view_size))&(e.X < originX + (int)(SecondWallX2[a]*view_size))&(e.Y > originY - (int)(SecondWallY1[a]*view_size)) & (e.Y < originY - (int)(SecondWallY2[a]*view_size))
-											| (e.X > originX + (int)(SecondWallX2[a]*view_size))&(e.X < originX + (int)(SecondWallX1[a]*view_size))&(e.Y > originY - (int)(SecondWallY2[a]*view_size)) & (e.Y < originY - (int)(SecondWallY1[a]*view_size))
-											| (e.X > originX + (int)(SecondWallX2[a]*view_size))&(e.X < originX + (int)(SecondWallX1[a]*view_size))&(e.Y > originY - (int)(SecondWallY1[a]*view_size)) & (e.Y < originY - (int)(SecondWallY2[a]*view_size))
-											| (e.X > originX + (int)(SecondWallX1[a]*view_size))&(e.X < originX + (int)(SecondWallX2[a]*view_size))&(e.Y > originY - (int)(SecondWallY2[a]*view_size)) & (e.Y < originY - (int)(SecondWallY1[a]*view_size)))
+											if((e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY2[a]*view_size))
+											| (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY1[a]*view_size))
+											| (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY2[a]*view_size))
+											| (e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(SecondWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(SecondWallY1[a]*view_size)))
 											{
 											//画像の変更
 											select_element(a);
@@ -1201,8 +1201,8 @@ namespace wallstat1
 								{
 									if(s_y1[a]==s_y2[a])
 									{
-										if(System.Math.Abs(e.Y - originY + (int)(s_y1[a]*view_size))< 20
-											& ((e.X > originX + (int)(s_x1[a]*view_size)) & (e.X < originX + (int)(s_x2[a]*view_size)) | (e.X > originX + (int)(s_x2[a]*view_size)) & (e.X < originX + (int)(s_x1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(s_y1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(s_x1[a]*view_size)) & (e.X < PixelOriginX + (int)(s_x2[a]*view_size)) | (e.X > PixelOriginX + (int)(s_x2[a]*view_size)) & (e.X < PixelOriginX + (int)(s_x1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -1212,8 +1212,8 @@ namespace wallstat1
 									}
 									else if(s_x1[a]==s_x2[a])
 									{
-										if(System.Math.Abs(e.X - originX - (int)(s_x1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(s_y1[a]*view_size)) & (e.Y < originY - (int)(s_y2[a]*view_size)) | (e.Y > originY - (int)(s_y2[a]*view_size)) & (e.Y < originY - (int)(s_y1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(s_x1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(s_y1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_y2[a]*view_size)) | (e.Y > PixelOriginY - (int)(s_y2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_y1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -1222,10 +1222,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > originX + (int)(s_x1[a]*view_size))&(e.X < originX + (int)(s_x2[a]*view_size))&(e.Y > originY - (int)(s_y1[a]*view_size)) & (e.Y < originY - (int)(s_y2[a]*view_size))
-										| (e.X > originX + (int)(s_x2[a]*view_size))&(e.X < originX + (int)(s_x1[a]*view_size))&(e.Y > originY - (int)(s_y2[a]*view_size)) & (e.Y < originY - (int)(s_y1[a]*view_size))
-										| (e.X > originX + (int)(s_x2[a]*view_size))&(e.X < originX + (int)(s_x1[a]*view_size))&(e.Y > originY - (int)(s_y1[a]*view_size)) & (e.Y < originY - (int)(s_y2[a]*view_size))
-										| (e.X > originX + (int)(s_x1[a]*view_size))&(e.X < originX + (int)(s_x2[a]*view_size))&(e.Y > originY - (int)(s_y2[a]*view_size)) & (e.Y < originY - (int)(s_y1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(s_x1[a]*view_size))&(e.X < PixelOriginX + (int)(s_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(s_y1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_y2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(s_x2[a]*view_size))&(e.X < PixelOriginX + (int)(s_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(s_y2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_y1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(s_x2[a]*view_size))&(e.X < PixelOriginX + (int)(s_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(s_y1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_y2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(s_x1[a]*view_size))&(e.X < PixelOriginX + (int)(s_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(s_y2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_y1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1239,14 +1239,14 @@ namespace wallstat1
 						case _DAMPER:
 							for(a=1;a<=d_Inc;a=a+1)
 							{
-								if(d_exist[a] & DamperZ1[a]==w_floor[view_floor] & DamperZ2[a]==w_floor[view_floor+1])
+								if(d_exist[a] & d_z1[a]==w_floor[view_floor] & d_z2[a]==w_floor[view_floor+1])
 								{
-									if(DamperY1[a]==DamperY2[a])
+									if(DoorY1[a]==DoorY2[a])
 									{
 										// Damper hit lines are tested 25 px away, on the side
 										// opposite to braces.
-										if(System.Math.Abs(e.Y +25- originY + (int)(DamperY1[a]*view_size))< 20
-											& ((e.X > originX + (int)(DamperX1[a]*view_size)) & (e.X < originX + (int)(DamperX2[a]*view_size)) | (e.X > originX + (int)(DamperX2[a]*view_size)) & (e.X < originX + (int)(DamperX1[a]*view_size))))
+										if(System.Math.Abs(e.Y +25- PixelOriginY + (int)(DoorY1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(DoorX1[a]*view_size)) & (e.X < PixelOriginX + (int)(DoorX2[a]*view_size)) | (e.X > PixelOriginX + (int)(DoorX2[a]*view_size)) & (e.X < PixelOriginX + (int)(DoorX1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -1254,10 +1254,10 @@ namespace wallstat1
 										}
 									
 									}
-									else if(DamperX1[a]==DamperX2[a])
+									else if(DoorX1[a]==DoorX2[a])
 									{
-										if(System.Math.Abs(e.X -25- originX - (int)(DamperX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(DamperY1[a]*view_size)) & (e.Y < originY - (int)(DamperY2[a]*view_size)) | (e.Y > originY - (int)(DamperY2[a]*view_size)) & (e.Y < originY - (int)(DamperY1[a]*view_size))))
+										if(System.Math.Abs(e.X -25- PixelOriginX - (int)(DoorX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(DoorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(DoorY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(DoorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(DoorY1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -1266,10 +1266,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > originX + (int)(DamperX1[a]*view_size))&(e.X < originX + (int)(DamperX2[a]*view_size))&(e.Y > originY - (int)(DamperY1[a]*view_size)) & (e.Y < originY - (int)(DamperY2[a]*view_size))
-										| (e.X > originX + (int)(DamperX2[a]*view_size))&(e.X < originX + (int)(DamperX1[a]*view_size))&(e.Y > originY - (int)(DamperY2[a]*view_size)) & (e.Y < originY - (int)(DamperY1[a]*view_size))
-										| (e.X > originX + (int)(DamperX2[a]*view_size))&(e.X < originX + (int)(DamperX1[a]*view_size))&(e.Y > originY - (int)(DamperY1[a]*view_size)) & (e.Y < originY - (int)(DamperY2[a]*view_size))
-										| (e.X > originX + (int)(DamperX1[a]*view_size))&(e.X < originX + (int)(DamperX2[a]*view_size))&(e.Y > originY - (int)(DamperY2[a]*view_size)) & (e.Y < originY - (int)(DamperY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(DoorX1[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(DoorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(DoorY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(DoorX2[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(DoorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(DoorY1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(DoorX2[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(DoorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(DoorY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(DoorX1[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(DoorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(DoorY1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1286,7 +1286,7 @@ namespace wallstat1
 							// both directions are near, a Y line overrides the X result.
 							for(a=1;a<=baseXCount;a=a+1)
 							{
-								if(System.Math.Abs(e.X - originX - (int)(baseX[a]*view_size))<10)
+								if(System.Math.Abs(e.X - PixelOriginX - (int)(baseX[a]*view_size))<10)
 								{
 								selected_N=a;
 								base_direction=0;
@@ -1295,7 +1295,7 @@ namespace wallstat1
 							}
 							for(a=1;a<=baseYCount;a=a+1)
 							{
-								if(System.Math.Abs(originY - e.Y - (int)(baseY[a]*view_size))<10)
+								if(System.Math.Abs(PixelOriginY - e.Y - (int)(baseY[a]*view_size))<10)
 								{
 								selected_N=a;
 								base_direction=1;
@@ -1316,8 +1316,8 @@ namespace wallstat1
 								{
 									if(ThirdWallY1[a]==ThirdWallY2[a])
 									{
-										if(System.Math.Abs(e.Y - originY + (int)(ThirdWallY1[a]*view_size))< 20
-											& ((e.X > originX + (int)(ThirdWallX1[a]*view_size)) & (e.X < originX + (int)(ThirdWallX2[a]*view_size)) | (e.X > originX + (int)(ThirdWallX2[a]*view_size)) & (e.X < originX + (int)(ThirdWallX1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(ThirdWallY1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(ThirdWallX1[a]*view_size)) & (e.X < PixelOriginX + (int)(ThirdWallX2[a]*view_size)) | (e.X > PixelOriginX + (int)(ThirdWallX2[a]*view_size)) & (e.X < PixelOriginX + (int)(ThirdWallX1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -1327,8 +1327,8 @@ namespace wallstat1
 									}
 									else if(ThirdWallX1[a]==ThirdWallX2[a])
 									{
-										if(System.Math.Abs(e.X - originX - (int)(ThirdWallX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(ThirdWallY1[a]*view_size)) & (e.Y < originY - (int)(ThirdWallY2[a]*view_size)) | (e.Y > originY - (int)(ThirdWallY2[a]*view_size)) & (e.Y < originY - (int)(ThirdWallY1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(ThirdWallX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(ThirdWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(ThirdWallY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(ThirdWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(ThirdWallY1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -1337,10 +1337,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > originX + (int)(ThirdWallX1[a]*view_size))&(e.X < originX + (int)(ThirdWallX2[a]*view_size))&(e.Y > originY - (int)(ThirdWallY1[a]*view_size)) & (e.Y < originY - (int)(ThirdWallY2[a]*view_size))
-										| (e.X > originX + (int)(ThirdWallX2[a]*view_size))&(e.X < originX + (int)(ThirdWallX1[a]*view_size))&(e.Y > originY - (int)(ThirdWallY2[a]*view_size)) & (e.Y < originY - (int)(ThirdWallY1[a]*view_size))
-										| (e.X > originX + (int)(ThirdWallX2[a]*view_size))&(e.X < originX + (int)(ThirdWallX1[a]*view_size))&(e.Y > originY - (int)(ThirdWallY1[a]*view_size)) & (e.Y < originY - (int)(ThirdWallY2[a]*view_size))
-										| (e.X > originX + (int)(ThirdWallX1[a]*view_size))&(e.X < originX + (int)(ThirdWallX2[a]*view_size))&(e.Y > originY - (int)(ThirdWallY2[a]*view_size)) & (e.Y < originY - (int)(ThirdWallY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(ThirdWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(ThirdWallY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(ThirdWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(ThirdWallY1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(ThirdWallY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(ThirdWallY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(ThirdWallY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(ThirdWallY1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1358,7 +1358,7 @@ namespace wallstat1
 					else if(view_mode==1)
 					{
 					//左クリックで位置を決めるとき
-					if(makeMode)
+					if(make)
 						{
 						// Elevation along X: X base lines pair with height base lines (baseZ) and
 						// with floor levels.
@@ -1368,14 +1368,14 @@ namespace wallstat1
 							{
 							for(c=1;c<=baseZCount;c=c+1)
 							{
-							if(System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai &
-								System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[c]*view_size*100)) <= bi
+							if(System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai &
+								System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[c]*view_size*100)) <= bi
 								)
 								{
 								di = baseX[a];
 								ei = baseZ[c];
-								ai = System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[c]*view_size*100));
+								ai = System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[c]*view_size*100));
 								check=true;
 								}
 							}
@@ -1385,14 +1385,14 @@ namespace wallstat1
 							// measured with a +10 px offset.
 							for(c=0;c<=floor_number;c++)
 							{
-							if(System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai &
-								System.Math.Abs((-e.Y + originY+10) *100- (int)(w_floor[c]*view_size*100)) <= bi
+							if(System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100)) <= ai &
+								System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[c]*view_size*100)) <= bi
 								)
 								{
 								di = baseX[a];
 								ei = w_floor[c];
-								ai = System.Math.Abs((e.X - originX+5)*100 - (int)(baseX[a]*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+10) *100- (int)(w_floor[c]*view_size*100));
+								ai = System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseX[a]*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[c]*view_size*100));
 								check=true;
 								}
 							}
@@ -1403,14 +1403,14 @@ namespace wallstat1
 							{
 							for(a=1;a<=baseZCount;a=a+1)
 							{
-							if(((e.X - originX+10)*100 %  (int)(module/2*view_size*100)) <= ai
-								& System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[a]*view_size*100)) <= bi
+							if(((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100)) <= ai
+								& System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[a]*view_size*100)) <= bi
 								)
 								{
-								di =((e.X - originX+10)*100 /  (int)(module/2*view_size*100))*module/2;
+								di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 								ei=baseZ[a];
-								ai = ((e.X - originX+10)*100 %  (int)(module/2*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[a]*view_size*100));
+								ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[a]*view_size*100));
 								check=true;
 								}
 							}
@@ -1421,17 +1421,17 @@ namespace wallstat1
 						{
 						for(a=0;a<=floor_number;a=a+1)
 						{
-							if(((e.X - originX+10)*100 %  (int)(module/2*view_size*100)) <= ai
-								& System.Math.Abs((-e.Y + originY+10) *100- (int)(w_floor[a]*view_size*100)) <= bi
+							if(((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100)) <= ai
+								& System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[a]*view_size*100)) <= bi
 								)
 								{
-								di =((e.X - originX+10)*100 /  (int)(module/2*view_size*100))*module/2;
+								di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 								ei = w_floor[a];
-								ai = ((e.X - originX+10)*100 %  (int)(module/2*view_size*100));
+								ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
 								// bi is recalculated here as a module remainder, not as the
 								// distance to the floor level just matched. Later candidates are
 								// compared against that value.
-								bi = ((-e.Y + originY+10)*100 %  (int)(module/2*view_size*100));
+								bi = ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100));
 								check=true;
 								}
 						}
@@ -1464,25 +1464,25 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								frameX1[f_Inc]=last_sx;
-								frameZ1[f_Inc]=last_sy;
+								FloorX1[f_Inc]=last_sx;
+								FrameZ1[f_Inc]=last_sy;
 								// In the X elevation every new member lies in the plane Y =
 								// view_y, and clicked heights go to Z.
-								frameY1[f_Inc]=view_y;
-								frameX2[f_Inc]=di;
-								frameZ2[f_Inc]=ei;
-								frameY2[f_Inc]=view_y;
+								FloorY1[f_Inc]=view_y;
+								FloorX2[f_Inc]=di;
+								FrameZ2[f_Inc]=ei;
+								FloorY2[f_Inc]=view_y;
 								//部材要素種別
-								if(frameZ1[f_Inc]==frameZ2[f_Inc])
+								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
 								else
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((frameX1[f_Inc]-frameX2[f_Inc])*(frameX1[f_Inc]-frameX2[f_Inc])+(frameZ1[f_Inc]-frameZ2[f_Inc])*(frameZ1[f_Inc]-frameZ2[f_Inc]) > 0.0001)
+								if((FloorX1[f_Inc]-FloorX2[f_Inc])*(FloorX1[f_Inc]-FloorX2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
 									{
-									frameWidth[f_Inc]=last_c_b;
-									frameHeight[f_Inc]=last_c_h;
+									FrameWidth[f_Inc]=last_c_b;
+									FrameHeight[f_Inc]=last_c_h;
 									f_ParmID[f_Inc]=last_c_ParmID;
 									f_SParmID1[f_Inc]=last_c_SParmID1;
 									f_SParmID2[f_Inc]=last_c_SParmID2;
@@ -1519,23 +1519,23 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								frameX1[f_Inc]=last_sx;
-								frameZ1[f_Inc]=last_sy;
-								frameY1[f_Inc]=view_y;
-								frameX2[f_Inc]=di;
-								frameZ2[f_Inc]=ei;
-								frameY2[f_Inc]=view_y;
+								FloorX1[f_Inc]=last_sx;
+								FrameZ1[f_Inc]=last_sy;
+								FloorY1[f_Inc]=view_y;
+								FloorX2[f_Inc]=di;
+								FrameZ2[f_Inc]=ei;
+								FloorY2[f_Inc]=view_y;
 								//部材要素種別
-								if(frameZ1[f_Inc]==frameZ2[f_Inc])
+								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
 								else
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((frameX1[f_Inc]-frameX2[f_Inc])*(frameX1[f_Inc]-frameX2[f_Inc])+(frameZ1[f_Inc]-frameZ2[f_Inc])*(frameZ1[f_Inc]-frameZ2[f_Inc]) > 0.0001)
+								if((FloorX1[f_Inc]-FloorX2[f_Inc])*(FloorX1[f_Inc]-FloorX2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
                                 {
-									frameWidth[f_Inc]=last_f_b;
-									frameHeight[f_Inc]=last_f_h;
+									FrameWidth[f_Inc]=last_f_b;
+									FrameHeight[f_Inc]=last_f_h;
 									f_ParmID[f_Inc]=last_f_ParmID;
 									f_SParmID1[f_Inc]=last_f_SParmID1;
 									f_SParmID2[f_Inc]=last_f_SParmID2;
@@ -1572,12 +1572,12 @@ namespace wallstat1
 							{
 								b_Inc=b_Inc+1;
 								b_exist[b_Inc]=true;
-								braceX1[b_Inc]=last_sx;
-								braceZ1[b_Inc]=last_sy;
-								braceY1[b_Inc]=view_y;
-								braceX2[b_Inc]=di;
-								braceZ2[b_Inc]=ei;
-								braceY2[b_Inc]=view_y;
+								BeamX1[b_Inc]=last_sx;
+								b_z1[b_Inc]=last_sy;
+								BeamY1[b_Inc]=view_y;
+								BeamX2[b_Inc]=di;
+								b_z2[b_Inc]=ei;
+								BeamY2[b_Inc]=view_y;
 
 								b_ParmID[b_Inc]=last_b_ParmID;
 								selected_N=b_Inc;
@@ -1585,7 +1585,7 @@ namespace wallstat1
 
 								// A brace with less than 0.001 height difference is discarded and
 								// the selection cleared. Its exist flag is left as it was.
-								if(Math.Abs(braceZ1[b_Inc]-braceZ2[b_Inc]) < 0.001)
+								if(Math.Abs(b_z1[b_Inc]-b_z2[b_Inc]) < 0.001)
 								{
 									b_Inc=b_Inc-1;
 									selected_N=0;
@@ -1692,12 +1692,12 @@ namespace wallstat1
 							{
 								a_Inc=a_Inc+1;
 								a_exist[a_Inc]=true;
-								springX1[a_Inc]=last_sx;
-								springZ1[a_Inc]=last_sy;
-								springY1[a_Inc]=view_y;
-								springX2[a_Inc]=di;
-								springZ2[a_Inc]=ei;
-								springY2[a_Inc]=view_y;
+								AuxX1[a_Inc]=last_sx;
+								a_z1[a_Inc]=last_sy;
+								AuxY1[a_Inc]=view_y;
+								AuxX2[a_Inc]=di;
+								a_z2[a_Inc]=ei;
+								AuxY2[a_Inc]=view_y;
 
 								a_ParmID[a_Inc]=last_a_ParmID;
 
@@ -1710,41 +1710,41 @@ namespace wallstat1
 
 								// Same point-spring end search as the front view, but with Y fixed
 								// at view_y.
-								if(Math.Sqrt((springX2[a_Inc]-springX1[a_Inc])*(springX2[a_Inc]-springX1[a_Inc])
-								+(springY2[a_Inc]-springY1[a_Inc])*(springY2[a_Inc]-springY1[a_Inc])
-								+(springZ2[a_Inc]-springZ1[a_Inc])*(springZ2[a_Inc]-springZ1[a_Inc]))<0.0001)
+								if(Math.Sqrt((AuxX2[a_Inc]-AuxX1[a_Inc])*(AuxX2[a_Inc]-AuxX1[a_Inc])
+								+(AuxY2[a_Inc]-AuxY1[a_Inc])*(AuxY2[a_Inc]-AuxY1[a_Inc])
+								+(a_z2[a_Inc]-a_z1[a_Inc])*(a_z2[a_Inc]-a_z1[a_Inc]))<0.0001)
 								{
 								//始点・終点の要素を探す
-								springEnd1[a_Inc]=0;
-								springEnd2[a_Inc]=0;
+								a_e1[a_Inc]=0;
+								a_e2[a_Inc]=0;
 								select_Inc=0;
 								for(a=1;a<a_Inc;a++)
                                 {
 									if(a_exist[a])
-										if((springX2[a]-springX1[a])*(springX2[a]-springX1[a])
-										+(springY2[a]-springY1[a])*(springY2[a]-springY1[a])
-										+(springZ2[a]-springZ1[a])*(springZ2[a]-springZ1[a])>0.0001)
+										if((AuxX2[a]-AuxX1[a])*(AuxX2[a]-AuxX1[a])
+										+(AuxY2[a]-AuxY1[a])*(AuxY2[a]-AuxY1[a])
+										+(a_z2[a]-a_z1[a])*(a_z2[a]-a_z1[a])>0.0001)
 									{
 
 									
 									
 									//a要素の始点が任意バネ始点と一致する時
-									if(( springX1[a]-springX1[a_Inc])*( springX1[a]-springX1[a_Inc])
-										+( springX1[a]-springX1[a_Inc])*( springX1[a]-springX1[a_Inc])
-										+( springY1[a]-springY1[a_Inc])*( springY1[a]-springY1[a_Inc])
-										+( springY1[a]-springY1[a_Inc])*( springY1[a]-springY1[a_Inc])
-										+( springZ1[a]-springZ1[a_Inc])*( springZ1[a]-springZ1[a_Inc])
-										+( springZ1[a]-springZ1[a_Inc])*( springZ1[a]-springZ1[a_Inc])<0.00001)
+									if(( AuxX1[a]-AuxX1[a_Inc])*( AuxX1[a]-AuxX1[a_Inc])
+										+( AuxX1[a]-AuxX1[a_Inc])*( AuxX1[a]-AuxX1[a_Inc])
+										+( AuxY1[a]-AuxY1[a_Inc])*( AuxY1[a]-AuxY1[a_Inc])
+										+( AuxY1[a]-AuxY1[a_Inc])*( AuxY1[a]-AuxY1[a_Inc])
+										+( a_z1[a]-a_z1[a_Inc])*( a_z1[a]-a_z1[a_Inc])
+										+( a_z1[a]-a_z1[a_Inc])*( a_z1[a]-a_z1[a_Inc])<0.00001)
                                         {
-										if(springEnd1[a_Inc]==0)
+										if(a_e1[a_Inc]==0)
 											{
-											springEnd1[a_Inc]=a;
+											a_e1[a_Inc]=a;
 											select_Inc++;
 											select_Spr[select_Inc]=a;
 											}
-											else if(springEnd2[a_Inc]==0)
+											else if(a_e2[a_Inc]==0)
 											{
-											springEnd2[a_Inc]=a;
+											a_e2[a_Inc]=a;
 											select_Inc++;
 											select_Spr[select_Inc]=a;
 											}
@@ -1755,22 +1755,22 @@ namespace wallstat1
 											}
 										}
 									//a要素の終点が任意バネ始点と一致する時
-									if(( springX2[a]-springX1[a_Inc])*( springX2[a]-springX1[a_Inc])
-										+( springX2[a]-springX1[a_Inc])*( springX2[a]-springX1[a_Inc])
-										+( springY2[a]-springY1[a_Inc])*( springY2[a]-springY1[a_Inc])
-										+( springY2[a]-springY1[a_Inc])*( springY2[a]-springY1[a_Inc])
-										+( springZ2[a]-springZ1[a_Inc])*( springZ2[a]-springZ1[a_Inc])
-										+( springZ2[a]-springZ1[a_Inc])*( springZ2[a]-springZ1[a_Inc])<0.00001)
+									if(( AuxX2[a]-AuxX1[a_Inc])*( AuxX2[a]-AuxX1[a_Inc])
+										+( AuxX2[a]-AuxX1[a_Inc])*( AuxX2[a]-AuxX1[a_Inc])
+										+( AuxY2[a]-AuxY1[a_Inc])*( AuxY2[a]-AuxY1[a_Inc])
+										+( AuxY2[a]-AuxY1[a_Inc])*( AuxY2[a]-AuxY1[a_Inc])
+										+( a_z2[a]-a_z1[a_Inc])*( a_z2[a]-a_z1[a_Inc])
+										+( a_z2[a]-a_z1[a_Inc])*( a_z2[a]-a_z1[a_Inc])<0.00001)
                                         {
-										if(springEnd1[a_Inc]==0)
+										if(a_e1[a_Inc]==0)
 											{
-											springEnd1[a_Inc]=-a;
+											a_e1[a_Inc]=-a;
 											select_Inc++;
 											select_Spr[select_Inc]=-a;
 											}
-											else if(springEnd2[a_Inc]==0)
+											else if(a_e2[a_Inc]==0)
 											{
-											springEnd2[a_Inc]=-a;
+											a_e2[a_Inc]=-a;
 											select_Inc++;
 											select_Spr[select_Inc]=-a;
 											}
@@ -1784,13 +1784,13 @@ namespace wallstat1
 							}
 							}
 								//片方取れない時
-								if(springEnd2[a_Inc]==0)
+								if(a_e2[a_Inc]==0)
 									{
 									// A point spring at height 0 with only one connection is kept.
 									// Its missing end stays 0, and 0 is listed as a candidate.
-									if(Math.Abs(springZ1[a_Inc])< 0.00001)
+									if(Math.Abs(a_z1[a_Inc])< 0.00001)
 										{
-											springEnd2[a_Inc]=0;
+											a_e2[a_Inc]=0;
 											select_Inc++;
 											select_Spr[select_Inc]=0;
 										}
@@ -1834,18 +1834,18 @@ namespace wallstat1
 							{
 								w_Inc=w_Inc+1;
 								w_exist[w_Inc]=true;
-								wallX1[w_Inc]=last_sx;
-								wallZ1[w_Inc]=last_sy;
-								wallY1[w_Inc]=view_y;
-								wallX2[w_Inc]=di;
-								wallZ2[w_Inc]=ei;
-								wallY2[w_Inc]=view_y;
+								WallX1[w_Inc]=last_sx;
+								w_z1[w_Inc]=last_sy;
+								WallY1[w_Inc]=view_y;
+								WallX2[w_Inc]=di;
+								w_z2[w_Inc]=ei;
+								WallY2[w_Inc]=view_y;
 								w_ParmID[w_Inc]=last_w_ParmID;
 								selected_N=w_Inc;
 								mouse_selected=false;
 								// In elevation a wall must span some height. Less than 0.001
 								// removes it.
-								if(Math.Abs(wallZ1[w_Inc]-wallZ2[w_Inc]) < 0.001)
+								if(Math.Abs(w_z1[w_Inc]-w_z2[w_Inc]) < 0.001)
 								{
 									w_Inc=w_Inc-1;
 									selected_N=0;
@@ -1876,17 +1876,17 @@ namespace wallstat1
 							{
 								d_Inc=d_Inc+1;
 								d_exist[d_Inc]=true;
-								DamperX1[d_Inc]=last_sx;
-								DamperZ1[d_Inc]=last_sy;
-								DamperY1[d_Inc]=view_y;
-								DamperX2[d_Inc]=di;
-								DamperZ2[d_Inc]=ei;
-								DamperY2[d_Inc]=view_y;
+								DoorX1[d_Inc]=last_sx;
+								d_z1[d_Inc]=last_sy;
+								DoorY1[d_Inc]=view_y;
+								DoorX2[d_Inc]=di;
+								d_z2[d_Inc]=ei;
+								DoorY2[d_Inc]=view_y;
 	
 								d_ParmID[d_Inc]=last_d_ParmID;
 								selected_N=d_Inc;
 								mouse_selected=false;
-								if(Math.Abs(DamperZ1[d_Inc]-DamperZ2[d_Inc]) < 0.001)
+								if(Math.Abs(d_z1[d_Inc]-d_z2[d_Inc]) < 0.001)
 								{
 									d_Inc=d_Inc-1;
 									selected_N=0;
@@ -1976,25 +1976,25 @@ namespace wallstat1
 							{
 								// Only members lying within 0.001 of the viewed Y plane can be
 								// selected in this elevation.
-								if(f_exist[a] & System.Math.Abs(frameY1[a]-view_y)<0.001
-									& System.Math.Abs(frameY2[a]-view_y)<0.001)
+								if(f_exist[a] & System.Math.Abs(FloorY1[a]-view_y)<0.001
+									& System.Math.Abs(FloorY2[a]-view_y)<0.001)
 								{
-									if(frameZ1[a]==frameZ2[a])
+									if(FrameZ1[a]==FrameZ2[a])
 									{
 										//柱の幅と同じの時
 										
-										if(System.Math.Abs(e.Y - originY + (int)(frameZ1[a]*view_size))< 20
-											& ((e.X > originX + (int)(frameX1[a]*view_size)) & (e.X < originX + (int)(frameX2[a]*view_size)) | (e.X > originX + (int)(frameX2[a]*view_size)) & (e.X < originX + (int)(frameX1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(FrameZ1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(FloorX1[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX2[a]*view_size)) | (e.X > PixelOriginX + (int)(FloorX2[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
 										break;
 										}
 									}
-									else if(frameX1[a]==frameX2[a])
+									else if(FloorX1[a]==FloorX2[a])
 									{
-										if(System.Math.Abs(e.X - originX - (int)(frameX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(frameZ1[a]*view_size)) & (e.Y < originY - (int)(frameZ2[a]*view_size)) | (e.Y > originY - (int)(frameZ2[a]*view_size)) & (e.Y < originY - (int)(frameZ1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -2003,10 +2003,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > originX + (int)(frameX1[a]*view_size))&(e.X < originX + (int)(frameX2[a]*view_size))&(e.Y > originY - (int)(frameZ1[a]*view_size)) & (e.Y < originY - (int)(frameZ2[a]*view_size))
-										| (e.X > originX + (int)(frameX2[a]*view_size))&(e.X < originX + (int)(frameX1[a]*view_size))&(e.Y > originY - (int)(frameZ2[a]*view_size)) & (e.Y < originY - (int)(frameZ1[a]*view_size))
-										| (e.X > originX + (int)(frameX2[a]*view_size))&(e.X < originX + (int)(frameX1[a]*view_size))&(e.Y > originY - (int)(frameZ1[a]*view_size)) & (e.Y < originY - (int)(frameZ2[a]*view_size))
-										| (e.X > originX + (int)(frameX1[a]*view_size))&(e.X < originX + (int)(frameX2[a]*view_size))&(e.Y > originY - (int)(frameZ2[a]*view_size)) & (e.Y < originY - (int)(frameZ1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -2023,25 +2023,25 @@ namespace wallstat1
 						case _ARC_SPRING:
 							for(a=1;a<=a_Inc;a=a+1)
 							{
-								if(a_exist[a] & System.Math.Abs(springY1[a]-view_y)<0.001
-									& System.Math.Abs(springY2[a]-view_y)<0.001)
+								if(a_exist[a] & System.Math.Abs(AuxY1[a]-view_y)<0.001
+									& System.Math.Abs(AuxY2[a]-view_y)<0.001)
 								{
-									if(springZ1[a]== springZ2[a])
+									if(a_z1[a]== a_z2[a])
 									{
 										//柱の幅と同じの時
 										
-										if(System.Math.Abs(e.Y - originY + (int)(springZ1[a]*view_size))< 20
-											& ((e.X > originX + (int)(springX1[a]*view_size)) & (e.X < originX + (int)(springX2[a]*view_size)) | (e.X > originX + (int)(springX2[a]*view_size)) & (e.X < originX + (int)(springX1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(a_z1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(AuxX1[a]*view_size)) & (e.X < PixelOriginX + (int)(AuxX2[a]*view_size)) | (e.X > PixelOriginX + (int)(AuxX2[a]*view_size)) & (e.X < PixelOriginX + (int)(AuxX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
 										break;
 										}
 									}
-									else if(springX1[a]==springX2[a])
+									else if(AuxX1[a]==AuxX2[a])
 									{
-										if(System.Math.Abs(e.X - originX - (int)(springX1[a]*view_size))< 20
-											& ((e.Y > originY - (int)(springZ1[a]*view_size)) & (e.Y < originY - (int)(springZ2[a]*view_size)) | (e.Y > originY - (int)(springZ2[a]*view_size)) & (e.Y < originY - (int)(springZ1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(AuxX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(a_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z2[a]*view_size)) | (e.Y > PixelOriginY - (int)(a_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -2050,10 +2050,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > originX + (int)(springX1[a]*view_size))&(e.X < originX + (int)(springX2[a]*view_size))&(e.Y > originY - (int)(springZ1[a]*view_size)) & (e.Y < originY - (int)(springZ2[a]*view_size))
-										| (e.X > originX + (int)(springX2[a]*view_size))&(e.X < originX + (int)(springX1[a]*view_size))&(e.Y > originY - (int)(springZ2[a]*view_size)) & (e.Y < originY - (int)(springZ1[a]*view_size))
-										| (e.X > originX + (int)(springX2[a]*view_size))&(e.X < originX + (int)(springX1[a]*view_size))&(e.Y > originY - (int)(springZ1[a]*view_size)) & (e.Y < originY - (int)(springZ2[a]*view_size))
-										| (e.X > originX + (int)(springX1[a]*view_size))&(e.X < originX + (int)(springX2[a]*view_size))&(e.Y > originY - (int)(springZ2[a]*view_size)) & (e.Y < originY - (int)(springZ1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(AuxX1[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX2[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(AuxX2[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX1[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(AuxX2[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX1[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(AuxX1[a]*view_size))&(e.X < PixelOriginX + (int)(AuxX2[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -2070,13 +2070,13 @@ namespace wallstat1
 						case _PANEL:
 							for(a=1;a<=w_Inc;a=a+1)
 							{
-								if(w_exist[a] & System.Math.Abs(wallY1[a]-view_y)<0.001
-									& System.Math.Abs(wallY2[a]-view_y)<0.001)
+								if(w_exist[a] & System.Math.Abs(WallY1[a]-view_y)<0.001
+									& System.Math.Abs(WallY2[a]-view_y)<0.001)
 								{
-									if((e.X > originX + (int)(wallX1[a]*view_size))&(e.X < originX + (int)(wallX2[a]*view_size))&(e.Y > originY - (int)(wallZ1[a]*view_size)) & (e.Y < originY - (int)(wallZ2[a]*view_size))
-									| (e.X > originX + (int)(wallX2[a]*view_size))&(e.X < originX + (int)(wallX1[a]*view_size))&(e.Y > originY - (int)(wallZ2[a]*view_size)) & (e.Y < originY - (int)(wallZ1[a]*view_size))
-									| (e.X > originX + (int)(wallX2[a]*view_size))&(e.X < originX + (int)(wallX1[a]*view_size))&(e.Y > originY - (int)(wallZ1[a]*view_size)) & (e.Y < originY - (int)(wallZ2[a]*view_size))
-									| (e.X > originX + (int)(wallX1[a]*view_size))&(e.X < originX + (int)(wallX2[a]*view_size))&(e.Y > originY - (int)(wallZ2[a]*view_size)) & (e.Y < originY - (int)(wallZ1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(WallX1[a]*view_size))&(e.X < PixelOriginX + (int)(WallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(WallX2[a]*view_size))&(e.X < PixelOriginX + (int)(WallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(WallX2[a]*view_size))&(e.X < PixelOriginX + (int)(WallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(WallX1[a]*view_size))&(e.X < PixelOriginX + (int)(WallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2092,13 +2092,13 @@ namespace wallstat1
 						case _SPRING:
 							for(a=1;a<=b_Inc;a=a+1)
 							{
-								if(b_exist[a] & System.Math.Abs(braceY1[a]-view_y)<0.001
-									& System.Math.Abs(braceY2[a]-view_y)<0.001)
+								if(b_exist[a] & System.Math.Abs(BeamY1[a]-view_y)<0.001
+									& System.Math.Abs(BeamY2[a]-view_y)<0.001)
 								{
-									if((e.X > originX + (int)(braceX1[a]*view_size))&(e.X < originX + (int)(braceX2[a]*view_size))&(e.Y > originY - (int)(braceZ1[a]*view_size)) & (e.Y < originY - (int)(braceZ2[a]*view_size))
-									| (e.X > originX + (int)(braceX2[a]*view_size))&(e.X < originX + (int)(braceX1[a]*view_size))&(e.Y > originY - (int)(braceZ2[a]*view_size)) & (e.Y < originY - (int)(braceZ1[a]*view_size))
-									| (e.X > originX + (int)(braceX2[a]*view_size))&(e.X < originX + (int)(braceX1[a]*view_size))&(e.Y > originY - (int)(braceZ1[a]*view_size)) & (e.Y < originY - (int)(braceZ2[a]*view_size))
-									| (e.X > originX + (int)(braceX1[a]*view_size))&(e.X < originX + (int)(braceX2[a]*view_size))&(e.Y > originY - (int)(braceZ2[a]*view_size)) & (e.Y < originY - (int)(braceZ1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2119,10 +2119,10 @@ namespace wallstat1
 									& System.Math.Abs(SecondWallY2[a]-view_y)<0.001)
 								{
 
-									if((e.X > originX + (int)(SecondWallX1[a]*view_size))&(e.X < originX + (int)(SecondWallX2[a]*view_size))&(e.Y > originY - (int)(w2_z1[a]*view_size)) & (e.Y < originY - (int)(w2_z2[a]*view_size))
-									| (e.X > originX + (int)(SecondWallX2[a]*view_size))&(e.X < originX + (int)(SecondWallX1[a]*view_size))&(e.Y > originY - (int)(w2_z2[a]*view_size)) & (e.Y < originY - (int)(w2_z1[a]*view_size))
-									| (e.X > originX + (int)(SecondWallX2[a]*view_size))&(e.X < originX + (int)(SecondWallX1[a]*view_size))&(e.Y > originY - (int)(w2_z1[a]*view_size)) & (e.Y < originY - (int)(w2_z2[a]*view_size))
-									| (e.X > originX + (int)(SecondWallX1[a]*view_size))&(e.X < originX + (int)(SecondWallX2[a]*view_size))&(e.Y > originY - (int)(w2_z2[a]*view_size)) & (e.Y < originY - (int)(w2_z1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(SecondWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2141,10 +2141,10 @@ namespace wallstat1
 								if(s_exist[a] & System.Math.Abs(s_y1[a]-view_y)<0.001
 									& System.Math.Abs(s_y2[a]-view_y)<0.001)
 								{
-									if((e.X > originX + (int)(s_x1[a]*view_size))&(e.X < originX + (int)(s_x2[a]*view_size))&(e.Y > originY - (int)(s_z1[a]*view_size)) & (e.Y < originY - (int)(s_z2[a]*view_size))
-									| (e.X > originX + (int)(s_x2[a]*view_size))&(e.X < originX + (int)(s_x1[a]*view_size))&(e.Y > originY - (int)(s_z2[a]*view_size)) & (e.Y < originY - (int)(s_z1[a]*view_size))
-									| (e.X > originX + (int)(s_x2[a]*view_size))&(e.X < originX + (int)(s_x1[a]*view_size))&(e.Y > originY - (int)(s_z1[a]*view_size)) & (e.Y < originY - (int)(s_z2[a]*view_size))
-									| (e.X > originX + (int)(s_x1[a]*view_size))&(e.X < originX + (int)(s_x2[a]*view_size))&(e.Y > originY - (int)(s_z2[a]*view_size)) & (e.Y < originY - (int)(s_z1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(s_x1[a]*view_size))&(e.X < PixelOriginX + (int)(s_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(s_x2[a]*view_size))&(e.X < PixelOriginX + (int)(s_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(s_x2[a]*view_size))&(e.X < PixelOriginX + (int)(s_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(s_x1[a]*view_size))&(e.X < PixelOriginX + (int)(s_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2162,7 +2162,7 @@ namespace wallstat1
 							// lines set 2. A height line hit overrides an X line hit.
 							for(a=1;a<=baseXCount;a=a+1)
 							{
-								if(System.Math.Abs(e.X - originX - (int)(baseX[a]*view_size))<10)
+								if(System.Math.Abs(e.X - PixelOriginX - (int)(baseX[a]*view_size))<10)
 								{
 								selected_N=a;
 								base_direction=0;
@@ -2171,7 +2171,7 @@ namespace wallstat1
 							}
 							for(a=1;a<=baseZCount;a=a+1)
 							{
-								if(System.Math.Abs(originY - e.Y - (int)(baseZ[a]*view_size))<10)
+								if(System.Math.Abs(PixelOriginY - e.Y - (int)(baseZ[a]*view_size))<10)
 								{
 								selected_N=a;
 								base_direction=2;
@@ -2186,13 +2186,13 @@ namespace wallstat1
 						case _DAMPER:
 							for(a=1;a<=d_Inc;a=a+1)
 							{
-								if(d_exist[a] & System.Math.Abs(DamperY1[a]-view_y)<0.001
-									& System.Math.Abs(DamperY2[a]-view_y)<0.001)
+								if(d_exist[a] & System.Math.Abs(DoorY1[a]-view_y)<0.001
+									& System.Math.Abs(DoorY2[a]-view_y)<0.001)
 								{
-									if((e.X > originX + (int)(DamperX1[a]*view_size))&(e.X < originX + (int)(DamperX2[a]*view_size))&(e.Y > originY - (int)(DamperZ1[a]*view_size)) & (e.Y < originY - (int)(DamperZ2[a]*view_size))
-									| (e.X > originX + (int)(DamperX2[a]*view_size))&(e.X < originX + (int)(DamperX1[a]*view_size))&(e.Y > originY - (int)(DamperZ2[a]*view_size)) & (e.Y < originY - (int)(DamperZ1[a]*view_size))
-									| (e.X > originX + (int)(DamperX2[a]*view_size))&(e.X < originX + (int)(DamperX1[a]*view_size))&(e.Y > originY - (int)(DamperZ1[a]*view_size)) & (e.Y < originY - (int)(DamperZ2[a]*view_size))
-									| (e.X > originX + (int)(DamperX1[a]*view_size))&(e.X < originX + (int)(DamperX2[a]*view_size))&(e.Y > originY - (int)(DamperZ2[a]*view_size)) & (e.Y < originY - (int)(DamperZ1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(DoorX1[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(d_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(d_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(DoorX2[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(d_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(d_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(DoorX2[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(d_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(d_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(DoorX1[a]*view_size))&(e.X < PixelOriginX + (int)(DoorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(d_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(d_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2211,10 +2211,10 @@ namespace wallstat1
 								if(w3_exist[a] & System.Math.Abs(ThirdWallY1[a]-view_y)<0.001
 									& System.Math.Abs(ThirdWallY2[a]-view_y)<0.001)
 								{
-									if((e.X > originX + (int)(ThirdWallX1[a]*view_size))&(e.X < originX + (int)(ThirdWallX2[a]*view_size))&(e.Y > originY - (int)(w3_z1[a]*view_size)) & (e.Y < originY - (int)(w3_z2[a]*view_size))
-									| (e.X > originX + (int)(ThirdWallX2[a]*view_size))&(e.X < originX + (int)(ThirdWallX1[a]*view_size))&(e.Y > originY - (int)(w3_z2[a]*view_size)) & (e.Y < originY - (int)(w3_z1[a]*view_size))
-									| (e.X > originX + (int)(ThirdWallX2[a]*view_size))&(e.X < originX + (int)(ThirdWallX1[a]*view_size))&(e.Y > originY - (int)(w3_z1[a]*view_size)) & (e.Y < originY - (int)(w3_z2[a]*view_size))
-									| (e.X > originX + (int)(ThirdWallX1[a]*view_size))&(e.X < originX + (int)(ThirdWallX2[a]*view_size))&(e.Y > originY - (int)(w3_z2[a]*view_size)) & (e.Y < originY - (int)(w3_z1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(ThirdWallX1[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallX2[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2231,7 +2231,7 @@ namespace wallstat1
 					else if(view_mode==2)
 					{
 					//左クリックで位置を決めるとき
-					if(makeMode)
+					if(make)
 					{
 					if(base_select)
 							{
@@ -2242,14 +2242,14 @@ namespace wallstat1
 							{
 							for(c=1;c<=baseZCount;c=c+1)
 							{
-							if(System.Math.Abs((e.X - originX+5)*100 - (int)(baseY[a]*view_size*100)) <= ai &
-								System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[c]*view_size*100)) <= bi
+							if(System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseY[a]*view_size*100)) <= ai &
+								System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[c]*view_size*100)) <= bi
 								)
 								{
 								di = baseY[a];
 								ei = baseZ[c];
-								ai = System.Math.Abs((e.X - originX+5)*100 - (int)(baseY[a]*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[c]*view_size*100));
+								ai = System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseY[a]*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[c]*view_size*100));
 								check=true;
 								}
 							}
@@ -2257,14 +2257,14 @@ namespace wallstat1
 							{
 							for(c=0;c<=floor_number;c++)
 							{
-							if(System.Math.Abs((e.X - originX+5)*100 - (int)(baseY[a]*view_size*100)) <= ai &
-								System.Math.Abs((-e.Y + originY+10) *100- (int)(w_floor[c]*view_size*100)) <= bi
+							if(System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseY[a]*view_size*100)) <= ai &
+								System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[c]*view_size*100)) <= bi
 								)
 								{
 								di = baseY[a];
 								ei = w_floor[c];
-								ai = System.Math.Abs((e.X - originX+5)*100 - (int)(baseY[a]*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+10) *100- (int)(w_floor[c]*view_size*100));
+								ai = System.Math.Abs((e.X - PixelOriginX+5)*100 - (int)(baseY[a]*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[c]*view_size*100));
 								check=true;
 								}
 							}
@@ -2276,14 +2276,14 @@ namespace wallstat1
 							for(a=1;a<=baseZCount;a=a+1)
 							{
 
-							if(((e.X - originX+10)*100 %  (int)(module/2*view_size*100)) <= ai
-								& System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[a]*view_size*100)) <= bi
+							if(((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100)) <= ai
+								& System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[a]*view_size*100)) <= bi
 								)
 								{
-								di =((e.X - originX+10)*100 /  (int)(module/2*view_size*100))*module/2;
+								di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 								ei=baseZ[a];
-								ai = ((e.X - originX+10)*100 %  (int)(module/2*view_size*100));
-								bi = System.Math.Abs((-e.Y + originY+5) *100- (int)(baseZ[a]*view_size*100));
+								ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
+								bi = System.Math.Abs((-e.Y + PixelOriginY+5) *100- (int)(baseZ[a]*view_size*100));
 								check=true;
 								}
 							}
@@ -2294,14 +2294,14 @@ namespace wallstat1
 							{
 							for(a=0;a<=floor_number;a=a+1)
 							{
-								if(((e.X - originX+10)*100 %  (int)(module/2*view_size*100)) <= ai
-									& System.Math.Abs((-e.Y + originY+10) *100- (int)(w_floor[a]*view_size*100)) <= bi
+								if(((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100)) <= ai
+									& System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[a]*view_size*100)) <= bi
 									)
 									{
-									di =((e.X - originX+10)*100 /  (int)(module/2*view_size*100))*module/2;
+									di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 									ei = w_floor[a];
-									ai = ((e.X - originX+10)*100 %  (int)(module/2*view_size*100));
-									bi = ((-e.Y + originY+10)*100 %  (int)(module/2*view_size*100));
+									ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
+									bi = ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100));
 									check=true;
 									}
 							}
@@ -2331,25 +2331,25 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								frameY1[f_Inc]=last_sx;
-								frameZ1[f_Inc]=last_sy;
+								FloorY1[f_Inc]=last_sx;
+								FrameZ1[f_Inc]=last_sy;
 								// In the Y elevation every new member lies in the plane X =
 								// view_x. The first screen coordinate goes to Y.
-								frameX1[f_Inc]=view_x;
-								frameY2[f_Inc]=di;
-								frameZ2[f_Inc]=ei;
-								frameX2[f_Inc]=view_x;
+								FloorX1[f_Inc]=view_x;
+								FloorY2[f_Inc]=di;
+								FrameZ2[f_Inc]=ei;
+								FloorX2[f_Inc]=view_x;
 								//部材要素種別
-								if(frameZ1[f_Inc]==frameZ2[f_Inc])
+								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
 								else
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((frameY1[f_Inc]-frameY2[f_Inc])*(frameY1[f_Inc]-frameY2[f_Inc])+(frameZ1[f_Inc]-frameZ2[f_Inc])*(frameZ1[f_Inc]-frameZ2[f_Inc]) > 0.0001)
+								if((FloorY1[f_Inc]-FloorY2[f_Inc])*(FloorY1[f_Inc]-FloorY2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
 									{
-									frameWidth[f_Inc]=last_c_b;
-									frameHeight[f_Inc]=last_c_h;
+									FrameWidth[f_Inc]=last_c_b;
+									FrameHeight[f_Inc]=last_c_h;
 									f_ParmID[f_Inc]=last_c_ParmID;
 									f_SParmID1[f_Inc]=last_c_SParmID1;
 									f_SParmID2[f_Inc]=last_c_SParmID2;
@@ -2385,23 +2385,23 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								frameY1[f_Inc]=last_sx;
-								frameZ1[f_Inc]=last_sy;
-								frameX1[f_Inc]=view_x;
-								frameY2[f_Inc]=di;
-								frameZ2[f_Inc]=ei;
-								frameX2[f_Inc]=view_x;
+								FloorY1[f_Inc]=last_sx;
+								FrameZ1[f_Inc]=last_sy;
+								FloorX1[f_Inc]=view_x;
+								FloorY2[f_Inc]=di;
+								FrameZ2[f_Inc]=ei;
+								FloorX2[f_Inc]=view_x;
 								//部材要素種別
-								if(frameZ1[f_Inc]==frameZ2[f_Inc])
+								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
 								else
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((frameY1[f_Inc]-frameY2[f_Inc])*(frameY1[f_Inc]-frameY2[f_Inc])+(frameZ1[f_Inc]-frameZ2[f_Inc])*(frameZ1[f_Inc]-frameZ2[f_Inc]) > 0.0001)
+								if((FloorY1[f_Inc]-FloorY2[f_Inc])*(FloorY1[f_Inc]-FloorY2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
                                 {
-									frameWidth[f_Inc]=last_f_b;
-									frameHeight[f_Inc]=last_f_h;
+									FrameWidth[f_Inc]=last_f_b;
+									FrameHeight[f_Inc]=last_f_h;
 									f_ParmID[f_Inc]=last_f_ParmID;
 									f_SParmID1[f_Inc]=last_f_SParmID1;
 									f_SParmID2[f_Inc]=last_f_SParmID2;
@@ -2438,12 +2438,12 @@ namespace wallstat1
 							{
 								a_Inc=a_Inc+1;
 								a_exist[a_Inc]=true;
-								springY1[a_Inc]=last_sx;
-								springZ1[a_Inc]=last_sy;
-								springX1[a_Inc]=view_x;
-								springY2[a_Inc]=di;
-								springZ2[a_Inc]=ei;
-								springX2[a_Inc]=view_x;
+								AuxY1[a_Inc]=last_sx;
+								a_z1[a_Inc]=last_sy;
+								AuxX1[a_Inc]=view_x;
+								AuxY2[a_Inc]=di;
+								a_z2[a_Inc]=ei;
+								AuxX2[a_Inc]=view_x;
 
 								a_ParmID[a_Inc]=last_a_ParmID;
 
@@ -2454,41 +2454,41 @@ namespace wallstat1
 								past_maked_N=a_Inc;
 								undoState=2;
 
-								if(Math.Sqrt((springX2[a_Inc]-springX1[a_Inc])*(springX2[a_Inc]-springX1[a_Inc])
-								+(springY2[a_Inc]-springY1[a_Inc])*(springY2[a_Inc]-springY1[a_Inc])
-								+(springZ2[a_Inc]-springZ1[a_Inc])*(springZ2[a_Inc]-springZ1[a_Inc]))<0.0001)
+								if(Math.Sqrt((AuxX2[a_Inc]-AuxX1[a_Inc])*(AuxX2[a_Inc]-AuxX1[a_Inc])
+								+(AuxY2[a_Inc]-AuxY1[a_Inc])*(AuxY2[a_Inc]-AuxY1[a_Inc])
+								+(a_z2[a_Inc]-a_z1[a_Inc])*(a_z2[a_Inc]-a_z1[a_Inc]))<0.0001)
 								{
 								//始点・終点の要素を探す
-								springEnd1[a_Inc]=0;
-								springEnd2[a_Inc]=0;
+								a_e1[a_Inc]=0;
+								a_e2[a_Inc]=0;
 								select_Inc=0;
 								for(a=1;a<a_Inc;a++)
                                 {
 									if(a_exist[a])
-										if((springX2[a]-springX1[a])*(springX2[a]-springX1[a])
-										+(springY2[a]-springY1[a])*(springY2[a]-springY1[a])
-										+(springZ2[a]-springZ1[a])*(springZ2[a]-springZ1[a])>0.0001)
+										if((AuxX2[a]-AuxX1[a])*(AuxX2[a]-AuxX1[a])
+										+(AuxY2[a]-AuxY1[a])*(AuxY2[a]-AuxY1[a])
+										+(a_z2[a]-a_z1[a])*(a_z2[a]-a_z1[a])>0.0001)
 									{
 
 									
 									
 									//a要素の始点が任意バネ始点と一致する時
-									if(( springX1[a]-springX1[a_Inc])*( springX1[a]-springX1[a_Inc])
-										+( springX1[a]-springX1[a_Inc])*( springX1[a]-springX1[a_Inc])
-										+( springY1[a]-springY1[a_Inc])*( springY1[a]-springY1[a_Inc])
-										+( springY1[a]-springY1[a_Inc])*( springY1[a]-springY1[a_Inc])
-										+( springZ1[a]-springZ1[a_Inc])*( springZ1[a]-springZ1[a_Inc])
-										+( springZ1[a]-springZ1[a_Inc])*( springZ1[a]-springZ1[a_Inc])<0.00001)
+									if(( AuxX1[a]-AuxX1[a_Inc])*( AuxX1[a]-AuxX1[a_Inc])
+										+( AuxX1[a]-AuxX1[a_Inc])*( AuxX1[a]-AuxX1[a_Inc])
+										+( AuxY1[a]-AuxY1[a_Inc])*( AuxY1[a]-AuxY1[a_Inc])
+										+( AuxY1[a]-AuxY1[a_Inc])*( AuxY1[a]-AuxY1[a_Inc])
+										+( a_z1[a]-a_z1[a_Inc])*( a_z1[a]-a_z1[a_Inc])
+										+( a_z1[a]-a_z1[a_Inc])*( a_z1[a]-a_z1[a_Inc])<0.00001)
                                         {
-										if(springEnd1[a_Inc]==0)
+										if(a_e1[a_Inc]==0)
 											{
-											springEnd1[a_Inc]=a;
+											a_e1[a_Inc]=a;
 											select_Inc++;
 											select_Spr[select_Inc]=a;
 											}
-											else if(springEnd2[a_Inc]==0)
+											else if(a_e2[a_Inc]==0)
 											{
-											springEnd2[a_Inc]=a;
+											a_e2[a_Inc]=a;
 											select_Inc++;
 											select_Spr[select_Inc]=a;
 											}
@@ -2499,22 +2499,22 @@ namespace wallstat1
 											}
 										}
 									//a要素の終点が任意バネ始点と一致する時
-									if(( springX2[a]-springX1[a_Inc])*( springX2[a]-springX1[a_Inc])
-										+( springX2[a]-springX1[a_Inc])*( springX2[a]-springX1[a_Inc])
-										+( springY2[a]-springY1[a_Inc])*( springY2[a]-springY1[a_Inc])
-										+( springY2[a]-springY1[a_Inc])*( springY2[a]-springY1[a_Inc])
-										+( springZ2[a]-springZ1[a_Inc])*( springZ2[a]-springZ1[a_Inc])
-										+( springZ2[a]-springZ1[a_Inc])*( springZ2[a]-springZ1[a_Inc])<0.00001)
+									if(( AuxX2[a]-AuxX1[a_Inc])*( AuxX2[a]-AuxX1[a_Inc])
+										+( AuxX2[a]-AuxX1[a_Inc])*( AuxX2[a]-AuxX1[a_Inc])
+										+( AuxY2[a]-AuxY1[a_Inc])*( AuxY2[a]-AuxY1[a_Inc])
+										+( AuxY2[a]-AuxY1[a_Inc])*( AuxY2[a]-AuxY1[a_Inc])
+										+( a_z2[a]-a_z1[a_Inc])*( a_z2[a]-a_z1[a_Inc])
+										+( a_z2[a]-a_z1[a_Inc])*( a_z2[a]-a_z1[a_Inc])<0.00001)
                                         {
-										if(springEnd1[a_Inc]==0)
+										if(a_e1[a_Inc]==0)
 											{
-											springEnd1[a_Inc]=-a;
+											a_e1[a_Inc]=-a;
 											select_Inc++;
 											select_Spr[select_Inc]=-a;
 											}
-											else if(springEnd2[a_Inc]==0)
+											else if(a_e2[a_Inc]==0)
 											{
-											springEnd2[a_Inc]=-a;
+											a_e2[a_Inc]=-a;
 											select_Inc++;
 											select_Spr[select_Inc]=-a;
 											}
@@ -2528,13 +2528,13 @@ namespace wallstat1
 							                    }
 							}
 								//片方取れない時
-								if(springEnd2[a_Inc]==0)
+								if(a_e2[a_Inc]==0)
 									{
 									// Ground-level point springs with one connection are kept, as
 									// in the X elevation.
-									if(Math.Abs(springZ1[a_Inc])< 0.00001)
+									if(Math.Abs(a_z1[a_Inc])< 0.00001)
 										{
-											springEnd2[a_Inc]=0;
+											a_e2[a_Inc]=0;
 											select_Inc++;
 											select_Spr[select_Inc]=0;
 										}
@@ -2576,17 +2576,17 @@ namespace wallstat1
 							{
 								w_Inc=w_Inc+1;
 								w_exist[w_Inc]=true;
-								wallY1[w_Inc]=last_sx;
-								wallZ1[w_Inc]=last_sy;
-								wallX1[w_Inc]=view_x;
-								wallY2[w_Inc]=di;
-								wallZ2[w_Inc]=ei;
-								wallX2[w_Inc]=view_x;
+								WallY1[w_Inc]=last_sx;
+								w_z1[w_Inc]=last_sy;
+								WallX1[w_Inc]=view_x;
+								WallY2[w_Inc]=di;
+								w_z2[w_Inc]=ei;
+								WallX2[w_Inc]=view_x;
 
 								w_ParmID[w_Inc]=last_w_ParmID;
 								selected_N=w_Inc;
 								mouse_selected=false;
-								if(Math.Abs(wallZ1[w_Inc]-wallZ2[w_Inc]) < 0.001)
+								if(Math.Abs(w_z1[w_Inc]-w_z2[w_Inc]) < 0.001)
 								{
 									w_Inc=w_Inc-1;
 									selected_N=0;
@@ -2619,17 +2619,17 @@ namespace wallstat1
 							{
 								b_Inc=b_Inc+1;
 								b_exist[b_Inc]=true;
-								braceY1[b_Inc]=last_sx;
-								braceZ1[b_Inc]=last_sy;
-								braceX1[b_Inc]=view_x;
-								braceY2[b_Inc]=di;
-								braceZ2[b_Inc]=ei;
-								braceX2[b_Inc]=view_x;
+								BeamY1[b_Inc]=last_sx;
+								b_z1[b_Inc]=last_sy;
+								BeamX1[b_Inc]=view_x;
+								BeamY2[b_Inc]=di;
+								b_z2[b_Inc]=ei;
+								BeamX2[b_Inc]=view_x;
 	
 								b_ParmID[b_Inc]=last_b_ParmID;
 								selected_N=b_Inc;
 								mouse_selected=false;
-								if(Math.Abs(braceZ1[b_Inc]-braceZ2[b_Inc]) < 0.001)
+								if(Math.Abs(b_z1[b_Inc]-b_z2[b_Inc]) < 0.001)
 								{
 									b_Inc=b_Inc-1;
 									selected_N=0;
@@ -2740,17 +2740,17 @@ namespace wallstat1
 							{
 								d_Inc=d_Inc+1;
 								d_exist[d_Inc]=true;
-								DamperY1[d_Inc]=last_sx;
-								DamperZ1[d_Inc]=last_sy;
-								DamperX1[d_Inc]=view_x;
-								DamperY2[d_Inc]=di;
-								DamperZ2[d_Inc]=ei;
-								DamperX2[d_Inc]=view_x;
+								DoorY1[d_Inc]=last_sx;
+								d_z1[d_Inc]=last_sy;
+								DoorX1[d_Inc]=view_x;
+								DoorY2[d_Inc]=di;
+								d_z2[d_Inc]=ei;
+								DoorX2[d_Inc]=view_x;
 	
 								d_ParmID[d_Inc]=last_d_ParmID;
 								selected_N=d_Inc;
 								mouse_selected=false;
-								if(Math.Abs(DamperZ1[d_Inc]-DamperZ2[d_Inc]) < 0.001)
+								if(Math.Abs(d_z1[d_Inc]-d_z2[d_Inc]) < 0.001)
 								{
 									d_Inc=d_Inc-1;
 									selected_N=0;
@@ -2839,25 +2839,25 @@ namespace wallstat1
 						for(a=1;a<=f_Inc;a=a+1)
 						{
 							// Only members within 0.001 of the viewed X plane are candidates.
-							if(f_exist[a] & System.Math.Abs(frameX1[a]-view_x)<0.001
-								& System.Math.Abs(frameX2[a]-view_x)<0.001)
+							if(f_exist[a] & System.Math.Abs(FloorX1[a]-view_x)<0.001
+								& System.Math.Abs(FloorX2[a]-view_x)<0.001)
 							{
-								if(frameZ1[a]==frameZ2[a])
+								if(FrameZ1[a]==FrameZ2[a])
 								{
 									//柱の幅と同じの時
 									
-									if(System.Math.Abs(e.Y - originY + (int)(frameZ1[a]*view_size))< 20
-										& ((e.X > originX + (int)(frameY1[a]*view_size)) & (e.X < originX + (int)(frameY2[a]*view_size)) | (e.X > originX + (int)(frameY2[a]*view_size)) & (e.X < originX + (int)(frameY1[a]*view_size))))
+									if(System.Math.Abs(e.Y - PixelOriginY + (int)(FrameZ1[a]*view_size))< 20
+										& ((e.X > PixelOriginX + (int)(FloorY1[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorY2[a]*view_size)) | (e.X > PixelOriginX + (int)(FloorY2[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorY1[a]*view_size))))
 									{
 										//画像の変更
 										select_element(a);
 										break;
 									}
 								}
-								else if(frameY1[a]==frameY2[a])
+								else if(FloorY1[a]==FloorY2[a])
 								{
-									if(System.Math.Abs(e.X - originX - (int)(frameY1[a]*view_size))< 20
-										& ((e.Y > originY - (int)(frameZ1[a]*view_size)) & (e.Y < originY - (int)(frameZ2[a]*view_size)) | (e.Y > originY - (int)(frameZ2[a]*view_size)) & (e.Y < originY - (int)(frameZ1[a]*view_size))))
+									if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorY1[a]*view_size))< 20
+										& ((e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))))
 									{
 										//画像の変更
 										select_element(a);
@@ -2866,10 +2866,10 @@ namespace wallstat1
 								}
 								else
 								{
-									if((e.X > originX + (int)(frameY1[a]*view_size))&(e.X < originX + (int)(frameY2[a]*view_size))&(e.Y > originY - (int)(frameZ1[a]*view_size)) & (e.Y < originY - (int)(frameZ2[a]*view_size))
-									| (e.X > originX + (int)(frameY2[a]*view_size))&(e.X < originX + (int)(frameY1[a]*view_size))&(e.Y > originY - (int)(frameZ2[a]*view_size)) & (e.Y < originY - (int)(frameZ1[a]*view_size))
-									| (e.X > originX + (int)(frameY2[a]*view_size))&(e.X < originX + (int)(frameY1[a]*view_size))&(e.Y > originY - (int)(frameZ1[a]*view_size)) & (e.Y < originY - (int)(frameZ2[a]*view_size))
-									| (e.X > originX + (int)(frameY1[a]*view_size))&(e.X < originX + (int)(frameY2[a]*view_size))&(e.Y > originY - (int)(frameZ2[a]*view_size)) & (e.Y < originY - (int)(frameZ1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(FloorY1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(FloorY2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(FloorY2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(FloorY1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2886,25 +2886,25 @@ namespace wallstat1
 					case _ARC_SPRING:
 						for(a=1;a<=a_Inc;a=a+1)
 						{
-							if(a_exist[a] & System.Math.Abs(springX1[a]-view_x)<0.001
-								& System.Math.Abs(springX2[a]-view_x)<0.001)
+							if(a_exist[a] & System.Math.Abs(AuxX1[a]-view_x)<0.001
+								& System.Math.Abs(AuxX2[a]-view_x)<0.001)
 							{
-								if(springZ1[a]== springZ2[a] )
+								if(a_z1[a]== a_z2[a] )
 								{
 									//柱の幅と同じの時
 									
-									if(System.Math.Abs(e.Y - originY + (int)(springZ1[a]*view_size))< 20
-										& ((e.X > originX + (int)(springY1[a]*view_size)) & (e.X < originX + (int)(springY2[a]*view_size)) | (e.X > originX + (int)(springY2[a]*view_size)) & (e.X < originX + (int)(springY1[a]*view_size))))
+									if(System.Math.Abs(e.Y - PixelOriginY + (int)(a_z1[a]*view_size))< 20
+										& ((e.X > PixelOriginX + (int)(AuxY1[a]*view_size)) & (e.X < PixelOriginX + (int)(AuxY2[a]*view_size)) | (e.X > PixelOriginX + (int)(AuxY2[a]*view_size)) & (e.X < PixelOriginX + (int)(AuxY1[a]*view_size))))
 									{
 										//画像の変更
 										select_element(a);
 										break;
 									}
 								}
-								else if(springY1[a]==springY2[a])
+								else if(AuxY1[a]==AuxY2[a])
 								{
-									if(System.Math.Abs(e.X - originX - (int)(springY1[a]*view_size))< 20
-										& ((e.Y > originY - (int)(springZ1[a]*view_size)) & (e.Y < originY - (int)(springZ2[a]*view_size)) | (e.Y > originY - (int)(springZ2[a]*view_size)) & (e.Y < originY - (int)(springZ1[a]*view_size))))
+									if(System.Math.Abs(e.X - PixelOriginX - (int)(AuxY1[a]*view_size))< 20
+										& ((e.Y > PixelOriginY - (int)(a_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z2[a]*view_size)) | (e.Y > PixelOriginY - (int)(a_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z1[a]*view_size))))
 									{
 										//画像の変更
 										select_element(a);
@@ -2913,10 +2913,10 @@ namespace wallstat1
 								}
 								else
 								{
-									if((e.X > originX + (int)((springY1[a])*view_size))&(e.X < originX + (int)(springY2[a]*view_size))&(e.Y > originY - (int)(springZ1[a]*view_size)) & (e.Y < originY - (int)(springZ2[a]*view_size))
-									| (e.X > originX + (int)((springY2[a])*view_size))&(e.X < originX + (int)(springY1[a]*view_size))&(e.Y > originY - (int)(springZ2[a]*view_size)) & (e.Y < originY - (int)(springZ1[a]*view_size))
-									| (e.X > originX + (int)((springY2[a])*view_size))&(e.X < originX + (int)(springY1[a]*view_size))&(e.Y > originY - (int)(springZ1[a]*view_size)) & (e.Y < originY - (int)(springZ2[a]*view_size))
-									| (e.X > originX + (int)(springY1[a]*view_size))&(e.X < originX + (int)(springY2[a]*view_size))&(e.Y > originY - (int)(springZ2[a]*view_size)) & (e.Y < originY - (int)(springZ1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)((AuxY1[a])*view_size))&(e.X < PixelOriginX + (int)(AuxY2[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)((AuxY2[a])*view_size))&(e.X < PixelOriginX + (int)(AuxY1[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)((AuxY2[a])*view_size))&(e.X < PixelOriginX + (int)(AuxY1[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(AuxY1[a]*view_size))&(e.X < PixelOriginX + (int)(AuxY2[a]*view_size))&(e.Y > PixelOriginY - (int)(a_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(a_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2933,13 +2933,13 @@ namespace wallstat1
 					case _PANEL:
 						for(a=1;a<=w_Inc;a=a+1)
 						{
-							if(w_exist[a] & System.Math.Abs(wallX1[a]-view_x)<0.001
-								& System.Math.Abs(wallX2[a]-view_x)<0.001)
+							if(w_exist[a] & System.Math.Abs(WallX1[a]-view_x)<0.001
+								& System.Math.Abs(WallX2[a]-view_x)<0.001)
 							{
-								if((e.X > originX + (int)(wallY1[a]*view_size))&(e.X < originX + (int)(wallY2[a]*view_size))&(e.Y > originY - (int)(wallZ1[a]*view_size)) & (e.Y < originY - (int)(wallZ2[a]*view_size))
-								| (e.X > originX + (int)(wallY2[a]*view_size))&(e.X < originX + (int)(wallY1[a]*view_size))&(e.Y > originY - (int)(wallZ2[a]*view_size)) & (e.Y < originY - (int)(wallZ1[a]*view_size))
-								| (e.X > originX + (int)(wallY2[a]*view_size))&(e.X < originX + (int)(wallY1[a]*view_size))&(e.Y > originY - (int)(wallZ1[a]*view_size)) & (e.Y < originY - (int)(wallZ2[a]*view_size))
-								| (e.X > originX + (int)(wallY1[a]*view_size))&(e.X < originX + (int)(wallY2[a]*view_size))&(e.Y > originY - (int)(wallZ2[a]*view_size)) & (e.Y < originY - (int)(wallZ1[a]*view_size)))
+								if((e.X > PixelOriginX + (int)(WallY1[a]*view_size))&(e.X < PixelOriginX + (int)(WallY2[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(WallY2[a]*view_size))&(e.X < PixelOriginX + (int)(WallY1[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z1[a]*view_size))
+								| (e.X > PixelOriginX + (int)(WallY2[a]*view_size))&(e.X < PixelOriginX + (int)(WallY1[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(WallY1[a]*view_size))&(e.X < PixelOriginX + (int)(WallY2[a]*view_size))&(e.Y > PixelOriginY - (int)(w_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w_z1[a]*view_size)))
 								{
 									//画像の変更
 									select_element(a);
@@ -2955,13 +2955,13 @@ namespace wallstat1
 					case _SPRING:
 						for(a=1;a<=b_Inc;a=a+1)
 						{
-							if(b_exist[a] & System.Math.Abs(braceX1[a]-view_x)<0.001
-								& System.Math.Abs(braceX2[a]-view_x)<0.001)
+							if(b_exist[a] & System.Math.Abs(BeamX1[a]-view_x)<0.001
+								& System.Math.Abs(BeamX2[a]-view_x)<0.001)
 							{
-								if((e.X > originX + (int)(braceY1[a]*view_size))&(e.X < originX + (int)(braceY2[a]*view_size))&(e.Y > originY - (int)(braceZ1[a]*view_size)) & (e.Y < originY - (int)(braceZ2[a]*view_size))
-								| (e.X > originX + (int)(braceY2[a]*view_size))&(e.X < originX + (int)(braceY1[a]*view_size))&(e.Y > originY - (int)(braceZ2[a]*view_size)) & (e.Y < originY - (int)(braceZ1[a]*view_size))
-								| (e.X > originX + (int)(braceY2[a]*view_size))&(e.X < originX + (int)(braceY1[a]*view_size))&(e.Y > originY - (int)(braceZ1[a]*view_size)) & (e.Y < originY - (int)(braceZ2[a]*view_size))
-								| (e.X > originX + (int)(braceY1[a]*view_size))&(e.X < originX + (int)(braceY2[a]*view_size))&(e.Y > originY - (int)(braceZ2[a]*view_size)) & (e.Y < originY - (int)(braceZ1[a]*view_size)))
+								if((e.X > PixelOriginX + (int)(BeamY1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(BeamY2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size))
+								| (e.X > PixelOriginX + (int)(BeamY2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(BeamY1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size)))
 								{
 									//画像の変更
 									select_element(a);
@@ -2982,10 +2982,10 @@ namespace wallstat1
 								& System.Math.Abs(SecondWallX2[a]-view_x)<0.001)
 							{
 
-								if((e.X > originX + (int)(SecondWallY1[a]*view_size))&(e.X < originX + (int)(SecondWallY2[a]*view_size))&(e.Y > originY - (int)(w2_z1[a]*view_size)) & (e.Y < originY - (int)(w2_z2[a]*view_size))
-								| (e.X > originX + (int)(SecondWallY2[a]*view_size))&(e.X < originX + (int)(SecondWallY1[a]*view_size))&(e.Y > originY - (int)(w2_z2[a]*view_size)) & (e.Y < originY - (int)(w2_z1[a]*view_size))
-								| (e.X > originX + (int)(SecondWallY2[a]*view_size))&(e.X < originX + (int)(SecondWallY1[a]*view_size))&(e.Y > originY - (int)(w2_z1[a]*view_size)) & (e.Y < originY - (int)(w2_z2[a]*view_size))
-								| (e.X > originX + (int)(SecondWallY1[a]*view_size))&(e.X < originX + (int)(SecondWallY2[a]*view_size))&(e.Y > originY - (int)(w2_z2[a]*view_size)) & (e.Y < originY - (int)(w2_z1[a]*view_size)))
+								if((e.X > PixelOriginX + (int)(SecondWallY1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallY2[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(SecondWallY2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallY1[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z1[a]*view_size))
+								| (e.X > PixelOriginX + (int)(SecondWallY2[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallY1[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(SecondWallY1[a]*view_size))&(e.X < PixelOriginX + (int)(SecondWallY2[a]*view_size))&(e.Y > PixelOriginY - (int)(w2_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w2_z1[a]*view_size)))
 								{
 									//画像の変更
 									select_element(a);
@@ -3004,10 +3004,10 @@ namespace wallstat1
 							if(s_exist[a] & System.Math.Abs(s_x1[a]-view_x)<0.001
 								& System.Math.Abs(s_x2[a]-view_x)<0.001)
 							{
-								if((e.X > originX + (int)(s_y1[a]*view_size))&(e.X < originX + (int)(s_y2[a]*view_size))&(e.Y > originY - (int)(s_z1[a]*view_size)) & (e.Y < originY - (int)(s_z2[a]*view_size))
-								| (e.X > originX + (int)(s_y2[a]*view_size))&(e.X < originX + (int)(s_y1[a]*view_size))&(e.Y > originY - (int)(s_z2[a]*view_size)) & (e.Y < originY - (int)(s_z1[a]*view_size))
-								| (e.X > originX + (int)(s_y2[a]*view_size))&(e.X < originX + (int)(s_y1[a]*view_size))&(e.Y > originY - (int)(s_z1[a]*view_size)) & (e.Y < originY - (int)(s_z2[a]*view_size))
-								| (e.X > originX + (int)(s_y1[a]*view_size))&(e.X < originX + (int)(s_y2[a]*view_size))&(e.Y > originY - (int)(s_z2[a]*view_size)) & (e.Y < originY - (int)(s_z1[a]*view_size)))
+								if((e.X > PixelOriginX + (int)(s_y1[a]*view_size))&(e.X < PixelOriginX + (int)(s_y2[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(s_y2[a]*view_size))&(e.X < PixelOriginX + (int)(s_y1[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z1[a]*view_size))
+								| (e.X > PixelOriginX + (int)(s_y2[a]*view_size))&(e.X < PixelOriginX + (int)(s_y1[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(s_y1[a]*view_size))&(e.X < PixelOriginX + (int)(s_y2[a]*view_size))&(e.Y > PixelOriginY - (int)(s_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(s_z1[a]*view_size)))
 								{
 									//画像の変更
 									select_element(a);
@@ -3025,7 +3025,7 @@ namespace wallstat1
 						// search runs last and wins.
 						for(a=1;a<=baseYCount;a=a+1)
 						{
-							if(System.Math.Abs(e.X - originX - (int)(baseY[a]*view_size))<10)
+							if(System.Math.Abs(e.X - PixelOriginX - (int)(baseY[a]*view_size))<10)
 							{
 							selected_N=a;
 							base_direction=1;
@@ -3034,7 +3034,7 @@ namespace wallstat1
 						}
 						for(a=1;a<=baseZCount;a=a+1)
 						{
-							if(System.Math.Abs(originY - e.Y - (int)(baseZ[a]*view_size))<10)
+							if(System.Math.Abs(PixelOriginY - e.Y - (int)(baseZ[a]*view_size))<10)
 							{
 							selected_N=a;
 							base_direction=2;
@@ -3052,10 +3052,10 @@ namespace wallstat1
 							if(w3_exist[a] & System.Math.Abs(ThirdWallX1[a]-view_x)<0.001
 								& System.Math.Abs(ThirdWallX2[a]-view_x)<0.001)
 							{
-								if((e.X > originX + (int)(ThirdWallY1[a]*view_size))&(e.X < originX + (int)(ThirdWallY2[a]*view_size))&(e.Y > originY - (int)(w3_z1[a]*view_size)) & (e.Y < originY - (int)(w3_z2[a]*view_size))
-								| (e.X > originX + (int)(ThirdWallY2[a]*view_size))&(e.X < originX + (int)(ThirdWallY1[a]*view_size))&(e.Y > originY - (int)(w3_z2[a]*view_size)) & (e.Y < originY - (int)(w3_z1[a]*view_size))
-								| (e.X > originX + (int)(ThirdWallY2[a]*view_size))&(e.X < originX + (int)(ThirdWallY1[a]*view_size))&(e.Y > originY - (int)(w3_z1[a]*view_size)) & (e.Y < originY - (int)(w3_z2[a]*view_size))
-								| (e.X > originX + (int)(ThirdWallY1[a]*view_size))&(e.X < originX + (int)(ThirdWallY2[a]*view_size))&(e.Y > originY - (int)(w3_z2[a]*view_size)) & (e.Y < originY - (int)(w3_z1[a]*view_size)))
+								if((e.X > PixelOriginX + (int)(ThirdWallY1[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallY2[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(ThirdWallY2[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallY1[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z1[a]*view_size))
+								| (e.X > PixelOriginX + (int)(ThirdWallY2[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallY1[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(ThirdWallY1[a]*view_size))&(e.X < PixelOriginX + (int)(ThirdWallY2[a]*view_size))&(e.Y > PixelOriginY - (int)(w3_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(w3_z1[a]*view_size)))
 								{
 									//画像の変更
 									select_element(a);
@@ -3104,23 +3104,23 @@ namespace wallstat1
 						dialog1.dialog1ins.e2_gBVisible=true;
 						dialog1.dialog1ins.dataGridView2Visible=true;
 						dialog1.dialog1ins.dataGridView3Visible=true;
-						dialog1.dialog1ins.j1_xText=frameX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=frameY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=frameZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=frameX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=frameY2[selected_N].ToString();
-						dialog1.dialog1ins.j2_zText=frameZ2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=FloorX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=FloorY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=FrameZ1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=FloorX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=FloorY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=FrameZ2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="幅";
 						dialog1.dialog1ins.h_labelText="高さ";
 						dialog1.dialog1ins.bVisible=true;
 						dialog1.dialog1ins.hVisible=true;
-						dialog1.dialog1ins.bText=frameWidth[selected_N].ToString();
-						dialog1.dialog1ins.hText=frameHeight[selected_N].ToString();
-						if(frameEnd1[selected_N]==1)
+						dialog1.dialog1ins.bText=FrameWidth[selected_N].ToString();
+						dialog1.dialog1ins.hText=FrameHeight[selected_N].ToString();
+						if(f_e1[selected_N]==1)
 							dialog1.dialog1ins.e1_1Checked=true;
 						else
 							dialog1.dialog1ins.e1_0Checked=true;
-						if(frameEnd2[selected_N]==1)
+						if(f_e2[selected_N]==1)
 							dialog1.dialog1ins.e2_1Checked=true;
 						else
 							dialog1.dialog1ins.e2_0Checked=true;
@@ -3131,9 +3131,9 @@ namespace wallstat1
 							dialog1.dialog1ins.ccVisible=false;
 						// cc is checked when the column spans two storeys from the viewed level.
 						// It is left unchanged for other spans. This reads w_floor[view_floor+2].
-						if(frameZ1[selected_N]==w_floor[view_floor] & frameZ2[selected_N]==w_floor[view_floor+2])
+						if(FrameZ1[selected_N]==w_floor[view_floor] & FrameZ2[selected_N]==w_floor[view_floor+2])
 							dialog1.dialog1ins.ccChecked=true;
-						else if(frameZ1[selected_N]==w_floor[view_floor] & frameZ2[selected_N]==w_floor[view_floor+1])
+						else if(FrameZ1[selected_N]==w_floor[view_floor] & FrameZ2[selected_N]==w_floor[view_floor+1])
 							dialog1.dialog1ins.ccChecked=false;
 						dialog1.dialog1ins.label3Visible=false;
 						dialog1.dialog1ins.directionVisible=false;
@@ -3159,23 +3159,23 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=true;
 						dialog1.dialog1ins.e1_gBVisible=true;
 						dialog1.dialog1ins.e2_gBVisible=true;
-						dialog1.dialog1ins.j1_xText=frameX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=frameY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=frameZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=frameX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=frameY2[selected_N].ToString();
-						dialog1.dialog1ins.j2_zText=frameZ2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=FloorX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=FloorY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=FrameZ1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=FloorX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=FloorY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=FrameZ2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="幅";
 						dialog1.dialog1ins.h_labelText="高さ";
 						dialog1.dialog1ins.bVisible=true;
 						dialog1.dialog1ins.hVisible=true;
-						dialog1.dialog1ins.bText=frameWidth[selected_N].ToString();
-						dialog1.dialog1ins.hText=frameHeight[selected_N].ToString();
-						if(frameEnd1[selected_N]==1)
+						dialog1.dialog1ins.bText=FrameWidth[selected_N].ToString();
+						dialog1.dialog1ins.hText=FrameHeight[selected_N].ToString();
+						if(f_e1[selected_N]==1)
 							dialog1.dialog1ins.e1_1Checked=true;
 						else
 							dialog1.dialog1ins.e1_0Checked=true;
-						if(frameEnd2[selected_N]==1)
+						if(f_e2[selected_N]==1)
 							dialog1.dialog1ins.e2_1Checked=true;
 						else
 							dialog1.dialog1ins.e2_0Checked=true;
@@ -3204,12 +3204,12 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=false;
 						dialog1.dialog1ins.e1_gBVisible=false;
 						dialog1.dialog1ins.e2_gBVisible=false;
-						dialog1.dialog1ins.j1_xText=wallX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=wallY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=wallZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=wallX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=wallY2[selected_N].ToString();
-						dialog1.dialog1ins.j2_zText=wallZ2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=WallX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=WallY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=w_z1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=WallX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=WallY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=w_z2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="";
 						dialog1.dialog1ins.h_labelText="";
 						dialog1.dialog1ins.bVisible=false;
@@ -3239,11 +3239,11 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=false;
 						dialog1.dialog1ins.e1_gBVisible=false;
 						dialog1.dialog1ins.e2_gBVisible=false;
-						dialog1.dialog1ins.j1_xText=wallX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=wallY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=wallZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=wallX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=wallY2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=WallX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=WallY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=w_z1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=WallX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=WallY2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="";
 						dialog1.dialog1ins.h_labelText="";
 						dialog1.dialog1ins.bVisible=false;
@@ -3258,8 +3258,8 @@ namespace wallstat1
 						{
 						dialog1.dialog1ins.label3Visible=true;
 						dialog1.dialog1ins.directionVisible=true;
-						// Example: wallZ2 2800 with a midpoint of 300 shows 3100.
-						dialog1.dialog1ins.j2_zText=(wallZ2[selected_N]+wallZMidpoint[selected_N]).ToString();
+						// Example: w_z2 2800 with a midpoint of 300 shows 3100.
+						dialog1.dialog1ins.j2_zText=(w_z2[selected_N]+w_zm[selected_N]).ToString();
 						if(w_diag[selected_N]==3)
 							dialog1.dialog1ins.directionText="X方向";
 						else
@@ -3269,7 +3269,7 @@ namespace wallstat1
 						{
 						dialog1.dialog1ins.label3Visible=false;
 						dialog1.dialog1ins.directionVisible=false;
-						dialog1.dialog1ins.j2_zText=wallZ2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=w_z2[selected_N].ToString();
 						}
 						
 						dialog1.direction_change=true;
@@ -3314,7 +3314,7 @@ namespace wallstat1
 						{
 						dialog1.dialog1ins.label3Visible=true;
 						dialog1.dialog1ins.directionVisible=true;
-						dialog1.dialog1ins.j2_zText=(w2_z2[selected_N]+wall2ZMidpoint[selected_N]).ToString();
+						dialog1.dialog1ins.j2_zText=(w2_z2[selected_N]+w2_zm[selected_N]).ToString();
 						if(w2_diag[selected_N]==3)
 							dialog1.dialog1ins.directionText="X方向";
 						else
@@ -3350,12 +3350,12 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=false;
 						dialog1.dialog1ins.e1_gBVisible=false;
 						dialog1.dialog1ins.e2_gBVisible=false;
-						dialog1.dialog1ins.j1_xText=braceX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=braceY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=braceZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=braceX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=braceY2[selected_N].ToString();
-						dialog1.dialog1ins.j2_zText=braceZ2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=BeamX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=BeamY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=b_z1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=BeamX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=BeamY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=b_z2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="";
 						dialog1.dialog1ins.h_labelText="";
 						dialog1.dialog1ins.bVisible=false;
@@ -3420,12 +3420,12 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=false;
 						dialog1.dialog1ins.e1_gBVisible=false;
 						dialog1.dialog1ins.e2_gBVisible=false;
-						dialog1.dialog1ins.j1_xText=DamperX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=DamperY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=DamperZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=DamperX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=DamperY2[selected_N].ToString();
-						dialog1.dialog1ins.j2_zText=DamperZ2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=DoorX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=DoorY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=d_z1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=DoorX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=DoorY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=d_z2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="";
 						dialog1.dialog1ins.h_labelText="";
 						dialog1.dialog1ins.bVisible=false;
@@ -3491,12 +3491,12 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=false;
 						dialog1.dialog1ins.e1_gBVisible=false;
 						dialog1.dialog1ins.e2_gBVisible=false;
-						dialog1.dialog1ins.j1_xText=springX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=springY1[selected_N].ToString();
-						dialog1.dialog1ins.j1_zText=springZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=springX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=springY2[selected_N].ToString();
-						dialog1.dialog1ins.j2_zText=springZ2[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=AuxX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=AuxY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_zText=a_z1[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=AuxX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=AuxY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_zText=a_z2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="";
 						dialog1.dialog1ins.h_labelText="";
 						dialog1.dialog1ins.bVisible=false;
@@ -3546,8 +3546,8 @@ namespace wallstat1
                         // exist flag is false.
                         if(a_exist[a])
                         {
-                            if(Math.Sqrt(System.Math.Pow(springX1[a]-springX1[c],2)+System.Math.Pow(springY1[a]-springY1[c],2)+System.Math.Pow(springZ1[a]-springZ1[c],2)+System.Math.Pow(springX2[a]-springX2[c],2)+System.Math.Pow(springY2[a]-springY2[c],2)+System.Math.Pow(springZ2[a]-springZ2[c],2))<0.0001
-                            ||Math.Sqrt(System.Math.Pow(springX1[a]-springX2[c],2)+System.Math.Pow(springY1[a]-springY2[c],2)+System.Math.Pow(springZ1[a]-springZ2[c],2)+System.Math.Pow(springX2[a]-springX1[c],2)+System.Math.Pow(springY2[a]-springY1[c],2)+System.Math.Pow(springZ2[a]-springZ1[c],2))<0.0001)
+                            if(Math.Sqrt(System.Math.Pow(AuxX1[a]-AuxX1[c],2)+System.Math.Pow(AuxY1[a]-AuxY1[c],2)+System.Math.Pow(a_z1[a]-a_z1[c],2)+System.Math.Pow(AuxX2[a]-AuxX2[c],2)+System.Math.Pow(AuxY2[a]-AuxY2[c],2)+System.Math.Pow(a_z2[a]-a_z2[c],2))<0.0001
+                            ||Math.Sqrt(System.Math.Pow(AuxX1[a]-AuxX2[c],2)+System.Math.Pow(AuxY1[a]-AuxY2[c],2)+System.Math.Pow(a_z1[a]-a_z2[c],2)+System.Math.Pow(AuxX2[a]-AuxX1[c],2)+System.Math.Pow(AuxY2[a]-AuxY1[c],2)+System.Math.Pow(a_z2[a]-a_z1[c],2))<0.0001)
                             {
                                 a_gap[a]=a_gap[a]+1;
                             }

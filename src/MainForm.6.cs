@@ -183,7 +183,7 @@ namespace wallstat1
 		public static int element = 0;
 		public static int selected_N = 0;
 
-		public static int undo = 0;
+		public static int undoState = 0;
 		public static int redo = 0;
 		public static int past_selected_N = 0;
 		public static int past_selected_element = 0;
@@ -282,7 +282,7 @@ namespace wallstat1
 		public static int[] w2_ParmID = new  int [100000];
 		public static int[] w3_ParmID = new  int [100000];
 		public static int[] b_ParmID = new  int [100000];
-		public static int[] f_ele = new  int [50000];
+		public static int[] frameElementType = new  int [50000];
 		public static int[] d_ParmID = new  int [100000];
 		public static int[] w_diag = new  int [5000];
 		public static int[] w2_diag = new  int [5000];
@@ -305,12 +305,12 @@ namespace wallstat1
 		public static double[] w_floor = new double[100];
 		public static double[] w_weight = new double[100];
 
-		public static double[] BeamX = new  double [5000];
-		public static double[] BeamY = new  double [5000];
-		public static double[] BeamZ = new  double [5000];
-		public static int BeamXCount = 0;
-		public static int BeamYCount = 0;
-		public static int BeamZCount = 0;
+		public static double[] baseX = new  double [5000];
+		public static double[] baseY = new  double [5000];
+		public static double[] baseZ = new  double [5000];
+		public static int baseXCount = 0;
+		public static int baseYCount = 0;
+		public static int baseZCount = 0;
 		public static int base_direction = 0;
 		public static double base_line_value = 0;
 		public static bool base_input = false;
@@ -419,9 +419,9 @@ namespace wallstat1
 				w3_Inc = 0;
 				b_Inc = 0;
 				d_Inc = 0;
-				BeamXCount = 0 ;
-				BeamYCount = 0 ;
-				BeamZCount = 0 ;
+				baseXCount = 0 ;
+				baseYCount = 0 ;
+				baseZCount = 0 ;
 				s_Inc = 0 ;
 				weight.area_N = 0;
 				roof_N =0;

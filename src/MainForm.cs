@@ -122,7 +122,7 @@ namespace wallstat1
 		private System.Windows.Forms.MenuItem menuItem23;
 		private System.Windows.Forms.MenuItem menuItem34;
 
-        private int msf = 0;
+        private int movingStartFloor = 0;
         private int ac_x, ac_y, last_x, last_y, now_x, now_y;
         private double last_sx, last_sy;
         private int stop_x, stop_y;
@@ -243,7 +243,7 @@ namespace wallstat1
         public static double[] TorqueX, TorqueY, TorqueZ, dtx, dty, dtz, vtx, vty, vtz;
         public static double[] MomentX, MomentY, MomentZ, MagnitudeArray, BeamWidth, SectionHeight;
         public static double[] x0, y0, z0, ax0, ay0, az0, atx0, aty0, atz0;
-        public static int[] S_i, S_j, ParmID, MemberType, BranchIndex, Flags;
+        public static int[] StartNode, EndNode, ParmID, MemberType, BranchIndex, Flags;
         public static int[] Side_ParmID, Side_ParmIDb;
         public static int[] pf_y1, pf_y2, pf_z1, pf_z2, mf_y1, mf_y2, mf_z1, mf_z2, down_y1, down_y2, down_z1, down_z2;
         public static int[] PointIndex1, PointIndex2;

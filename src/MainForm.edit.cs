@@ -14,6 +14,7 @@ namespace wallstat1
         /// </summary>
         private void pictureBox1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            int c=0;
                     // Only a drag started as a range selection is processed here. mouse_range is
                     // cleared at the end of the handler in every case, so the next release starts
                     // fresh.

@@ -7,7 +7,7 @@ namespace wallstat1
   using System.Security.Permissions;
   
 
-	public class input 
+	public partial class input 
 	{
 
 		public static void damper(String damper_file)
@@ -63,21 +63,21 @@ if (MainForm.parm_type[Int32.Parse(parm2[6])] ==501 || MainForm.parm_type[Int32.
 		  // in z. The plan test compares squared distance, so 0.001 means about 0.032 in length.
 		  if((d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001 && MainForm.NodeZ[inc]-d_z_1 >0.001 && MainForm.NodeZ[inc]-d_z_1 <0.2)
 					{if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_i[MainForm.SprInc-1] = inc;
+					 MainForm.StartNode[MainForm.SprInc-1] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc-1]  = 0;
 					 MainForm.ParmID[MainForm.SprInc-1] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc-1] = MainForm.parm_type[Int32.Parse(parm2[6])];
 					}
 		  else if(Math.Abs(d_x_1-d_x_2)>0.001&&(d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_z_1-MainForm.NodeZ[inc])*(d_z_1-MainForm.NodeZ[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_i[MainForm.SprInc-1] = inc;
+					 MainForm.StartNode[MainForm.SprInc-1] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc-1]  = 0;
 					 MainForm.ParmID[MainForm.SprInc-1] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc-1] = MainForm.parm_type[Int32.Parse(parm2[6])];
 					}
 		  else if(Math.Abs(d_y_1-d_y_2)>0.001&&(d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_z_1-MainForm.NodeZ[inc])*(d_z_1-MainForm.NodeZ[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_i[MainForm.SprInc-1] = inc;
+					 MainForm.StartNode[MainForm.SprInc-1] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc-1]  = 0;
 					 MainForm.ParmID[MainForm.SprInc-1] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc-1] = MainForm.parm_type[Int32.Parse(parm2[6])];
@@ -88,17 +88,17 @@ if (MainForm.parm_type[Int32.Parse(parm2[6])] ==501 || MainForm.parm_type[Int32.
 		  // becomes the j end of the first spring.
 		  if((d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001 && d_z_2-MainForm.NodeZ[inc] >0.001 && d_z_2-MainForm.NodeZ[inc] <0.2)
 					{if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_j[MainForm.SprInc-1] = inc;
+					 MainForm.EndNode[MainForm.SprInc-1] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc-1]  = 0;
 					}
 		  else if(Math.Abs(d_x_1-d_x_2)>0.001&&(d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_z_2-MainForm.NodeZ[inc])*(d_z_2-MainForm.NodeZ[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_j[MainForm.SprInc-1] = inc;
+					 MainForm.EndNode[MainForm.SprInc-1] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc-1]  = 0;
 					}
 		  else if(Math.Abs(d_y_1-d_y_2)>0.001&&(d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_z_2-MainForm.NodeZ[inc])*(d_z_2-MainForm.NodeZ[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_j[MainForm.SprInc-1] = inc;
+					 MainForm.EndNode[MainForm.SprInc-1] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc-1]  = 0;
 					}
 		  
@@ -107,21 +107,21 @@ if (MainForm.parm_type[Int32.Parse(parm2[6])] ==501 || MainForm.parm_type[Int32.
 		  // first end point's height, crossing the first spring.
 		  if((d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001 && MainForm.NodeZ[inc]-d_z_1 >0.001 && MainForm.NodeZ[inc]-d_z_1 <0.2)
 					{if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_i[MainForm.SprInc] = inc;
+					 MainForm.StartNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc]  = 0;
 					 MainForm.ParmID[MainForm.SprInc] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc] = MainForm.parm_type[Int32.Parse(parm2[6])];
 					}
 		  else if(Math.Abs(d_x_1-d_x_2)>0.001&&(d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_z_1-MainForm.NodeZ[inc])*(d_z_1-MainForm.NodeZ[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_i[MainForm.SprInc] = inc;
+					 MainForm.StartNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc]  = 0;
 					 MainForm.ParmID[MainForm.SprInc] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc] = MainForm.parm_type[Int32.Parse(parm2[6])];
 					}
 		  else if(Math.Abs(d_y_1-d_y_2)>0.001&&(d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_z_1-MainForm.NodeZ[inc])*(d_z_1-MainForm.NodeZ[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_i[MainForm.SprInc] = inc;
+					 MainForm.StartNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc]  = 0;
 					 MainForm.ParmID[MainForm.SprInc] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc] = MainForm.parm_type[Int32.Parse(parm2[6])];
@@ -132,17 +132,17 @@ if (MainForm.parm_type[Int32.Parse(parm2[6])] ==501 || MainForm.parm_type[Int32.
 		  // the second end point's height.
 		  if((d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001 && d_z_2-MainForm.NodeZ[inc] >0.001 && d_z_2-MainForm.NodeZ[inc] <0.2)
 					{if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_j[MainForm.SprInc] = inc;
+					 MainForm.EndNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc]  = 0;
 					}
 		  else if(Math.Abs(d_x_1-d_x_2)>0.001&&(d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_z_2-MainForm.NodeZ[inc])*(d_z_2-MainForm.NodeZ[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_j[MainForm.SprInc] = inc;
+					 MainForm.EndNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc]  = 0;
 					}
 		  else if(Math.Abs(d_y_1-d_y_2)>0.001&&(d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_z_2-MainForm.NodeZ[inc])*(d_z_2-MainForm.NodeZ[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001)
 					{ if(fjInc==0){MainForm.SprInc=MainForm.SprInc+2;}fjInc=1;
-					 MainForm.S_j[MainForm.SprInc] = inc;
+					 MainForm.EndNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc]  = 0;
 					}
 		 
@@ -152,27 +152,27 @@ if (MainForm.parm_type[Int32.Parse(parm2[6])] ==501 || MainForm.parm_type[Int32.
 else
 {
  // Other damper types become a single spring at the next index, which is reserved even if no node
- // matches, leaving S_i and S_j as they were.
+ // matches, leaving StartNode and EndNode as they were.
  MainForm.SprInc = MainForm.SprInc + 1;
 for(int inc=1;inc<MainForm.EleInc+1;inc++)
 	{
 		  if((d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001 && MainForm.NodeZ[inc]-d_z_1 >0.001 && MainForm.NodeZ[inc]-d_z_1 <0.2)
 					{
-					 MainForm.S_i[MainForm.SprInc] = inc;
+					 MainForm.StartNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc]  = 0;
 					 MainForm.ParmID[MainForm.SprInc] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc] = MainForm.parm_type[Int32.Parse(parm2[6])];
 					}
 		  else if(Math.Abs(d_x_1-d_x_2)>0.001&&(d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_z_1-MainForm.NodeZ[inc])*(d_z_1-MainForm.NodeZ[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001)
 					{
-					 MainForm.S_i[MainForm.SprInc] = inc;
+					 MainForm.StartNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc]  = 0;
 					 MainForm.ParmID[MainForm.SprInc] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc] = MainForm.parm_type[Int32.Parse(parm2[6])];
 					}
 		  else if(Math.Abs(d_y_1-d_y_2)>0.001&&(d_x_1-MainForm.NodeX[inc])*(d_x_1-MainForm.NodeX[inc])+(d_z_1-MainForm.NodeZ[inc])*(d_z_1-MainForm.NodeZ[inc])+(d_y_1-MainForm.NodeY[inc])*(d_y_1-MainForm.NodeY[inc])<0.001)
 					{
-					 MainForm.S_i[MainForm.SprInc] = inc;
+					 MainForm.StartNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex1[MainForm.SprInc]  = 0;
 					 MainForm.ParmID[MainForm.SprInc] = Int32.Parse(parm2[6]) ;
 					 MainForm.MemberType[MainForm.SprInc] = MainForm.parm_type[Int32.Parse(parm2[6])];
@@ -181,17 +181,17 @@ for(int inc=1;inc<MainForm.EleInc+1;inc++)
 		
 		  if((d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001 && d_z_2-MainForm.NodeZ[inc] >0.001 && d_z_2-MainForm.NodeZ[inc] <0.2)
 					{
-					 MainForm.S_j[MainForm.SprInc] = inc;
+					 MainForm.EndNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc]  = 0;
 					}
 		  else if(Math.Abs(d_x_1-d_x_2)>0.001&&(d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_z_2-MainForm.NodeZ[inc])*(d_z_2-MainForm.NodeZ[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001)
 					{
-					 MainForm.S_j[MainForm.SprInc] = inc;
+					 MainForm.EndNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc]  = 0;
 					}
 		  else if(Math.Abs(d_y_1-d_y_2)>0.001&&(d_x_2-MainForm.NodeX[inc])*(d_x_2-MainForm.NodeX[inc])+(d_z_2-MainForm.NodeZ[inc])*(d_z_2-MainForm.NodeZ[inc])+(d_y_2-MainForm.NodeY[inc])*(d_y_2-MainForm.NodeY[inc])<0.001)
 					{
-					 MainForm.S_j[MainForm.SprInc] = inc;
+					 MainForm.EndNode[MainForm.SprInc] = inc;
 					 MainForm.PointIndex2[MainForm.SprInc]  = 0;
 					}
 	} 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace wallstat1
 {
-    public class input
+    public partial class input
     {
         //Settings
         public static int SprOrg;            //Spring's index original
@@ -84,7 +84,7 @@ namespace wallstat1
                     MainForm.BeamWidth[MainForm.EleInc] = double.Parse(buffer[9]);
                     MainForm.SectionHeight[MainForm.EleInc] = double.Parse(buffer[10]);
 
-                    MainForm.f_ele[MainForm.f_Inc] = int.Parse(buffer[0]);
+                    MainForm.frameElementType[MainForm.f_Inc] = int.Parse(buffer[0]);
                     MainForm.FloorX1[MainForm.f_Inc] = double.Parse(buffer[1]);
                     MainForm.FloorY1[MainForm.f_Inc] = double.Parse(buffer[2]);
                     MainForm.FrameZ1[MainForm.f_Inc] = double.Parse(buffer[3]);
@@ -96,7 +96,7 @@ namespace wallstat1
 
                     // For type 3, only the lower end is a fixed support. When the end heights
                     // differ by no more than 0.00001, both ends are recorded.
-                    if (MainForm.f_ele[MainForm.f_Inc] == 3)
+                    if (MainForm.frameElementType[MainForm.f_Inc] == 3)
                     {
                         if (MainForm.NodeZ[MainForm.EleInc] - MainForm.NodeZ[(MainForm.EleInc - 1)] > 0.00001) { fix_N++; fix[fix_N] = MainForm.EleInc - 1; }
                         else if (MainForm.NodeZ[(MainForm.EleInc - 1)] - MainForm.NodeZ[MainForm.EleInc] > 0.00001) { fix_N++; fix[fix_N] = MainForm.EleInc; }
@@ -181,8 +181,8 @@ namespace wallstat1
                     MainForm.MagnitudeArray[MainForm.EleInc] = MainForm.BeamWidth[MainForm.EleInc] * MainForm.SectionHeight[MainForm.EleInc] * length * 5;
 
                     // The spring always joins the pair of nodes just created on this line.
-                    MainForm.S_i[MainForm.SprInc] = MainForm.EleInc - 1;
-                    MainForm.S_j[MainForm.SprInc] = MainForm.EleInc;
+                    MainForm.StartNode[MainForm.SprInc] = MainForm.EleInc - 1;
+                    MainForm.EndNode[MainForm.SprInc] = MainForm.EleInc;
 
                     MainForm.PointIndex1[MainForm.SprInc] = int.Parse(buffer[7]);
                     MainForm.PointIndex2[MainForm.SprInc] = int.Parse(buffer[8]);

@@ -83,6 +83,40 @@ namespace wallstat1
         Material[] testMaterial;
 
         /// <summary>
+        /// Sets the camera, the mesh and the colours (RGBA, 0..1) that the drawing code reads but
+        /// never assigns. Translucent colours take their alpha from on_off.trans.
+        /// </summary>
+        public model_view()
+        {
+            cam = new Camera(45f, 0.1f, 1000f);
+            quad = new Mesh();
+            clearColor = new float[] { 1f, 1f, 1f, 1f };
+
+            mat_specular = new float[] { 0.3f, 0.3f, 0.3f, 1f };
+            mat_shininess = new float[] { 20f };
+            light_position = new float[] { 0f, 0f, 7f, 0f };
+
+            float trans = (float)on_off.trans;
+            mat_diffuse_line = new float[] { 0f, 0f, 0f, 1f };
+            mat_diffuse_gray = new float[] { 0.6f, 0.6f, 0.6f, 1f };
+            mat_diffuse_blue = new float[] { 0f, 0f, 1f, 1f };
+            mat_diffuse_green = new float[] { 0f, 1f, 0f, 1f };
+            mat_diffuse_yellow = new float[] { 1f, 1f, 0f, trans };
+            mat_diffuse_red = new float[] { 1f, 0f, 0f, trans };
+            mat_diffuse_orange = new float[] { 1f, 0.5f, 0.1f, trans };
+            mat_diffuse_broken = new float[] { 1f, 0f, 1f, 1f };
+            mat_diffuse = new float[] { 0.8f, 0.7f, 0.5f, 1f };
+            mat_diffuse_trans = new float[] { 0.8f, 0.8f, 0.8f, trans };
+            mat_diffuse_trans2 = new float[] { 0.6f, 0.8f, 1f, trans };
+            mat_diffuse_wall = new float[] { 200f / 255f, 164f / 255f, 110f / 255f, trans };
+            mat_diffuse_roof = new float[] { 100f / 255f, 100f / 255f, 100f / 255f, trans };
+
+            lightAmbient0 = new float[] { 0.3f, 0.3f, 0.3f, 1f };
+            lightDiffuse0 = new float[] { 0.8f, 0.8f, 0.8f, 1f };
+            lightSpecular0 = new float[] { 0.5f, 0.5f, 0.5f, 1f };
+        }
+
+        /// <summary>
         /// Setting traj to 0 makes the first frame compute member axes from node geometry. initial
         /// = 1 makes every Draw reset the panel start indices.
         /// </summary>

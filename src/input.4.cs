@@ -1,0 +1,68 @@
+namespace wallstat1
+{
+	public partial class input
+	{
+		public static double[] flr = new double[100];
+		public static double[] xml_bx = new double[1000], xml_by = new double[1000];
+		public static int xml_bx_N, xml_by_N;
+
+		/// <summary>
+		/// Allocates the node-indexed and spring-indexed arrays of MainForm, 1-based, for up to
+		/// nodes nodes and springs springs.
+		/// </summary>
+		public static void init_array(int nodes, int springs)
+		{
+			int n = nodes + 1, s = springs + 1;
+			fix = new int[n];
+			MainForm.UnitID = new int[n]; MainForm.MemberID = new int[n]; MainForm.fric = new int[n];
+			MainForm.Side_ParmID = new int[n]; MainForm.Side_ParmIDb = new int[n];
+			MainForm.NodeX = D(n); MainForm.NodeY = D(n); MainForm.NodeZ = D(n);
+			MainForm.DeltaX = D(n); MainForm.DeltaY = D(n); MainForm.DeltaZ = D(n);
+			MainForm.VelocityX = D(n); MainForm.VelocityY = D(n); MainForm.VelocityZ = D(n);
+			MainForm.ForceX = D(n); MainForm.ForceY = D(n); MainForm.ForceZ = D(n);
+			MainForm.TorqueX = D(n); MainForm.TorqueY = D(n); MainForm.TorqueZ = D(n);
+			MainForm.dtx = D(n); MainForm.dty = D(n); MainForm.dtz = D(n);
+			MainForm.vtx = D(n); MainForm.vty = D(n); MainForm.vtz = D(n);
+			MainForm.MomentX = D(n); MainForm.MomentY = D(n); MainForm.MomentZ = D(n);
+			MainForm.MagnitudeArray = D(n); MainForm.BeamWidth = D(n); MainForm.SectionHeight = D(n);
+			MainForm.x0 = D(n); MainForm.y0 = D(n); MainForm.z0 = D(n);
+			MainForm.ax0 = D(n); MainForm.ay0 = D(n); MainForm.az0 = D(n);
+			MainForm.atx0 = D(n); MainForm.aty0 = D(n); MainForm.atz0 = D(n);
+			MainForm.GlobalNodeX = D(n); MainForm.GlobalNodeY = D(n); MainForm.GlobalNodeZ = D(n);
+
+			MainForm.StartNode = new int[s]; MainForm.EndNode = new int[s]; MainForm.ParmID = new int[s];
+			MainForm.MemberType = new int[s]; MainForm.BranchIndex = new int[s]; MainForm.Flags = new int[s];
+			MainForm.PointIndex1 = new int[s]; MainForm.PointIndex2 = new int[s];
+			MainForm.pf_y1 = new int[s]; MainForm.pf_y2 = new int[s]; MainForm.pf_z1 = new int[s]; MainForm.pf_z2 = new int[s];
+			MainForm.mf_y1 = new int[s]; MainForm.mf_y2 = new int[s]; MainForm.mf_z1 = new int[s]; MainForm.mf_z2 = new int[s];
+			MainForm.down_y1 = new int[s]; MainForm.down_y2 = new int[s]; MainForm.down_z1 = new int[s]; MainForm.down_z2 = new int[s];
+			MainForm.S_t = D(s); MainForm.MomentRatio = D(s); MainForm.UpperNormal = D(s);
+			MainForm.UpperShear = D(s); MainForm.EndNormal = D(s); MainForm.FaceNormal = D(s);
+			MainForm.DepthBase = D(s); MainForm.unMax = D(s); MainForm.unMin = D(s); MainForm.enMax = D(s); MainForm.enMin = D(s);
+			MainForm.lx0 = D(s); MainForm.mx0 = D(s); MainForm.nx0 = D(s);
+			MainForm.ly0 = D(s); MainForm.my0 = D(s); MainForm.ny0 = D(s);
+			MainForm.lz0 = D(s); MainForm.mz0 = D(s); MainForm.nz0 = D(s);
+			MainForm.px1 = D(s); MainForm.px2 = D(s); MainForm.py1 = D(s); MainForm.py2 = D(s); MainForm.pz1 = D(s); MainForm.pz2 = D(s);
+			MainForm.mx1 = D(s); MainForm.mx2 = D(s); MainForm.my1 = D(s); MainForm.my2 = D(s); MainForm.mz1 = D(s); MainForm.mz2 = D(s);
+			MainForm.FirstU = D(s); MainForm.SecondU = D(s); MainForm.FirstV = D(s);
+			MainForm.SecondV = D(s); MainForm.FirstW = D(s); MainForm.SecondW = D(s);
+			MainForm.tx1 = D(s); MainForm.tx2 = D(s); MainForm.ty1 = D(s); MainForm.ty2 = D(s); MainForm.tz1 = D(s); MainForm.tz2 = D(s);
+			MainForm.ry1 = D(s); MainForm.ry2 = D(s); MainForm.rz1 = D(s); MainForm.rz2 = D(s);
+			MainForm.Mpy1_max = D(s); MainForm.Mpy1_min = D(s); MainForm.Mpy2_max = D(s); MainForm.Mpy2_min = D(s);
+			MainForm.Mpz1_max = D(s); MainForm.Mpz1_min = D(s); MainForm.Mpz2_max = D(s); MainForm.Mpz2_min = D(s);
+		}
+
+		static double[] D(int length)
+		{
+			return new double[length];
+		}
+
+		public static void edit(string path)
+		{
+		}
+
+		public static void delete_wall(int k)
+		{
+		}
+	}
+}
