@@ -43,15 +43,6 @@ namespace wallstat1
 			timer_j++;
 		}
 
-		private void radio_change()
-		{
-		}
-
-		private void select_element(int n)
-		{
-			selected_N = n;
-		}
-
 		/// <summary>
 		/// Draws text along the segment (x1,y1)-(x2,y2), given in model units of the current view,
 		/// starting at its first end and offset by dx, dy pixels along and across the segment.
@@ -165,18 +156,6 @@ namespace wallstat1
 				case 50: case 60: return 13;
 				default: return 0;
 			}
-		}
-
-		public static void read_etc(string path)
-		{
-		}
-
-		public static void save_etc()
-		{
-		}
-
-		public static void wall_capacity(int mode)
-		{
 		}
 	}
 }

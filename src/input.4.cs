@@ -57,10 +57,6 @@ namespace wallstat1
 			return new double[length];
 		}
 
-		public static void edit(string path)
-		{
-		}
-
 		public static void delete_wall(int k)
 		{
 		}

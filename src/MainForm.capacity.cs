@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace wallstat1
+{
+	public partial class MainForm : System.Windows.Forms.Form
+	{
+		public static void wall_capacity(int mode)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace wallstat1
+{
+	public partial class input
+	{
+		public static void edit(string path)
+		{
+		}
+	}
+}
