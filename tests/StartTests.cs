@@ -31,6 +31,20 @@ namespace HouseEditor.Tests
 		}
 
 		[Fact]
+		public void AboutShowsTheVersionAndExitAsksFirst()
+		{
+			MainForm form = null;
+			Harness.Modal(() => form = Harness.StartMainForm());
+			var about = Harness.Modal(() => Harness.Call(form, "menuItem2_Click", form, System.EventArgs.Empty));
+			var exit = Harness.Modal(() => Harness.Call(form, "menuItem4_Click", form, System.EventArgs.Empty));
+
+			Assert.Contains(about, s => s.Contains("4.3.14.0"));
+			Assert.Contains(exit, s => s.Contains("終了しますか？"));
+			Assert.False(form.IsDisposed);
+			form.Dispose();
+		}
+
+		[Fact]
 		public void DefaultIniWithAMissingFieldShowsTheReadError()
 		{
 			string ini = Path.Combine(Harness.Folder, "default.ini");
