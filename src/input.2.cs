@@ -1211,7 +1211,7 @@ namespace wallstat1
             max_x = -10000;
             max_y = -10000;
             max_z = -10000;
-            for (i = 1; i < MainForm.EleInc; i++)
+            for (i = 1; i <= MainForm.EleInc; i++)
             {
                 if (MainForm.NodeX[i] < min_x) { min_x = MainForm.NodeX[i]; }
                 if (MainForm.NodeX[i] > max_x) { max_x = MainForm.NodeX[i]; }
