@@ -953,11 +953,11 @@ namespace wallstat1
 								if(a_exist[a])
 								{
 								//XY平面内
-								if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
-									& System.Math.Abs(e.Y - PixelOriginY + (int)(FloorY1[a]*view_size))< 20)
+								if(System.Math.Abs(e.X - PixelOriginX - (int)(AuxX1[a]*view_size))< 20
+									& System.Math.Abs(e.Y - PixelOriginY + (int)(AuxY1[a]*view_size))< 20)
 								{
-									if(FrameZ1[a]==w_floor[view_floor] & FrameZ2[a] > w_floor[view_floor]+0.1
-										| FrameZ2[a]==w_floor[view_floor] & FrameZ1[a] > w_floor[view_floor]+0.1)
+									if(a_z1[a]==w_floor[view_floor] & a_z2[a] > w_floor[view_floor]+0.1
+										| a_z2[a]==w_floor[view_floor] & a_z1[a] > w_floor[view_floor]+0.1)
 									{
 										//画像の変更
 										select_element(a);
@@ -3542,9 +3542,7 @@ namespace wallstat1
                 {
                     for(c=a+1;c<=a_Inc;c++)
                     {
-                        // This re-tests a_exist[a], so springs c are compared even when their own
-                        // exist flag is false.
-                        if(a_exist[a])
+                        if(a_exist[c])
                         {
                             if(Math.Sqrt(System.Math.Pow(AuxX1[a]-AuxX1[c],2)+System.Math.Pow(AuxY1[a]-AuxY1[c],2)+System.Math.Pow(a_z1[a]-a_z1[c],2)+System.Math.Pow(AuxX2[a]-AuxX2[c],2)+System.Math.Pow(AuxY2[a]-AuxY2[c],2)+System.Math.Pow(a_z2[a]-a_z2[c],2))<0.0001
                             ||Math.Sqrt(System.Math.Pow(AuxX1[a]-AuxX2[c],2)+System.Math.Pow(AuxY1[a]-AuxY2[c],2)+System.Math.Pow(a_z1[a]-a_z2[c],2)+System.Math.Pow(AuxX2[a]-AuxX1[c],2)+System.Math.Pow(AuxY2[a]-AuxY1[c],2)+System.Math.Pow(a_z2[a]-a_z1[c],2))<0.0001)

@@ -144,6 +144,7 @@ namespace wallstat1
 			this.pictureBox1.Size = new System.Drawing.Size(900, 680);
 			this.pictureBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
 			this.pictureBox1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseUp);
+			this.pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseMove);
 			//
 			// contextMenuStrip1
 			//
@@ -161,15 +162,27 @@ namespace wallstat1
 			this.壁3ToolStripMenuItem.Text = "壁3";
 			this.床ToolStripMenuItem.Text = "床";
 			this.床2ToolStripMenuItem.Text = "床2";
+			this.Menu_Select.Click += new System.EventHandler(this.Menu_Select_Click);
+			this.Menu_New.Click += new System.EventHandler(this.Menu_New_Click);
+			this.柱ToolStripMenuItem.Click += new System.EventHandler(this.柱ToolStripMenuItem_Click);
+			this.横架材ToolStripMenuItem.Click += new System.EventHandler(this.横架材ToolStripMenuItem_Click);
+			this.筋かいToolStripMenuItem.Click += new System.EventHandler(this.筋かいToolStripMenuItem_Click);
+			this.壁ToolStripMenuItem.Click += new System.EventHandler(this.壁ToolStripMenuItem_Click);
+			this.壁2ToolStripMenuItem.Click += new System.EventHandler(this.壁2ToolStripMenuItem_Click);
+			this.壁3ToolStripMenuItem.Click += new System.EventHandler(this.壁3ToolStripMenuItem_Click);
+			this.床ToolStripMenuItem.Click += new System.EventHandler(this.床ToolStripMenuItem_Click);
+			this.床2ToolStripMenuItem.Click += new System.EventHandler(this.床2ToolStripMenuItem_Click);
 			//
 			// input mode
 			//
 			this.button_new.Location = new System.Drawing.Point(910, 8);
 			this.button_new.Size = new System.Drawing.Size(85, 28);
 			this.button_new.Text = "新規入力";
+			this.button_new.Click += new System.EventHandler(this.button_new_Click);
 			this.button_select.Location = new System.Drawing.Point(1000, 8);
 			this.button_select.Size = new System.Drawing.Size(85, 28);
 			this.button_select.Text = "選択";
+			this.button_select.Click += new System.EventHandler(this.button_select_Click);
 			//
 			// groupBox2: the element kinds; radioN stands for element N
 			//
@@ -188,6 +201,17 @@ namespace wallstat1
 				this.groupBox2.Controls.Add(radios[i]);
 			}
 			this.radio12.CheckedChanged += new System.EventHandler(this.radio12_CheckedChanged);
+			this.radio1.CheckedChanged += new System.EventHandler(this.radio1_CheckedChanged);
+			this.radio2.CheckedChanged += new System.EventHandler(this.radio2_CheckedChanged);
+			this.radio3.CheckedChanged += new System.EventHandler(this.radio3_CheckedChanged);
+			this.radio4.CheckedChanged += new System.EventHandler(this.radio4_CheckedChanged);
+			this.radio5.CheckedChanged += new System.EventHandler(this.radio5_CheckedChanged);
+			this.radio6.CheckedChanged += new System.EventHandler(this.radio6_CheckedChanged);
+			this.radio7.CheckedChanged += new System.EventHandler(this.radio7_CheckedChanged);
+			this.radio8.CheckedChanged += new System.EventHandler(this.radio8_CheckedChanged);
+			this.radio9.CheckedChanged += new System.EventHandler(this.radio9_CheckedChanged);
+			this.radio10.CheckedChanged += new System.EventHandler(this.radio10_CheckedChanged);
+			this.radio11.CheckedChanged += new System.EventHandler(this.radio11_CheckedChanged);
 			//
 			// groupBox1: the view
 			//
@@ -201,6 +225,7 @@ namespace wallstat1
 			this.comboBox1.Items.AddRange(new object[] { "平面図", "X-Z立面図", "Y-Z立面図" });
 			this.comboBox1.Location = new System.Drawing.Point(65, 20);
 			this.comboBox1.Size = new System.Drawing.Size(120, 24);
+			this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
 			this.label43.Location = new System.Drawing.Point(10, 54);
 			this.label43.Size = new System.Drawing.Size(50, 20);
 			this.label43.Text = "階";
@@ -208,19 +233,25 @@ namespace wallstat1
 			this.comboBox2.Items.AddRange(new object[] { "1F", "2F", "RF" });
 			this.comboBox2.Location = new System.Drawing.Point(65, 50);
 			this.comboBox2.Size = new System.Drawing.Size(120, 24);
+			this.comboBox2.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
 			this.button_m.Location = new System.Drawing.Point(195, 20);
 			this.button_m.Size = new System.Drawing.Size(30, 26);
 			this.button_m.Text = "－";
+			this.button_m.Click += new System.EventHandler(this.button_m_Click);
 			this.button_p.Location = new System.Drawing.Point(230, 20);
 			this.button_p.Size = new System.Drawing.Size(30, 26);
 			this.button_p.Text = "＋";
+			this.button_p.Click += new System.EventHandler(this.button_p_Click);
 			this.cB_grid.Location = new System.Drawing.Point(10, 84);
 			this.cB_grid.Size = new System.Drawing.Size(120, 22);
 			this.cB_grid.Text = "モジュール";
 			this.cB_grid.Checked = true;
+			this.cB_grid.CheckedChanged += new System.EventHandler(this.cB_grid_CheckedChanged);
 			this.cB_baseline.Location = new System.Drawing.Point(135, 84);
 			this.cB_baseline.Size = new System.Drawing.Size(120, 22);
 			this.cB_baseline.Text = "基準線";
+			this.cB_baseline.Checked = true;
+			this.cB_baseline.CheckedChanged += new System.EventHandler(this.cB_baseline_CheckedChanged);
 			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] { this.label42, this.comboBox1, this.label43,
 				this.comboBox2, this.button_m, this.button_p, this.cB_grid, this.cB_baseline });
 			//
@@ -232,12 +263,14 @@ namespace wallstat1
 			this.textBox11.Location = new System.Drawing.Point(1005, 357);
 			this.textBox11.Size = new System.Drawing.Size(70, 22);
 			this.textBox11.Text = "2";
+			this.textBox11.TextChanged += new System.EventHandler(this.textBox11_TextChanged);
 			this.label45.Location = new System.Drawing.Point(910, 388);
 			this.label45.Size = new System.Drawing.Size(90, 20);
 			this.label45.Text = "モジュール";
 			this.textModule.Location = new System.Drawing.Point(1005, 385);
 			this.textModule.Size = new System.Drawing.Size(70, 22);
 			this.textModule.Text = "0.91";
+			this.textModule.TextChanged += new System.EventHandler(this.textModule_TextChanged);
 			this.label46.Location = new System.Drawing.Point(1080, 388);
 			this.label46.Size = new System.Drawing.Size(40, 20);
 			this.label46.Text = "m";
