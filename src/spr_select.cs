@@ -22,6 +22,7 @@ namespace wallstat1
 			e2.SetBounds(85, 40, 160, 24);
 			e1.DropDownStyle = e2.DropDownStyle = ComboBoxStyle.DropDownList;
 			Button ok = new Button { Text = "OK", Left = 170, Top = 75, Width = 75, DialogResult = DialogResult.OK };
+			ok.Click += ok_Click;
 			AcceptButton = ok;
 			Controls.AddRange(new Control[] { l1, l2, e1, e2, ok });
 		}
@@ -41,14 +42,10 @@ namespace wallstat1
 			e2.SelectedItem = MainForm.a_e2[MainForm.a_Inc];
 		}
 
-		protected override void OnFormClosed(FormClosedEventArgs e)
+		private void ok_Click(object sender, System.EventArgs e)
 		{
-			if (DialogResult == DialogResult.OK)
-			{
-				MainForm.a_e1[MainForm.a_Inc] = (int)e1.SelectedItem;
-				MainForm.a_e2[MainForm.a_Inc] = (int)e2.SelectedItem;
-			}
-			base.OnFormClosed(e);
+			MainForm.a_e1[MainForm.a_Inc] = (int)e1.SelectedItem;
+			MainForm.a_e2[MainForm.a_Inc] = (int)e2.SelectedItem;
 		}
 	}
 }
