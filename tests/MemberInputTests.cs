@@ -127,5 +127,30 @@ namespace HouseEditor.Tests
 			Assert.False(MainForm.base_input);
 			form.Dispose();
 		}
+
+		[Fact]
+		public void APointSpringWhereThreeSpringsMeetJoinsThePickedOnes()
+		{
+			MainForm form = Start("radio12", true);
+			MainForm.a_Inc = 3;
+			for (int i = 1; i <= 3; i++)
+			{
+				MainForm.a_exist[i] = true;
+				MainForm.AuxX1[i] = MainForm.AuxY1[i] = 0.91;
+				MainForm.AuxX2[i] = 0.91 * i;
+				MainForm.AuxY2[i] = 2.73;
+				MainForm.a_z1[i] = MainForm.a_z2[i] = 0;
+			}
+			var shown = Harness.Modal(() => { Down(form, 0.91, 0.91); Down(form, 0.91, 0.91); }, f =>
+			{
+				Harness.Field<ComboBox>(f, "e2").SelectedItem = 3;
+				((Button)f.AcceptButton).PerformClick();
+			});
+
+			Assert.Contains(shown, s => s.StartsWith("バネ選択"));
+			Assert.Equal(4, MainForm.a_Inc);
+			Assert.Equal(new[] { 1, 3 }, new[] { MainForm.a_e1[4], MainForm.a_e2[4] });
+			form.Dispose();
+		}
 	}
 }
