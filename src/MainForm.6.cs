@@ -861,6 +861,7 @@ namespace wallstat1
 				// both files open.
 				fs.Close();
 				fs2.Close();
+				model_show();
 			}
 
 		}

@@ -107,6 +107,7 @@ namespace wallstat1
 			this.menuItem33.Text = "DAT/AXS読込...";
 			this.menuItem33.Click += new System.EventHandler(this.menuItem33_Click);
 			this.menuItem9.Text = "パラメータ編集...";
+			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
 			this.menuItem10.Text = "計算...";
 			this.menuItem3.Text = "-";
 			this.menuItem4.Text = "終了(&X)";
