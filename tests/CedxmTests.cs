@@ -24,6 +24,7 @@ namespace HouseEditor.Tests
 				foreach (TextBox tb in Harness.Field<TextBox[]>(f, "tb")) tb.Text = "50";
 				Harness.Call(f, "button1_Click", f, EventArgs.Empty);
 			});
+			MainForm.CEDXM_filename = "";
 			Assert.Single(shown);
 			Assert.StartsWith("CEDXM読込", shown[0]);
 			return form;

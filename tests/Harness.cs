@@ -101,10 +101,20 @@ namespace HouseEditor.Tests
 			return s;
 		}
 
+		/// <summary>
+		/// A main window constructed as at a program's start, where the line count of default.ini
+		/// begins at 0.
+		/// </summary>
+		public static MainForm NewMainForm()
+		{
+			MainForm.default_line = 0;
+			return new MainForm();
+		}
+
 		/// <summary>A main window started as Main starts it: constructed, then loaded.</summary>
 		public static MainForm StartMainForm()
 		{
-			MainForm form = new MainForm();
+			MainForm form = NewMainForm();
 			Call(form, "mw_Load", form, EventArgs.Empty);
 			return form;
 		}

@@ -51,7 +51,7 @@ namespace HouseEditor.Tests
 			File.WriteAllText(ini, "2000000,1E-05,10000\r\n-2.5,0.3,5,100\r\n");
 			try
 			{
-				var shown = Harness.Modal(() => new MainForm().Dispose());
+				var shown = Harness.Modal(() => Harness.NewMainForm().Dispose());
 				Assert.Contains(shown, s => s.Contains("File Read Error Line:2"));
 			}
 			finally
