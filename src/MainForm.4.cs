@@ -59,6 +59,8 @@ namespace wallstat1
 			
 			// パラメータセット
 			read_parm(System.Windows.Forms.Application.StartupPath + "\\parm.csv");
+			// The node and spring arrays, for the editor, the imports and button16.
+			input.init_array(10000, 10000 + 10000);
 
 			model_show();
 

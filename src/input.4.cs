@@ -57,8 +57,33 @@ namespace wallstat1
 			return new double[length];
 		}
 
+		/// <summary>
+		/// Removes the deleted rows (*_exist false) of the wall table k (1 w_, 2 w2_, 3 w3_), moving
+		/// the later rows up and lowering its counter.
+		/// </summary>
 		public static void delete_wall(int k)
 		{
+			double[][] d = k == 1 ? new[] { MainForm.WallX1, MainForm.WallY1, MainForm.w_z1, MainForm.WallX2, MainForm.WallY2, MainForm.w_z2, MainForm.w_zm }
+				: k == 2 ? new[] { MainForm.SecondWallX1, MainForm.SecondWallY1, MainForm.w2_z1, MainForm.SecondWallX2, MainForm.SecondWallY2, MainForm.w2_z2, MainForm.w2_zm }
+				: new[] { MainForm.ThirdWallX1, MainForm.ThirdWallY1, MainForm.w3_z1, MainForm.ThirdWallX2, MainForm.ThirdWallY2, MainForm.w3_z2, MainForm.w3_zm };
+			int[][] id = k == 1 ? new[] { MainForm.w_ParmID, MainForm.w_diag } : k == 2 ? new[] { MainForm.w2_ParmID, MainForm.w2_diag } : new[] { MainForm.w3_ParmID, MainForm.w3_diag };
+			bool[] exist = k == 1 ? MainForm.w_exist : k == 2 ? MainForm.w2_exist : MainForm.w3_exist;
+			int count = k == 1 ? MainForm.w_Inc : k == 2 ? MainForm.w2_Inc : MainForm.w3_Inc;
+
+			int n = 0;
+			for (int i = 1; i <= count; i++)
+			{
+				if (!exist[i]) continue;
+				n++;
+				foreach (double[] a in d) a[n] = a[i];
+				foreach (int[] a in id) a[n] = a[i];
+				exist[n] = true;
+			}
+			for (int i = n + 1; i <= count; i++) exist[i] = false;
+
+			if (k == 1) MainForm.w_Inc = n;
+			else if (k == 2) MainForm.w2_Inc = n;
+			else MainForm.w3_Inc = n;
 		}
 	}
 }
