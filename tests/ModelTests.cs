@@ -10,9 +10,9 @@ namespace HouseEditor.Tests
 	{
 		/// <summary>
 		/// Empties every member table, then draws a sill and a girder from (0,0) to (1.82,0) at
-		/// levels 0 and 1, and columns at both ends, as MouseDown fills their rows.
+		/// levels 0 and 1 and columns at both ends, as MouseDown fills their rows.
 		/// </summary>
-		static MainForm Frame(bool columns = true)
+		static MainForm Frame()
 		{
 			MainForm form = Harness.StartMainForm();
 			MainForm.f_Inc = MainForm.w_Inc = MainForm.w2_Inc = MainForm.w3_Inc = 0;
@@ -21,11 +21,8 @@ namespace HouseEditor.Tests
 			Make_model.cB1 = true;
 			Member(1, 0, 0, 0, 1.82, 0, 0);
 			Member(1, 0, 0, 2.8, 1.82, 0, 2.8);
-			if (columns)
-			{
-				Member(2, 0, 0, 0, 0, 0, 2.8);
-				Member(2, 1.82, 0, 0, 1.82, 0, 2.8);
-			}
+			Member(2, 0, 0, 0, 0, 0, 2.8);
+			Member(2, 1.82, 0, 0, 1.82, 0, 2.8);
 			return form;
 		}
 
@@ -90,17 +87,17 @@ namespace HouseEditor.Tests
 		}
 
 		[Fact]
-		public void AWallWithoutColumnsIsCountedAndShown()
+		public void AWallWhereNoColumnStandsIsCountedAndShown()
 		{
-			MainForm form = Frame(false);
-			Wall(0, 1.82);
+			MainForm form = Frame();
+			Wall(1.82, 3.64);
 			var shown = Harness.Modal(() => Harness.Call(form, "button16_Click", form, EventArgs.Empty));
 			MainForm.Form1.Hide();
 			form.Dispose();
 
 			Assert.Contains(shown, s => s.Contains("1個所の壁・床の角に節点がみつかりません"));
-			Assert.Equal(2, MainForm.SprInc);
-			Assert.Equal(2.8, MainForm.WallErrorZ2[1]);
+			Assert.Equal(4, MainForm.SprInc);
+			Assert.Equal(3.64, MainForm.WallErrorX2[1]);
 		}
 
 		[Fact]
