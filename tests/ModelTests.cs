@@ -138,6 +138,7 @@ namespace HouseEditor.Tests
 		{
 			MainForm form = Frame();
 			Harness.Modal(() => Harness.Call(form, "button16_Click", form, EventArgs.Empty));
+			double[] camera = { func.thetaC, func.phaiC, func.fov, func.nearZ, func.farZ, func.cnt[0], func.cnt[1], func.cnt[2] };
 			try
 			{
 				func.cnt[0] = 0.91; func.cnt[1] = 0; func.cnt[2] = 1.4;
@@ -155,6 +156,8 @@ namespace HouseEditor.Tests
 			}
 			finally
 			{
+				func.thetaC = camera[0]; func.phaiC = camera[1]; func.fov = camera[2]; func.nearZ = camera[3]; func.farZ = camera[4];
+				func.cnt[0] = camera[5]; func.cnt[1] = camera[6]; func.cnt[2] = camera[7];
 				MainForm.Form1.Hide();
 				form.Dispose();
 			}
