@@ -108,6 +108,7 @@ namespace wallstat1
 			this.menuItem33.Click += new System.EventHandler(this.menuItem33_Click);
 			this.menuItem9.Text = "パラメータ編集...";
 			this.menuItem10.Text = "計算...";
+			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
 			this.menuItem3.Text = "-";
 			this.menuItem4.Text = "終了(&X)";
 			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
