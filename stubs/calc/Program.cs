@@ -18,7 +18,9 @@ namespace calc_stub
 			Dictionary<string, string> a = new Dictionary<string, string>();
 			for (int i = 0; i + 1 < args.Length; i++)
 				if (args[i].StartsWith("-")) a[args[i]] = args[i + 1].Replace('\\', Path.DirectorySeparatorChar);
-			string load = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "load.csv");
+			// Started as "folder\calc.exe", the own path keeps its backslash until it is mapped here.
+			string own = typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar);
+			string load = Path.Combine(Path.GetDirectoryName(own), "load.csv");
 			List<string> inputs = new List<string> { Get(a, "-p"), Get(a, "-i"), load };
 			if (a.ContainsKey("-t")) inputs.Add(a["-t"]);
 			foreach (string f in inputs)
