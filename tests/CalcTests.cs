@@ -57,13 +57,13 @@ namespace HouseEditor.Tests
 		[Fact]
 		public void EarthquakeRunFromTheMenuWritesLoadIniAndTheSolverOutput()
 		{
-			Model();
 			MainForm.title = "calctest";
 			string f = Harness.Folder;
 			string trj = Path.Combine(f, "calctest_極稀地震_第1種地盤_X方向.trj"), stress = Path.Combine(f, "calctest_極稀地震_第1種地盤_X方向_応力.csv");
 			File.Delete(trj); File.Delete(stress);
 			MainForm form = null;
 			Harness.Modal(() => form = Harness.StartMainForm());
+			Model();
 
 			var shown = Harness.Modal(() => Harness.Call(form, "menuItem10_Click", form, EventArgs.Empty));
 			calc c = MainForm.calc1;
