@@ -235,6 +235,7 @@ namespace wallstat1
 					MessageBox.Show(w_er_Inc + "個所の壁・床の角に節点がみつかりません");
 				}
 				
+				model_show();
 
 						Form1.Show();
 						
