@@ -10,8 +10,8 @@ namespace HouseEditor.Tests
 	public class CedxmTests
 	{
 		// Starts the main window as `-c file` does and presses OK in the CEDXM dialog it opens,
-		// with the four snapping options on or off and every tolerance at 50 mm.
-		static MainForm Import(string name, bool snap)
+		// with the four snapping options on or off and every tolerance at 50 mm, or as saved where null.
+		internal static MainForm Import(string name, bool snap, string tolerance = "50")
 		{
 			MainForm.CEDXM_filename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "cedxm", name);
 			MainForm.EDIT_filename = "";
@@ -21,7 +21,7 @@ namespace HouseEditor.Tests
 			{
 				CheckBox[] cb = Harness.Field<CheckBox[]>(f, "cb");
 				for (int k = 0; k < cb.Length; k++) cb[k].Checked = snap && k < 4;
-				foreach (TextBox tb in Harness.Field<TextBox[]>(f, "tb")) tb.Text = "50";
+				foreach (TextBox tb in Harness.Field<TextBox[]>(f, "tb")) tb.Text = tolerance ?? tb.Text;
 				Harness.Call(f, "button1_Click", f, EventArgs.Empty);
 			});
 			MainForm.CEDXM_filename = "";

@@ -88,6 +88,23 @@ namespace HouseEditor.Tests
 		}
 
 		[Fact]
+		public void SettingsSavedByTheEditorKeepTheCedxmTolerancesForTheNextStart()
+		{
+			// A first start, with no settings file of the test host's yet.
+			string data = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			foreach (string file in Directory.GetFiles(data, "user.config", SearchOption.AllDirectories).Where(f => f.Contains("HouseEditor.Tests"))) File.Delete(file);
+			settings.Reload();
+			edit_parm editor = Open(form);
+			Harness.Modal(() => Harness.Call(editor, "button1_Click", editor, EventArgs.Empty), f => Click(f, "OK"));
+			settings.Reload();
+
+			CedxmTests.Import("house.xml", false, null).Dispose();
+			Assert.Equal(new[] { 600.0, 300, 300, 600 }, new[] { CEDXM.val1, CEDXM.val2, CEDXM.val3, CEDXM.val4 });
+			Assert.Equal(8, MainForm.f_Inc);
+			editor.Dispose();
+		}
+
+		[Fact]
 		public void ImportedParameterGetsANewIdInParmCsvTheTabAndItsWallRatio()
 		{
 			edit_parm editor = Open(form);

@@ -2,7 +2,7 @@ namespace wallstat1.Properties
 {
 	[global::System.Runtime.CompilerServices.CompilerGenerated]
 	[global::System.CodeDom.Compiler.GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
-	internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+	internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
 	{
 		public static Settings Default
 		{
