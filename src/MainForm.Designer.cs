@@ -120,6 +120,7 @@ namespace wallstat1
 				this.menuItem23, this.menuItem24, this.menuItem25, this.menuItem26, this.menuItem27, this.menuItem28, this.menuItem29,
 				this.menuItem30, this.menuItem31, this.menuItem32 });
 			this.menuItem34.Text = "バネ名称表示";
+			this.menuItem34.Checked = true;
 			this.menuItem34.Click += new System.EventHandler(this.menuItem34_Click);
 			foreach (System.Windows.Forms.MenuItem unused in new System.Windows.Forms.MenuItem[] {
 				this.menuItem6, this.menuItem7, this.menuItem8, this.menuItem12, this.menuItem13, this.menuItem14, this.menuItem15,
@@ -193,7 +194,7 @@ namespace wallstat1
 			this.groupBox2.Text = "要素";
 			System.Windows.Forms.RadioButton[] radios = { this.radio1, this.radio2, this.radio3, this.radio4, this.radio5, this.radio6,
 				this.radio7, this.radio8, this.radio9, this.radio10, this.radio11, this.radio12 };
-			string[] radioTexts = { "柱", "横架材", "壁", "床", "筋かい", "壁2", "層間材", "制振壁", "基準線", "壁3", "床2", "バネ" };
+			string[] radioTexts = { "柱", "横架材", "壁", "床", "筋かい", "壁2", "露天壁", "制振壁", "基準線", "壁3", "床2", "バネ" };
 			for (int i = 0; i < radios.Length; i++)
 			{
 				radios[i].Name = "radio" + (i + 1);
