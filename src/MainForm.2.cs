@@ -12,17 +12,17 @@ namespace wallstat1{
 				return;
 			}
 
-			// Options are matched with Contains, so any argument holding "-c" (including "-open"
-			// or "-edge_auto" text) also sets CEDXM_filename to the argument after it.
+			// Options are matched exactly, so a file name that holds option text is not taken
+			// as an option.
 			for(int i = 0;i < args.Length;i++){
-       				if(args[i].Contains("-c") && i + 1 < args.Length){
+       				if(args[i] == "-c" && i + 1 < args.Length){
        					CEDXM_filename = args[i + 1];
        				}
-       				if(args[i].Contains("-open") && i + 1 < args.Length){
+       				if(args[i] == "-open" && i + 1 < args.Length){
        					EDIT_filename = args[i + 1];
        				}
        				// Any value other than exactly "ON" turns automatic edge setting off.
-       				if(args[i].Contains("-edge_auto") && i + 1 < args.Length){
+       				if(args[i] == "-edge_auto" && i + 1 < args.Length){
        					if(args[i + 1] == "ON"){
        						edge = true;
        					}else{

@@ -129,12 +129,11 @@ namespace wallstat1
 				GlobalNodeZ[0] = NodeZ[1];
 				
 				
-				// The min and max start at 100 and -100, so plans lying wholly beyond that range
-				// are not bounded correctly.
-				x_min = 100.0;
-				y_min = 100.0;
-				x_max = -100.0;
-				y_max = -100.0;
+				// The min and max start at the first floor's start point, or at 0 with no floors.
+				x_min = f_Inc > 0 ? Math.Round(FloorX1[1], 6) : 0.0;
+				y_min = f_Inc > 0 ? Math.Round(FloorY1[1], 6) : 0.0;
+				x_max = x_min;
+				y_max = y_min;
 				
 				// Element arrays are 1-based; index 0 is unused, so loops run from 1 through the
 				// count inclusive.

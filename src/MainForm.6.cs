@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -442,8 +443,11 @@ namespace wallstat1
 				StreamReader fs = new StreamReader(ofd.FileName, System.Text.Encoding.Default);
 				// The axis file is found by swapping the last three characters of the DAT path, so
 				// "house.dat" opens "house.axs". A DAT file whose extension is not three
-				// characters long gives a different path.
-				StreamReader fs2 = new StreamReader(ofd.FileName.Substring(0,ofd.FileName.Length-3)+"axs", System.Text.Encoding.Default);
+				// characters long gives a different path. Both readers are closed in the finally
+				// below, also when the axis file is missing or a line fails to parse.
+				StreamReader fs2 = null;
+				try{
+				fs2 = new StreamReader(ofd.FileName.Substring(0,ofd.FileName.Length-3)+"axs", System.Text.Encoding.Default);
 
 
 				
@@ -458,7 +462,7 @@ namespace wallstat1
 							floor_number = 0;
 							while(fs2.Peek() > -1){
 								tmp = fs2.ReadLine().Split(',');
-								w_floor[floor_number] = double.Parse(tmp[3]);
+								w_floor[floor_number] = double.Parse(tmp[3], CultureInfo.InvariantCulture);
 								floor_number++;
 							}
 							floor_number--;
@@ -480,20 +484,20 @@ namespace wallstat1
 							// Nodes are stored 1-based, and i3 ends as the node count. Each node
 							// is looked up by the number in its first column, not by its position.
 							N[i3] = int.Parse(tmp[0]);
-							x[i3] = double.Parse(tmp[1]);
-							y[i3] = double.Parse(tmp[2]);
-							z[i3] = double.Parse(tmp[3]);
+							x[i3] = double.Parse(tmp[1], CultureInfo.InvariantCulture);
+							y[i3] = double.Parse(tmp[2], CultureInfo.InvariantCulture);
+							z[i3] = double.Parse(tmp[3], CultureInfo.InvariantCulture);
 
 							weight.area_N = i3 ;
 							// Each node gets a box of ±0.0001 around it. Column 7 is its weight,
 							// which is summed into the levels below.
-							weight.a_x1[i3] = double.Parse(tmp[1])-0.0001;
-							weight.a_y1[i3] = double.Parse(tmp[2])-0.0001;
-							weight.a_z1[i3] = double.Parse(tmp[3])-0.0001;
-							weight.a_x2[i3] = double.Parse(tmp[1])+0.0001;
-							weight.a_y2[i3] = double.Parse(tmp[2])+0.0001;
-							weight.a_z2[i3] = double.Parse(tmp[3])+0.0001;
-							weight.a_g[i3] = double.Parse(tmp[7]); 
+							weight.a_x1[i3] = double.Parse(tmp[1], CultureInfo.InvariantCulture)-0.0001;
+							weight.a_y1[i3] = double.Parse(tmp[2], CultureInfo.InvariantCulture)-0.0001;
+							weight.a_z1[i3] = double.Parse(tmp[3], CultureInfo.InvariantCulture)-0.0001;
+							weight.a_x2[i3] = double.Parse(tmp[1], CultureInfo.InvariantCulture)+0.0001;
+							weight.a_y2[i3] = double.Parse(tmp[2], CultureInfo.InvariantCulture)+0.0001;
+							weight.a_z2[i3] = double.Parse(tmp[3], CultureInfo.InvariantCulture)+0.0001;
+							weight.a_g[i3] = double.Parse(tmp[7], CultureInfo.InvariantCulture); 
 						}
 
 						// Only levels 0–99 are cleared, so floor_number must stay below 100.
@@ -535,7 +539,7 @@ namespace wallstat1
 							M_N++;
 							// W is 1-based in file order, so the first row after MATERIAL is
 							// material 1. Only 99 rows fit.
-							W[M_N] = double.Parse(tmp[1]);
+							W[M_N] = double.Parse(tmp[1], CultureInfo.InvariantCulture);
 						}
 
 						while(fs.Peek() > -1){
@@ -552,8 +556,8 @@ namespace wallstat1
 							if(tmp[5] != ""){
 								Mb_N++;
 								Name[Mb_N] = tmp[0];
-								bk[Mb_N] = double.Parse(tmp[4]); 
-								d[Mb_N] = double.Parse(tmp[5]); 
+								bk[Mb_N] = double.Parse(tmp[4], CultureInfo.InvariantCulture); 
+								d[Mb_N] = double.Parse(tmp[5], CultureInfo.InvariantCulture); 
 								// tmp[1] is a 1-based material number into W, as filled from the
 								// MATERIAL block.
 								g[Mb_N] = W[int.Parse(tmp[1])];
@@ -642,7 +646,7 @@ namespace wallstat1
 										rN1[i2] = rN1[i1];
 										n1[i2] = n1[i1];
 									}
-									if(i1 != i2 && rN2[i1]==rN2[i2] && n2[i2] ==false && a[i2] ==true && a[i1] ==true && Math.Abs((x[rN2[i1]] - x[rN1[i1]])*(x[rN2[i2]] - x[rN1[i2]]) + (y[rN2[i1]] - y[rN1[i1]])*(y[rN2[i2]] - y[rN1[i2]]) + (z[rN2[i1]] - z[rN1[i1]])*(z[rN2[i2]] - z[rN1[i2]]))>0.00000001){
+									if(i1 != i2 && rN2[i1]==rN2[i2] && n2[i2] ==false && a[i2] ==true && a[i1] ==true && Math.Abs((x[rN2[i1]] - x[rN1[i1]])*(x[rN2[i2]] - x[rN1[i2]]) + (y[rN2[i1]] - y[rN1[i1]])*(y[rN2[i2]] - y[rN1[i2]]) + (z[rN2[i1]] - z[rN1[i1]])*(z[rN2[i2]] - z[rN1[i2]]))>0.000001){
 										a[i1] = false;
 										rN2[i2] = rN1[i1];
 										n2[i2] = n1[i1];
@@ -652,9 +656,9 @@ namespace wallstat1
 						}
 						
 						for(i1 = 1; i1 <= R_N; i1++){
-							// Members named with "sg" become walls. Members named with "dg" or
-							// "dc" become neither frames nor walls. Every member name needs at
-							// least two characters, or Substring throws.
+							// Active members named with "sg" become walls. Members named with
+							// "dg" or "dc" become neither frames nor walls. Every member name
+							// needs at least two characters, or Substring throws.
 							if(a[i1]==true && Name[rID[i1]].Substring(0,2) != "sg"&& Name[rID[i1]].Substring(0,2) != "dg"&& Name[rID[i1]].Substring(0,2) != "dc"){
 								f_Inc++;
 								FloorX1[f_Inc] = x[rN1[i1]];
@@ -721,11 +725,11 @@ namespace wallstat1
 									// Earlier content is kept, and a new file is created if there
 									// is none.
 									StreamWriter data = new StreamWriter(Application.StartupPath+"\\parm.csv",true,System.Text.Encoding.Default);
-									data.WriteLine(f_ParmID[f_Inc]+",10,"+Parm_gouka.ToString()+",40000,"+Parm_name);
+									data.WriteLine(f_ParmID[f_Inc]+",10,"+Parm_gouka.ToString(CultureInfo.InvariantCulture)+",40000,"+Parm_name);
 									data.Close();
 								}
 							}
-							if(Name[rID[i1]].Substring(0,2) == "sg"){
+							if(a[i1]==true && Name[rID[i1]].Substring(0,2) == "sg"){
 								w_Inc++;
 								WallX1[w_Inc] = x[rN1[i1]];
 								WallY1[w_Inc] = y[rN1[i1]];
@@ -774,7 +778,7 @@ namespace wallstat1
 									StreamWriter data = new StreamWriter(Application.StartupPath+"\\parm.csv",true,System.Text.Encoding.Default);
 									// Each value written is Parm_gouka times a fixed factor. The
 									// fixed tail values are the same for every wall of this kind.
-									data.WriteLine(w_ParmID[w_Inc]+",5,"+(0.28328611898017 * Parm_gouka).ToString("F3")+","+(1.274787535410765 * Parm_gouka).ToString("F3")+","+(2.407932011331445 * Parm_gouka).ToString("F3")+",0,0.002,0.025,0.2,0.3,0.02,"+Parm_name);
+									data.WriteLine(w_ParmID[w_Inc]+",5,"+(0.28328611898017 * Parm_gouka).ToString("F3", CultureInfo.InvariantCulture)+","+(1.274787535410765 * Parm_gouka).ToString("F3", CultureInfo.InvariantCulture)+","+(2.407932011331445 * Parm_gouka).ToString("F3", CultureInfo.InvariantCulture)+",0,0.002,0.025,0.2,0.3,0.02,"+Parm_name);
 									data.Close();
 								}
 							}
@@ -816,7 +820,7 @@ namespace wallstat1
 								// are read as the digits either side of a decimal point, so digits
 								// "2" and "5" give 2.5.
 								Parm_name = tmp[7].Substring(0,4);
-								Parm_gouka = double.Parse(tmp[7].Substring(2,1)+"."+tmp[7].Substring(3,1));
+								Parm_gouka = double.Parse(tmp[7].Substring(2,1)+"."+tmp[7].Substring(3,1), CultureInfo.InvariantCulture);
 	
 								bool in_WAL = false;
 								// i1 is reused as the search index here. After the break it points
@@ -850,17 +854,18 @@ namespace wallstat1
 									w_ParmID[w_Inc] = Parm_id + 1;
 
 									StreamWriter data = new StreamWriter(Application.StartupPath+"\\parm.csv",true,System.Text.Encoding.Default);
-									data.WriteLine(w_ParmID[w_Inc]+",5,"+(1.2*Parm_gouka).ToString("F3")+","+(3.8*Parm_gouka).ToString("F3")+","+(4.2*Parm_gouka).ToString("F3")+",0,0.01,0.06,0.12,0.3,0.02,"+Parm_name);
+									data.WriteLine(w_ParmID[w_Inc]+",5,"+(1.2*Parm_gouka).ToString("F3", CultureInfo.InvariantCulture)+","+(3.8*Parm_gouka).ToString("F3", CultureInfo.InvariantCulture)+","+(4.2*Parm_gouka).ToString("F3", CultureInfo.InvariantCulture)+",0,0.01,0.06,0.12,0.3,0.02,"+Parm_name);
 									data.Close();
 								}
 							}
 						}
 					}
 				}
-				// The readers are closed only on this path. An exception during parsing leaves
-				// both files open.
-				fs.Close();
-				fs2.Close();
+				}
+				finally{
+					fs.Close();
+					if(fs2 != null) fs2.Close();
+				}
 				model_show();
 			}
 

@@ -366,9 +366,9 @@ namespace wallstat1
            (System.Windows.Forms.Application.StartupPath + "\\default.ini", System.Text.Encoding.Default);
 
             // This first pass only counts lines so the second pass can pick the layout: 2, 3, 4 or
-            // 5 lines. A '#' line and the line read right after it add one to the count together.
-            // A blank line counts on its own, so a trailing empty line moves the file into the
-            // next layout.
+            // 5 or more lines. A '#' line and the line read right after it add one to the count
+            // together. A blank line counts on its own, so a trailing empty line moves the file
+            // into the next layout.
             while (sr0.Peek() > -1)
             {
                 default1 = sr0.ReadLine();
@@ -380,9 +380,10 @@ namespace wallstat1
                     if (tmp[0].ToCharArray()[0] == '#')
                     {
                         // The line after a comment is read here so it is not counted a second
-                        // time. A comment as the file's last line makes ReadLine return null, and
-                        // Split on that throws.
-                        tmp = sr0.ReadLine().Split(',');
+                        // time. A comment as the file's last line adds nothing to the count.
+                        default1 = sr0.ReadLine();
+                        if (default1 == null) break;
+                        tmp = default1.Split(',');
                     }
                     default_line = default_line + 1;
                 }
@@ -400,15 +401,18 @@ namespace wallstat1
             
             // All four branches read line 1 (Nmax, dt, div) and line 2 (camera) the same way. They
             // differ only in how many later lines they also read into default3, default4 and
-            // default5. A count outside 2 to 5 reads nothing, so Nmax, dt, div and the camera keep
-            // whatever values they already had.
+            // default5. A count below 2 reads nothing, so Nmax, dt, div and the camera keep
+            // whatever values they already had; a count above 5 is read as the five-line layout.
+            // The finally below closes the reader even when a parse throws.
+            try
+            {
             if (default_line == 2)
             {
                 default1 = sr.ReadLine();
                 tmp = default1.Split(',');
 
                 //コメント行を読まない
-                if (tmp[0].ToCharArray()[0] == '#')
+                if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                 {
                     default1 = sr.ReadLine();
                     tmp = default1.Split(',');
@@ -425,14 +429,14 @@ namespace wallstat1
                     // Nmax, dt and div are static, so every form in the process sees the values
                     // read here.
                     Nmax = int.Parse(tmp[0]);
-                    dt = double.Parse(tmp[1]);
+                    dt = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
                     div = int.Parse(tmp[2]);
                     
                     default2 = sr.ReadLine();
                     tmp = default2.Split(',');
 
                     //コメント行を読まない
-                    if (tmp[0].ToCharArray()[0] == '#')
+                    if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                     {
                         default2 = sr.ReadLine();
                         tmp = default2.Split(',');
@@ -446,20 +450,20 @@ namespace wallstat1
                     }
                     else
                     {
-                        func.thetaC = double.Parse(tmp[0]);
-                        func.phaiC = double.Parse(tmp[1]);
-                        func.nearZ = double.Parse(tmp[2]);
-                        func.farZ = double.Parse(tmp[3]);
-                        func.fov = double.Parse(tmp[4]);
-                        func.cnt[0] = double.Parse(tmp[5]);
-                        func.cnt[1] = double.Parse(tmp[6]);
-                        func.cnt[2] = double.Parse(tmp[7]);
+                        func.thetaC = double.Parse(tmp[0], System.Globalization.CultureInfo.InvariantCulture);
+                        func.phaiC = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
+                        func.nearZ = double.Parse(tmp[2], System.Globalization.CultureInfo.InvariantCulture);
+                        func.farZ = double.Parse(tmp[3], System.Globalization.CultureInfo.InvariantCulture);
+                        func.fov = double.Parse(tmp[4], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[0] = double.Parse(tmp[5], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[1] = double.Parse(tmp[6], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[2] = double.Parse(tmp[7], System.Globalization.CultureInfo.InvariantCulture);
                         // Frequency is reset before the optional ninth field is checked, so an
                         // eight-field line always leaves it at 0 rather than at an earlier value.
                         Frequency = 0;
                         if (tmp.Length > 8)
                         {
-                            Frequency = double.Parse(tmp[8]);
+                            Frequency = double.Parse(tmp[8], System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
                    
@@ -473,7 +477,7 @@ namespace wallstat1
                 tmp = default1.Split(',');
 
                 //コメント行を読まない
-                if (tmp[0].ToCharArray()[0] == '#')
+                if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                 {
                     default1 = sr.ReadLine();
                     tmp = default1.Split(',');
@@ -485,14 +489,14 @@ namespace wallstat1
                 else
                 {
                     Nmax = int.Parse(tmp[0]);
-                    dt = double.Parse(tmp[1]);
+                    dt = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
                     div = int.Parse(tmp[2]);
                     
                     default2 = sr.ReadLine();
                     tmp = default2.Split(',');
 
                     //コメント行を読まない
-                    if (tmp[0].ToCharArray()[0] == '#')
+                    if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                     {
                         default2 = sr.ReadLine();
                         tmp = default2.Split(',');
@@ -503,18 +507,18 @@ namespace wallstat1
                     }
                     else
                     {
-                        func.thetaC = double.Parse(tmp[0]);
-                        func.phaiC = double.Parse(tmp[1]);
-                        func.nearZ = double.Parse(tmp[2]);
-                        func.farZ = double.Parse(tmp[3]);
-                        func.fov = double.Parse(tmp[4]);
-                        func.cnt[0] = double.Parse(tmp[5]);
-                        func.cnt[1] = double.Parse(tmp[6]);
-                        func.cnt[2] = double.Parse(tmp[7]);
+                        func.thetaC = double.Parse(tmp[0], System.Globalization.CultureInfo.InvariantCulture);
+                        func.phaiC = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
+                        func.nearZ = double.Parse(tmp[2], System.Globalization.CultureInfo.InvariantCulture);
+                        func.farZ = double.Parse(tmp[3], System.Globalization.CultureInfo.InvariantCulture);
+                        func.fov = double.Parse(tmp[4], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[0] = double.Parse(tmp[5], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[1] = double.Parse(tmp[6], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[2] = double.Parse(tmp[7], System.Globalization.CultureInfo.InvariantCulture);
                         Frequency = 0;
                         if (tmp.Length > 8)
                         {
-                            Frequency = double.Parse(tmp[8]);
+                            Frequency = double.Parse(tmp[8], System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -531,7 +535,7 @@ namespace wallstat1
                 tmp = default1.Split(',');
 
                 //コメント行を読まない
-                if (tmp[0].ToCharArray()[0] == '#')
+                if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                 {
                     default1 = sr.ReadLine();
                     tmp = default1.Split(',');
@@ -543,14 +547,14 @@ namespace wallstat1
                 else
                 {
                     Nmax = int.Parse(tmp[0]);
-                    dt = double.Parse(tmp[1]);
+                    dt = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
                     div = int.Parse(tmp[2]);
                     
                     default2 = sr.ReadLine();
                     tmp = default2.Split(',');
 
                     //コメント行を読まない
-                    if (tmp[0].ToCharArray()[0] == '#')
+                    if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                     {
                         default2 = sr.ReadLine();
                         tmp = default2.Split(',');
@@ -561,18 +565,18 @@ namespace wallstat1
                     }
                     else
                     {
-                        func.thetaC = double.Parse(tmp[0]);
-                        func.phaiC = double.Parse(tmp[1]);
-                        func.nearZ = double.Parse(tmp[2]);
-                        func.farZ = double.Parse(tmp[3]);
-                        func.fov = double.Parse(tmp[4]);
-                        func.cnt[0] = double.Parse(tmp[5]);
-                        func.cnt[1] = double.Parse(tmp[6]);
-                        func.cnt[2] = double.Parse(tmp[7]);
+                        func.thetaC = double.Parse(tmp[0], System.Globalization.CultureInfo.InvariantCulture);
+                        func.phaiC = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
+                        func.nearZ = double.Parse(tmp[2], System.Globalization.CultureInfo.InvariantCulture);
+                        func.farZ = double.Parse(tmp[3], System.Globalization.CultureInfo.InvariantCulture);
+                        func.fov = double.Parse(tmp[4], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[0] = double.Parse(tmp[5], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[1] = double.Parse(tmp[6], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[2] = double.Parse(tmp[7], System.Globalization.CultureInfo.InvariantCulture);
                         Frequency = 0;
                         if (tmp.Length > 8)
                         {
-                            Frequency = double.Parse(tmp[8]);
+                            Frequency = double.Parse(tmp[8], System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -584,13 +588,13 @@ namespace wallstat1
                 }            
             }
             //5行のとき（最新型）
-            else if (default_line == 5)
+            else if (default_line >= 5)
             {
                 default1 = sr.ReadLine();
                 tmp = default1.Split(',');
 
                 //コメント行を読まない
-                if (tmp[0].ToCharArray()[0] == '#')
+                if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                 {
                     default1 = sr.ReadLine();
                     tmp = default1.Split(',');
@@ -602,14 +606,14 @@ namespace wallstat1
                 else
                 {
                     Nmax = int.Parse(tmp[0]);
-                    dt = double.Parse(tmp[1]);
+                    dt = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
                     div = int.Parse(tmp[2]);                    
                    
                     default2 = sr.ReadLine();
                     tmp = default2.Split(',');
 
                     //コメント行を読まない
-                    if (tmp[0].ToCharArray()[0] == '#')
+                    if (tmp[0] != "" && tmp[0].ToCharArray()[0] == '#')
                     {
                         default2 = sr.ReadLine();
                         tmp = default2.Split(',');
@@ -620,18 +624,18 @@ namespace wallstat1
                     }
                     else
                     {
-                        func.thetaC = double.Parse(tmp[0]);
-                        func.phaiC = double.Parse(tmp[1]);
-                        func.nearZ = double.Parse(tmp[2]);
-                        func.farZ = double.Parse(tmp[3]);
-                        func.fov = double.Parse(tmp[4]);
-                        func.cnt[0] = double.Parse(tmp[5]);
-                        func.cnt[1] = double.Parse(tmp[6]);
-                        func.cnt[2] = double.Parse(tmp[7]);
+                        func.thetaC = double.Parse(tmp[0], System.Globalization.CultureInfo.InvariantCulture);
+                        func.phaiC = double.Parse(tmp[1], System.Globalization.CultureInfo.InvariantCulture);
+                        func.nearZ = double.Parse(tmp[2], System.Globalization.CultureInfo.InvariantCulture);
+                        func.farZ = double.Parse(tmp[3], System.Globalization.CultureInfo.InvariantCulture);
+                        func.fov = double.Parse(tmp[4], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[0] = double.Parse(tmp[5], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[1] = double.Parse(tmp[6], System.Globalization.CultureInfo.InvariantCulture);
+                        func.cnt[2] = double.Parse(tmp[7], System.Globalization.CultureInfo.InvariantCulture);
                         Frequency = 0;
                         if (tmp.Length > 8)
                         {
-                            Frequency = double.Parse(tmp[8]);
+                            Frequency = double.Parse(tmp[8], System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -639,17 +643,21 @@ namespace wallstat1
 
                     default4 = sr.ReadLine();
 
-                    // Only the five-line layout reads a fifth line, and it is kept already split
-                    // on commas. A file with fewer lines leaves default5 unassigned here.
+                    // Only the five-line layout (or a longer file) reads a fifth line, and it is
+                    // kept already split on commas. A file with fewer lines leaves default5
+                    // unassigned here.
                     default5 = sr.ReadLine().Split(',');
                    
                 }
             }
 
 
-            // The reader is closed after every branch. An exception thrown by a parse above skips
-            // this call.
-            sr.Close();
+            }
+            finally
+            {
+                // The reader is closed after every branch, and also when a parse above throws.
+                sr.Close();
+            }
             
 		}
       

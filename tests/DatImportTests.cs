@@ -65,5 +65,25 @@ namespace HouseEditor.Tests
 				File.WriteAllText(parm, parmText);
 			}
 		}
+
+		[Fact]
+		public void TwoCollinearWallMembersJoinIntoOneWall()
+		{
+			string parm = Path.Combine(Harness.Folder, "parm.csv");
+			string parmText = File.ReadAllText(parm);
+			MainForm form = Harness.StartMainForm();
+			try
+			{
+				Harness.Modal(() => Harness.Call(form, "menuItem33_Click", form, EventArgs.Empty), f => PickFile(f, Data(Path.Combine("datimport", "wall.dat"))));
+
+				Assert.Equal(1, MainForm.w_Inc);
+				Assert.Equal(new[] { 0, 3.64 }, new[] { MainForm.WallX1[1], MainForm.WallX2[1] });
+			}
+			finally
+			{
+				form.Dispose();
+				File.WriteAllText(parm, parmText);
+			}
+		}
 	}
 }

@@ -59,5 +59,36 @@ namespace HouseEditor.Tests
 				File.Delete(ini);
 			}
 		}
+
+		[Theory]
+		[InlineData("1000,2E-05,50\r\n-1.5,0.3,5,100,40,0,0,2.8\r\n# end\r\n", "", "en-US")]
+		[InlineData("1000,2E-05,50\r\n-1.5,0.3,5,100,40,0,0,2.8\r\n", "", "de-DE")]
+		[InlineData("\r\n1000,2E-05,50\r\n-1.5,0.3,5,100,40,0,0,2.8\r\n", "File Read Error Line:1", "en-US")]
+		[InlineData("1000,2E-05,50\r\n\r\n", "File Read Error Line:2", "en-US")]
+		public void DefaultIniWithACommentOrBlankLineOrOnACommaLocaleLoadsOrShowsTheReadError(string text, string error, string culture)
+		{
+			string ini = Path.Combine(Harness.Folder, "default.ini");
+			System.Globalization.CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
+			File.WriteAllText(ini, text);
+			MainForm.Nmax = 0;
+			func.thetaC = 0;
+			try
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+				var shown = Harness.Modal(() => Harness.NewMainForm().Dispose());
+				if (error != "")
+				{
+					Assert.Contains(shown, s => s.Contains(error));
+					return;
+				}
+				Assert.Empty(shown);
+				Assert.Equal(new[] { 1000, 2E-05, -1.5, 0.3, 2.8 }, new[] { MainForm.Nmax, MainForm.dt, func.thetaC, func.phaiC, func.cnt[2] });
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = before;
+				File.Delete(ini);
+			}
+		}
 	}
 }
