@@ -10,9 +10,8 @@ namespace wallstat1
 	{
 		public void model_show()
 		{
-			// These angles live outside the loops, so they carry over between elements. In the
-			// plan view the type-3 branch draws its arc with whatever values the last non-type-3
-			// point element left, or 0 before any.
+			// The connection angles of a point element. Each view computes them for the element
+			// before either branch draws its arc.
 			float c_ang1=0;
 			float c_ang2=0;
 			float font_size;
@@ -267,7 +266,7 @@ namespace wallstat1
 							else
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX,PixelOriginY-(int)(baseY[selected_N]*view_size),1000,PixelOriginY-(int)(baseY[selected_N]*view_size));
+									PixelOriginX,PixelOriginY-(int)(baseY[selected_N]*view_size),3000,PixelOriginY-(int)(baseY[selected_N]*view_size));
 							}
 							break;
 						case 10:
@@ -514,6 +513,31 @@ namespace wallstat1
 							+(AuxY2[i]-AuxY1[i])*(AuxY2[i]-AuxY1[i])
 							+(a_z2[i]-a_z1[i])*(a_z2[i]-a_z1[i])) < 0.00001)
 						{
+							if(a_e1[i] > 0)
+							{
+								// Angle from the node to the connected end, converted to
+								// degrees with 3.14 as pi. The arc call negates it because
+								// screen y grows downward while model Y grows upward. The
+								// sweep, -c_ang2 + c_ang1, runs from the first connection to
+								// the second.
+								c_ang1 = (float)(Math.Atan2(AuxY2[a_e1[i]]-AuxY1[i],AuxX2[a_e1[i]]-AuxX1[i])
+									/3.14*180);
+							}
+							else
+							{
+								c_ang1 = (float)(Math.Atan2(AuxY1[-a_e1[i]]-AuxY1[i],AuxX1[-a_e1[i]]-AuxX1[i])
+									/3.14*180);
+							}
+							if(a_e2[i] > 0)
+							{
+								c_ang2 = (float)(Math.Atan2(AuxY2[a_e2[i]]-AuxY1[i],AuxX2[a_e2[i]]-AuxX1[i])
+									/3.14*180);
+							}
+							else
+							{
+								c_ang2 = (float)(Math.Atan2(AuxY1[-a_e2[i]]-AuxY1[i],AuxX1[-a_e2[i]]-AuxX1[i])
+									/3.14*180);
+							}
 							// Parameter types 3, 30–39 and 300–399 form one family and are drawn
 							// with pen_ac2 and the white tick. Every other point element gets a
 							// square marker and an arc with pen_ac. Any new type code in this
@@ -575,31 +599,6 @@ namespace wallstat1
 							{
 								g.DrawRectangle(pen_ac,PixelOriginX+ (int)(AuxX1[i]*view_size)-6,
 									PixelOriginY-(int)(AuxY1[i]*view_size)-6,12,12);
-								if(a_e1[i] > 0)
-								{
-									// Angle from the node to the connected end, converted to
-									// degrees with 3.14 as pi. The arc call negates it because
-									// screen y grows downward while model Y grows upward. The
-									// sweep, -c_ang2 + c_ang1, runs from the first connection to
-									// the second.
-									c_ang1 = (float)(Math.Atan2(AuxY2[a_e1[i]]-AuxY1[i],AuxX2[a_e1[i]]-AuxX1[i])
-										/3.14*180);
-								}
-								else
-								{
-									c_ang1 = (float)(Math.Atan2(AuxY1[-a_e1[i]]-AuxY1[i],AuxX1[-a_e1[i]]-AuxX1[i])
-										/3.14*180);
-								}
-								if(a_e2[i] > 0)
-								{
-									c_ang2 = (float)(Math.Atan2(AuxY2[a_e2[i]]-AuxY1[i],AuxX2[a_e2[i]]-AuxX1[i])
-										/3.14*180);
-								}
-								else
-								{
-									c_ang2 = (float)(Math.Atan2(AuxY1[-a_e2[i]]-AuxY1[i],AuxX1[-a_e2[i]]-AuxX1[i])
-										/3.14*180);
-								}
 								g.DrawArc(pen_ac,(float)(PixelOriginX+ (int)(AuxX1[i]
 									*view_size)-12),
 									(float)(PixelOriginY-(int)(AuxY1[i]*view_size)-12),
@@ -2857,6 +2856,7 @@ namespace wallstat1
 			// Releasing the Graphics before Invalidate ensures the bitmap is complete when the
 			// picture box repaints from it.
 			g.Dispose();
+			fnt1.Dispose();
 			pictureBox1.Invalidate();
 		}
 	}

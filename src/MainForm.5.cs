@@ -331,11 +331,17 @@ namespace wallstat1
 								WallX2[w_Inc]=di;
 								WallY2[w_Inc]=ei;
 								// A wall spans from the viewed level to the next. On the top level
-								// only a message is shown and w_z2 is left as it was.
+								// only a message is shown and no wall is made.
 								if(view_floor < floor_number)
 									w_z2[w_Inc]=w_floor[view_floor+1];
 								else if(view_floor==floor_number)
+								{
 									MessageBox.Show("RF階に壁を追加できません");
+									w_exist[w_Inc]=false;
+									w_Inc=w_Inc-1;
+									mouse_selected=false;
+									break;
+								}
 								else
 								{
 									//view_floor階より上の階を探す
@@ -536,7 +542,13 @@ namespace wallstat1
 								if(view_floor < floor_number)
 									w2_z2[w2_Inc]=w_floor[view_floor+1];
 								else if(view_floor==floor_number)
+								{
 									MessageBox.Show("RF階に壁2を追加できません");
+									w2_exist[w2_Inc]=false;
+									w2_Inc=w2_Inc-1;
+									mouse_selected=false;
+									break;
+								}
 								else
 								{
 									//view_floor階より上の階を探す
@@ -811,7 +823,13 @@ namespace wallstat1
 								if(view_floor < floor_number)
 									w3_z2[w3_Inc]=w_floor[view_floor+1];
 								else if(view_floor==floor_number)
+								{
 									MessageBox.Show("RF階に壁3を追加できません");
+									w3_exist[w3_Inc]=false;
+									w3_Inc=w3_Inc-1;
+									mouse_selected=false;
+									break;
+								}
 								else
 								{
 									//view_floor階より上の階を探す
@@ -1428,10 +1446,9 @@ namespace wallstat1
 								di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 								ei = w_floor[a];
 								ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
-								// bi is recalculated here as a module remainder, not as the
-								// distance to the floor level just matched. Later candidates are
-								// compared against that value.
-								bi = ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100));
+								// bi becomes the distance to the floor level just matched, so later
+								// candidates must be closer.
+								bi = System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[a]*view_size*100));
 								check=true;
 								}
 						}
@@ -2301,7 +2318,7 @@ namespace wallstat1
 									di =((e.X - PixelOriginX+10)*100 /  (int)(module/2*view_size*100))*module/2;
 									ei = w_floor[a];
 									ai = ((e.X - PixelOriginX+10)*100 %  (int)(module/2*view_size*100));
-									bi = ((-e.Y + PixelOriginY+10)*100 %  (int)(module/2*view_size*100));
+									bi = System.Math.Abs((-e.Y + PixelOriginY+10) *100- (int)(w_floor[a]*view_size*100));
 									check=true;
 									}
 							}

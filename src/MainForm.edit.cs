@@ -25,8 +25,9 @@ namespace wallstat1
                         if ( ctrl == false )
                         {
                             // Without Ctrl the previous selection is discarded. With Ctrl, new
-                            // hits are appended after the existing range_N entries, so the count
-                            // and the single/multiple decision below cover both drags together.
+                            // hits are appended after the existing range_N entries (a member
+                            // already there is dropped again below), so the count and the
+                            // single/multiple decision below cover both drags together.
                             range_N = 0 ;	// 新規にrange[]の中身作成しまーす
                         }
 
@@ -543,6 +544,10 @@ namespace wallstat1
                                     break;
                             }
                         }
+
+                        // A Ctrl drag over a member already in range keeps that member once.
+                        for ( c = range_N ; c > 1 ; c -- )
+                            if ( System.Array.IndexOf ( range , range[c] , 1 , c - 1 ) > 0 ) { System.Array.Copy ( range , c + 1 , range , c , range_N - c ) ; range_N -- ; }
                     }
 
 
@@ -1121,7 +1126,7 @@ namespace wallstat1
 
                                         
 
-                    else if ( range_N > 0 )
+                    else if ( mouse_range && range_N > 0 )
                     {	// 複数選択
                         // Several hits: the dialog keeps the layout of the element type, and all
                         // value fields are blanked.

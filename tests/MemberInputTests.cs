@@ -94,6 +94,60 @@ namespace HouseEditor.Tests
 		}
 
 		[Fact]
+		public void AReleaseWithoutARangeDragKeepsTheShownMember()
+		{
+			MainForm form = Start("radio1", true);
+			Down(form, 1.82, 0.91);
+			Harness.Call(form, "button_select_Click", form, EventArgs.Empty);
+			Down(form, 1.5, 1.5);
+			Harness.Call(form, "pictureBox1_MouseMove", form, Mouse(2.5, 0.5));
+			Harness.Call(form, "pictureBox1_MouseUp", form, Mouse(2.5, 0.5));
+			Assert.Equal("1.82", Shown("j1_x"));
+
+			// A release that ends no drag (its press fell elsewhere) leaves the dialog as it is.
+			Harness.Call(form, "pictureBox1_MouseUp", form, Mouse(2.5, 0.5));
+			Assert.Equal("1.82", Shown("j1_x"));
+			form.Dispose();
+		}
+
+		[Fact]
+		public void AWallOnTheTopLevelIsRefusedAndNotMade()
+		{
+			MainForm form = Start("radio3", true);
+			Harness.Field<ComboBox>(form, "comboBox2").SelectedIndex = MainForm.floor_number;
+			var shown = Harness.Modal(() => { Down(form, 0.91, 0.91); Down(form, 3.64, 0.91); });
+
+			Assert.Contains(shown, s => s.Contains("RF階に壁を追加できません"));
+			Assert.Equal(0, MainForm.w_Inc);
+			form.Dispose();
+		}
+
+		[Fact]
+		public void APlanPointSpringOfType3DrawsTheArcBetweenItsConnections()
+		{
+			MainForm form = Start("radio12", false);
+			MainForm.a_Inc = 3;
+			for (int i = 1; i <= 3; i++)
+			{
+				MainForm.a_exist[i] = true;
+				MainForm.AuxX1[i] = MainForm.AuxY1[i] = MainForm.AuxX2[i] = MainForm.AuxY2[i] = 0.91;
+				MainForm.a_z1[i] = MainForm.a_z2[i] = 0;
+			}
+			MainForm.AuxX2[1] = MainForm.AuxY2[2] = 2.73;
+			MainForm.a_e1[3] = 1;
+			MainForm.a_e2[3] = 2;
+			MainForm.parm_type[3001] = 3;
+			MainForm.a_ParmID[3] = 3001;
+			form.model_show();
+
+			// The arc runs from the spring along X to the one along Y: a red quarter at 45°.
+			var image = (System.Drawing.Bitmap)Harness.Field<PictureBox>(form, "pictureBox1").Image;
+			int x = MainForm.PixelOriginX + 45, y = MainForm.PixelOriginY - 45;
+			Assert.Contains(new[] { 7, 8, 9 }, d => image.GetPixel(x + d, y - d).ToArgb() == System.Drawing.Color.Red.ToArgb());
+			form.Dispose();
+		}
+
+		[Fact]
 		public void APlanClickSelectsAVerticalSpringByItsOwnEnds()
 		{
 			MainForm form = Start("radio12", false);
