@@ -210,6 +210,9 @@ namespace wallstat1
             bool ok_weight = true;
             // This static flag is set on every save and never cleared here.
             saved = true;
+            // Emptied first, so nothing ticked saves an empty list rather than keeping the old one.
+            Properties.Settings.Default.parm_name = "";
+            Properties.Settings.Default.weight_name = "";
             for (int i = 1; i <= MainForm.parm_N; i++)
             {
                 if (MainForm.parm_use[i])
@@ -258,6 +261,10 @@ namespace wallstat1
         /// </summary>
         private void dG_wall_Click(object sender, EventArgs e)
         {
+            if (dG_wall.CurrentRow == null)
+            {
+                return;
+            }
             for (int i = 0; i < dG_wall.Rows.Count; i++)
             {
                 if (i == dG_wall.CurrentRow.Index)
@@ -295,6 +302,10 @@ namespace wallstat1
         }
         private void dG_frame_Click(object sender, EventArgs e)
         {
+            if (dG_frame.CurrentRow == null)
+            {
+                return;
+            }
             for (int i = 0; i < dG_frame.Rows.Count; i++)
             {
                 if (i == dG_frame.CurrentRow.Index)
@@ -331,6 +342,10 @@ namespace wallstat1
         }
         private void dG_joint_Click(object sender, EventArgs e)
         {
+            if (dG_joint.CurrentRow == null)
+            {
+                return;
+            }
             for (int i = 0; i < dG_joint.Rows.Count; i++)
             {
                 if (i == dG_joint.CurrentRow.Index)
@@ -367,6 +382,10 @@ namespace wallstat1
         }
         private void dG_damper_Click(object sender, EventArgs e)
         {
+            if (dG_damper.CurrentRow == null)
+            {
+                return;
+            }
             for (int i = 0; i < dG_damper.Rows.Count; i++)
             {
                 if (i == dG_damper.CurrentRow.Index)
@@ -403,6 +422,10 @@ namespace wallstat1
         }
         private void dG_floor_Click(object sender, EventArgs e)
         {
+            if (dG_floor.CurrentRow == null)
+            {
+                return;
+            }
             for (int i = 0; i < dG_floor.Rows.Count; i++)
             {
                 if (i == dG_floor.CurrentRow.Index)
@@ -492,7 +515,7 @@ namespace wallstat1
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 string file_name = fileDialog.FileName;
-                StreamReader sr = new StreamReader(file_name, Encoding.Default);
+                using StreamReader sr = new StreamReader(file_name, Encoding.Default);
                 //headerスキップ
                 read_str = sr.ReadLine().Split(',');
 
@@ -516,19 +539,19 @@ namespace wallstat1
                         // Rows whose first column starts with one of these prefixes are numbered
                         // after the highest existing id in 4000..4998. That keeps them in the
                         // 4000..4999 range that set_parm lists on the damper tab. Example:
-                        // existing 4003 and 4010 give a new id of 4011. Substring(0, 3) needs an
-                        // id of at least three characters, and the TTMD test needs four.
-                        if (read_str[0].Substring(0, 3) == "IDB"
-                                || read_str[0].Substring(0, 3) == "JKK"
-                                || read_str[0].Substring(0, 3) == "AVN"
-                                || read_str[0].Substring(0, 3) == "STO"
-                                || read_str[0].Substring(0, 3) == "JHR"
-                                || read_str[0].Substring(0, 3) == "SRI"
-                                || read_str[0].Substring(0, 3) == "BKD"
-                                || read_str[0].Substring(0, 3) == "NKK"
-                                || read_str[0].Substring(0, 3) == "SKB"
-                                || read_str[0].Substring(0, 4) == "TTMD"
-                                || read_str[0].Substring(0, 3) == "TKM")//制振壁
+                        // existing 4003 and 4010 give a new id of 4011. An id shorter than a
+                        // prefix starts with none of them.
+                        if (read_str[0].StartsWith("IDB")
+                                || read_str[0].StartsWith("JKK")
+                                || read_str[0].StartsWith("AVN")
+                                || read_str[0].StartsWith("STO")
+                                || read_str[0].StartsWith("JHR")
+                                || read_str[0].StartsWith("SRI")
+                                || read_str[0].StartsWith("BKD")
+                                || read_str[0].StartsWith("NKK")
+                                || read_str[0].StartsWith("SKB")
+                                || read_str[0].StartsWith("TTMD")
+                                || read_str[0].StartsWith("TKM"))//制振壁
                         {
                             for (int i = 1; i <= MainForm.parm_N; i++)
                             {
@@ -565,8 +588,17 @@ namespace wallstat1
                         if (int.Parse(read_str[1]) == 7)
                         {
                             // A type-7 row is offset by 101 rather than 1. For example, max_ID
-                            // 4011 gives 4112.
+                            // 4011 gives 4112. An id already taken (a type-7 row after another or
+                            // first in the file) moves up to the next free one.
                             MainForm.parm_id[MainForm.parm_N] = max_ID + 101;
+                            for (int j = 1; j < MainForm.parm_N; j++)
+                            {
+                                if (MainForm.parm_id[j] == MainForm.parm_id[MainForm.parm_N])
+                                {
+                                    MainForm.parm_id[MainForm.parm_N]++;
+                                    j = 0;
+                                }
+                            }
                         }
                         else
                         {
@@ -877,7 +909,8 @@ namespace wallstat1
                         // Weight rows with these id prefixes keep their own id. Any other weight
                         // row is added only if its name in column 2 matches an existing parameter
                         // name, and it takes that parameter's id.
-                        if(read_str[0].Substring(0, 3) == "TRY" || read_str[0].Substring(0, 3) == "KMR")
+                        int old_weight_N = MainForm.weight_N;
+                        if(read_str[0].StartsWith("TRY") || read_str[0].StartsWith("KMR"))
                         {
                             MainForm.weight_N++;
                             MainForm.weight_id[MainForm.weight_N] = read_str[0];
@@ -899,9 +932,10 @@ namespace wallstat1
                             }                        
                         }
                         // A weight name that matches an earlier one is removed again by lowering
-                        // weight_N. Only a new name is added to the settings weight list.
-                        bool new_weight_ok = true;
-                        for (int j = 1; j <= MainForm.weight_N - 1; j++)
+                        // weight_N. Only a new name is added to the settings weight list, and a
+                        // row that added nothing adds no name.
+                        bool new_weight_ok = MainForm.weight_N > old_weight_N;
+                        for (int j = 1; new_weight_ok && j <= MainForm.weight_N - 1; j++)
                         {
                             if (MainForm.weight_name[j] == MainForm.weight_name[MainForm.weight_N])
                             {
@@ -1302,6 +1336,10 @@ namespace wallstat1
         }
         private void dG_brace_Click(object sender, EventArgs e)
         {
+            if (dG_brace.CurrentRow == null)
+            {
+                return;
+            }
             for (int i = 0; i < dG_brace.Rows.Count; i++)
             {
                 if (i == dG_brace.CurrentRow.Index)

@@ -50,6 +50,12 @@ namespace HouseEditor.Tests
 			return Harness.Field<DataGridView>(editor, grid).Rows.Cast<DataGridViewRow>().Select(r => "" + r.Cells[0].Value + r.Cells[1].Value).ToArray();
 		}
 
+		static void Import(edit_parm editor, string name)
+		{
+			string file = DatImportTests.Data(Path.Combine("parmedit", name));
+			Harness.Modal(() => Harness.Call(editor, "パラメータ追加ToolStripMenuItem_Click", editor, EventArgs.Empty), f => DatImportTests.PickFile(f, file));
+		}
+
 		static void Click(Control c, string text)
 		{
 			foreach (Control child in c.Controls)
@@ -131,6 +137,66 @@ namespace HouseEditor.Tests
 			Assert.Equal(rows, Rows(editor, "dG_wall"));
 			Assert.Equal(parmText, File.ReadAllText(parm));
 			Assert.Equal(etcText, File.ReadAllText(etc));
+			editor.Dispose();
+		}
+
+		[Fact]
+		public void TypeSevenRowsImportedFirstOrInARowGetIdsOfTheirOwn()
+		{
+			edit_parm editor = Open(form);
+			Import(editor, "type7_parm.csv");
+
+			Assert.Equal(new[] { "103:テスト床1/4A", "6001:テスト床", "6101:テスト床1/4B", "6102:テスト床1/4C" }, Enumerable.Range(10, 4).Select(i => MainForm.parm_id[i] + ":" + MainForm.parm_name[MainForm.parm_id[i]]));
+			Assert.Equal(new[] { "103", "6001", "6101", "6102" }, File.ReadAllLines(parm).Skip(9).Select(l => l.Split(',')[0]));
+			Assert.Equal("10:E120", MainForm.parm_type[102] + ":" + MainForm.parm_name[102]);
+			editor.Dispose();
+		}
+
+		[Fact]
+		public void ImportRowsWithIdsShorterThanAPrefixAreRead()
+		{
+			edit_parm editor = Open(form);
+			Import(editor, "short_id_parm.csv");
+
+			Assert.Equal(new[] { "6001,5,1.2", "6002,5,1.2" }, File.ReadAllLines(parm).Skip(9).Select(l => l.Substring(0, 10)));
+			Assert.Contains("✓短id壁", Rows(editor, "dG_wall"));
+			Assert.Contains("✓三文字id壁", Rows(editor, "dG_wall"));
+			Assert.Contains("✓短id壁", Rows(editor, "dG_weight"));
+			editor.Dispose();
+		}
+
+		[Fact]
+		public void EverythingUntickedAndSavedStaysUntickedAfterARestart()
+		{
+			string[] grids = { "dG_frame", "dG_wall", "dG_brace", "dG_joint", "dG_floor", "dG_damper", "dG_weight" };
+			edit_parm editor = Open(form);
+			foreach (int n in Enumerable.Range(1, 7))
+			{
+				CheckBox box = Harness.Field<CheckBox>(editor, "checkBox" + n);
+				box.Checked = true;
+				box.Checked = false;
+			}
+			Harness.Modal(() => Harness.Call(editor, "button1_Click", editor, EventArgs.Empty), f => Click(f, "OK"));
+
+			settings.Reload();
+			MainForm again = Harness.StartMainForm();
+			edit_parm reopened = Open(again);
+			Assert.DoesNotContain(grids.SelectMany(g => Rows(reopened, g)), r => r.StartsWith("✓"));
+			editor.Dispose();
+			reopened.Dispose();
+			again.Dispose();
+		}
+
+		[Fact]
+		public void ClickOnAnEmptyDamperOrFloorGridChangesNothing()
+		{
+			File.WriteAllLines(parm, File.ReadAllLines(parm).Where(l => !l.StartsWith("4001,")));
+			edit_parm editor = Open(form);
+			string[] rows = Rows(editor, "dG_wall");
+			Assert.Empty(Rows(editor, "dG_damper"));
+			foreach (string grid in new[] { "dG_damper", "dG_floor" }) Harness.Call(editor, grid + "_Click", Harness.Field<DataGridView>(editor, grid), EventArgs.Empty);
+
+			Assert.Equal(rows, Rows(editor, "dG_wall"));
 			editor.Dispose();
 		}
 	}
