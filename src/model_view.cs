@@ -14,6 +14,7 @@ namespace wallstat1
         private BitmapGlyphDictionary bitmapGlyphDictionary;
         private BitmapTextLabel bitmapTextLabel;
         private BitmapGlyphFont bitmapFont;
+        private BitmapGlyphFont labelFont, angleFont, dispFont;
         private EmptyRenderingParams renderingParams;
         private float[] clearColor;
         private int initial;
@@ -198,8 +199,8 @@ namespace wallstat1
             cam.ApplyView();
 
             // The light position is re-sent after ApplyView, so it is placed in the current eye
-            // frame each frame.
-            float[] light_position = { on_off.light_x, on_off.light_y, on_off.light_z };
+            // frame each frame. GL reads four floats; w = 0 keeps light0 directional.
+            float[] light_position = { on_off.light_x, on_off.light_y, on_off.light_z, 0f };
             GL.Light(LightName.Light0, LightParameter.Position, light_position);
             GL.Light(LightName.Light0, LightParameter.Ambient, this.lightAmbient0);
             GL.Light(LightName.Light0, LightParameter.Diffuse, this.lightDiffuse0);
@@ -222,11 +223,11 @@ namespace wallstat1
             mat_diffuse_roof[3] = (float)on_off.trans;
             float[] mat_diffuse_green_trans = { 0f, 1f, 0f, (float)on_off.trans };
 
-            // A new glyph dictionary and font are created on every redraw, and labels below
-            // replace bitmapFont again. The font in use at any moment is whichever was assigned
-            // last.
-            bitmapGlyphDictionary = new BitmapGlyphDictionary(Context.HDC);
-            bitmapFont = new BitmapGlyphFont( new Font("Times New Roman", 8f), AntiAliasFormat.None, Color.Black);
+            // The glyph dictionary and the label fonts are created once and then reused, and
+            // labels below replace bitmapFont again. The font in use at any moment is whichever
+            // was assigned last.
+            if (bitmapGlyphDictionary == null) bitmapGlyphDictionary = new BitmapGlyphDictionary(Context.HDC);
+            bitmapFont = labelFont ?? (labelFont = new BitmapGlyphFont( new Font("Times New Roman", 8f), AntiAliasFormat.None, Color.Black));
             int k;
             if (on_off.SprNo)
             {
@@ -505,13 +506,14 @@ namespace wallstat1
                     GL.PolygonMode(MaterialFace.Back, PolygonMode.Line);
                     GL.Material(MaterialFace.Front, MaterialParameter.Specular, mat_specular);
                     GL.Material(MaterialFace.Front, MaterialParameter.Shininess, mat_shininess);
-                    // Only states 0, 3 and 1 set a colour. Any other state keeps whatever material
-                    // the previous member left behind.
+                    // Only states 0, 2, 3 and 1 set a colour. Any other state keeps whatever
+                    // material the previous member left behind.
                     switch (MainForm.BranchIndex[k])
                     {
                         case 0:
                             GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, mat_diffuse_blue);
                             break;
+                        case 2:
                         case 3:
                             GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, mat_diffuse_yellow);
                             break;
@@ -660,15 +662,13 @@ namespace wallstat1
                         double eleinc = Math.Sqrt((MainForm.NodeX[MainForm.EndNode[k]] - MainForm.NodeX[MainForm.StartNode[k]]) * (MainForm.NodeX[MainForm.EndNode[k]] - MainForm.NodeX[MainForm.StartNode[k]]) + (MainForm.NodeY[MainForm.EndNode[k]] - MainForm.NodeY[MainForm.StartNode[k]]) * (MainForm.NodeY[MainForm.EndNode[k]] - MainForm.NodeY[MainForm.StartNode[k]]) + (MainForm.NodeZ[MainForm.EndNode[k]] - MainForm.NodeZ[MainForm.StartNode[k]]) * (MainForm.NodeZ[MainForm.EndNode[k]] - MainForm.NodeZ[MainForm.StartNode[k]]));
                         // ij1 is the dot product of the two panel edges from the start node, to
                         // EndNode[k+1] and to StartNode[k+1], and ij2 and ij3 are their lengths.
-                        // In ij1 and ij2 the Z term multiplies by (start - start) = 0, so only
-                        // their X and Y parts contribute.
-                        double ij1 = (MainForm.NodeX[MainForm.EndNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) * (MainForm.NodeX[MainForm.StartNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) + (MainForm.NodeY[MainForm.EndNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) * (MainForm.NodeY[MainForm.StartNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) + (MainForm.NodeZ[MainForm.EndNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]) * (MainForm.NodeZ[MainForm.StartNode[k]] - MainForm.NodeZ[MainForm.StartNode[k]]);
-                        double ij2 = Math.Sqrt((MainForm.NodeX[MainForm.StartNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) * (MainForm.NodeX[MainForm.StartNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) + (MainForm.NodeY[MainForm.StartNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) * (MainForm.NodeY[MainForm.StartNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) + (MainForm.NodeZ[MainForm.StartNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]) * (MainForm.NodeZ[MainForm.StartNode[k]] - MainForm.NodeZ[MainForm.StartNode[k]]));
+                        double ij1 = (MainForm.NodeX[MainForm.EndNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) * (MainForm.NodeX[MainForm.StartNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) + (MainForm.NodeY[MainForm.EndNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) * (MainForm.NodeY[MainForm.StartNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) + (MainForm.NodeZ[MainForm.EndNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]) * (MainForm.NodeZ[MainForm.StartNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]);
+                        double ij2 = Math.Sqrt((MainForm.NodeX[MainForm.StartNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) * (MainForm.NodeX[MainForm.StartNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) + (MainForm.NodeY[MainForm.StartNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) * (MainForm.NodeY[MainForm.StartNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) + (MainForm.NodeZ[MainForm.StartNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]) * (MainForm.NodeZ[MainForm.StartNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]));
                         double ij3 = Math.Sqrt((MainForm.NodeX[MainForm.EndNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) * (MainForm.NodeX[MainForm.EndNode[k + 1]] - MainForm.NodeX[MainForm.StartNode[k]]) + (MainForm.NodeY[MainForm.EndNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) * (MainForm.NodeY[MainForm.EndNode[k + 1]] - MainForm.NodeY[MainForm.StartNode[k]]) + (MainForm.NodeZ[MainForm.EndNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]) * (MainForm.NodeZ[MainForm.EndNode[k + 1]] - MainForm.NodeZ[MainForm.StartNode[k]]));
                         if (on_off.Angle)
                         {
                             GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, this.mat_diffuse_red);
-                            bitmapFont = new BitmapGlyphFont( new Font("Arial", 15f), AntiAliasFormat.None, Color.Navy);
+                            bitmapFont = angleFont ?? (angleFont = new BitmapGlyphFont( new Font("Arial", 15f), AntiAliasFormat.None, Color.Navy));
                             // The value shown is acos(cos θ) - π/2, the panel's departure from a
                             // right angle in radians. Example: a square panel gives 0.0000.
                             bitmapTextLabel = new BitmapTextLabel((Math.Acos(ij1 / ij2 / ij3) - Math.PI / 2.0).ToString("F4"), bitmapFont, TextLayout.Center, 0.0f, 0.0f, bitmapGlyphDictionary);
@@ -1010,11 +1010,11 @@ namespace wallstat1
                             // Blocks are 0.4 × 0.4 in plan (half-size 0.2) and run from the ground
                             // level GlobalNodeZ[0] up to the scaled node height.
                             b = 0.2; h = 0.2;
+                            // The block is drawn from a shifted NodeZ, as is the -0.0675 below;
+                            // the node's own height is put back once the block is drawn.
+                            double node_z = MainForm.NodeZ[i];
                             if (!on_off.Relative)
                             {
-                                // This writes back into the shared NodeZ array, as does the
-                                // -0.0675 below. Each redraw shifts it again unless node positions
-                                // are reloaded for every frame.
                                 MainForm.NodeZ[i] = MainForm.NodeZ[i] - MainForm.GlobalNodeZ[0] + MainForm.GlobalNodeZ[0] / on_off.multi2;
                             }
                             //--------レンガ固定
@@ -1092,6 +1092,7 @@ namespace wallstat1
                             GL.Vertex3(MainForm.NodeX[i] + b, MainForm.NodeY[i] - h, MainForm.GlobalNodeZ[0]);
                             GL.Vertex3(MainForm.NodeX[i] - b, MainForm.NodeY[i] - h, MainForm.GlobalNodeZ[0]);
                             GL.End();
+                            MainForm.NodeZ[i] = node_z;
                         }
                     }
                 }
@@ -1230,7 +1231,7 @@ namespace wallstat1
                 for (k = 1; k <= MainForm.EleInc; k++)
                 {
                     GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, this.mat_diffuse_blue);
-                    bitmapFont = new BitmapGlyphFont( new Font("Arial", 8f), AntiAliasFormat.None, Color.Red);
+                    bitmapFont = dispFont ?? (dispFont = new BitmapGlyphFont( new Font("Arial", 8f), AntiAliasFormat.None, Color.Red));
                     // Any ShowDirec value other than "X" or "Y" shows Z.
                     if (on_off.ShowDirec == "X")
                     {
@@ -1602,8 +1603,8 @@ namespace wallstat1
 
             for (j = 0; j < Nxy; j++)
             {
-                // This stops at Nz2 - 2, so the last band, next to the south pole, is not drawn.
-                for (Nz = 0; Nz < Nz2 - 1; Nz++)
+                // Bands run from the north pole (Nz = 0) to the south pole (Nz + 1 = Nz2).
+                for (Nz = 0; Nz < Nz2; Nz++)
                 {
                     P0[0] = Vec[m[j, Nz], 0];
                     P0[1] = Vec[m[j, Nz], 1];
@@ -1743,9 +1744,12 @@ namespace wallstat1
             else
             {
                 // e.Delta / 100 is integer division: a 120 step adds 1, and a step under 100 in
-                // size adds nothing. Both planes shift together.
-                func.nearZ += e.Delta / 100;
-                func.farZ += e.Delta / 100;
+                // size adds nothing. Both planes shift together, unless nearZ would reach 0.
+                if (func.nearZ + e.Delta / 100 > 0)
+                {
+                    func.nearZ += e.Delta / 100;
+                    func.farZ += e.Delta / 100;
+                }
             }
             RenderingControl.Invalidate();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using wallstat1;
 using Xunit;
 
@@ -158,6 +159,69 @@ namespace HouseEditor.Tests
 			{
 				func.thetaC = camera[0]; func.phaiC = camera[1]; func.fov = camera[2]; func.nearZ = camera[3]; func.farZ = camera[4];
 				func.cnt[0] = camera[5]; func.cnt[1] = camera[6]; func.cnt[2] = camera[7];
+				MainForm.Form1.Hide();
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void RedrawsKeepNodeHeightsFontsAndAValidNearPlane()
+		{
+			MainForm form = Frame();
+			Harness.Modal(() => Harness.Call(form, "button16_Click", form, EventArgs.Empty));
+			double nearZ = func.nearZ, farZ = func.farZ;
+			try
+			{
+				// A jump-up block at node 1 and displacement labels, redrawn twice as a paused drag does.
+				MainForm.traj = 1;
+				MainForm.t_z = new float[MainForm.EleInc + 1, 1];
+				MainForm.t_z[1, 0] = 0.15f;
+				on_off.JumpUp = on_off.ShowDisp = true;
+				double z = MainForm.NodeZ[1];
+				MainForm.Form1.View.RenderFrame();
+				object font = Harness.Field<object>(MainForm.Form1.ModelView, "bitmapFont");
+				MainForm.Form1.View.RenderFrame();
+				Assert.Equal(z, MainForm.NodeZ[1]);
+				Assert.Same(font, Harness.Field<object>(MainForm.Form1.ModelView, "bitmapFont"));
+
+				// Five notches backward in orbit mode from the starting nearZ of 5.
+				func.walk = false;
+				func.nearZ = 5;
+				for (int n = 0; n < 5; n++)
+					MainForm.Form1.ModelView.OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+				Assert.True(func.nearZ > 0 && func.nearZ < func.farZ, func.nearZ + " " + func.farZ);
+			}
+			finally
+			{
+				MainForm.traj = 0;
+				on_off.JumpUp = on_off.ShowDisp = false;
+				func.nearZ = nearZ; func.farZ = farZ;
+				MainForm.Form1.Hide();
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void AWallPanelLiftedAtOneCornerIsColouredByItsShearAngle()
+		{
+			MainForm form = Frame();
+			Wall(0, 1.82);
+			Harness.Modal(() => Harness.Call(form, "button16_Click", form, EventArgs.Empty));
+			try
+			{
+				// The panel's lower right corner rises 5 cm: its edges meet 0.0275 rad off square.
+				MainForm.NodeZ[MainForm.StartNode[6]] += 0.05;
+				on_off.Plastic = on_off.Smooth = true;
+				MainForm.Form1.View.RenderFrame();
+				double shear = Math.Acos(0.05 * 2.8 / Math.Sqrt(1.82 * 1.82 + 0.05 * 0.05) / 2.8) - Math.PI / 2;
+				double green = (255 + (Math.Abs(shear) - on_off.d1) / (on_off.d2 - on_off.d1) * (122 - 255)) / 255;
+				Assert.Equal(green, model_view.mat_diffuse_d1[1], 4);
+			}
+			finally
+			{
+				on_off.Smooth = false;
+				model_view.mat_diffuse_d1[0] = model_view.mat_diffuse_d1[1] = 1f;
+				model_view.mat_diffuse_d1[2] = 0f;
 				MainForm.Form1.Hide();
 				form.Dispose();
 			}
