@@ -565,14 +565,14 @@ namespace wallstat1 {
             }
             for (x = 1; x <= MainForm.floor_number; x++) {
                 // A squared distance of exactly 0 means a node sits right on the centre. In that
-                // case all four slots get one nearest node and zero distances. This nearest-node
-                // search does not check the node height.
+                // case all four slots get one nearest node at floor height (within 0.01) and zero
+                // distances.
                 if (dx1[x] == 0 || dx2[x] == 0 || dy1[x] == 0 || dy2[x] == 0) {
                     MessageBox.Show("重心の正確な座標を特定できなかったため近傍の節点を重心位置として計算します");
                     // Squared-distance cutoff, reset for each floor that falls back.
                     d = 1000;// =カットオフ値
                     for (int y = 1; y <= MainForm.EleInc; y++) {
-                        if ((MainForm.NodeX[y] - MainForm.GravityX[x]) * (MainForm.NodeX[y] - MainForm.GravityX[x]) + (MainForm.NodeY[y] - MainForm.GravityY[x]) * (MainForm.NodeY[y] - MainForm.GravityY[x]) < d)/*過去の最短距離(始めは適当な値をいれておく)に対し近くに節点が見つかった場合*/
+                        if ((MainForm.NodeX[y] - MainForm.GravityX[x]) * (MainForm.NodeX[y] - MainForm.GravityX[x]) + (MainForm.NodeY[y] - MainForm.GravityY[x]) * (MainForm.NodeY[y] - MainForm.GravityY[x]) < d && Math.Abs(MainForm.NodeZ[y] - MainForm.w_floor[x]) < 0.01)/*過去の最短距離(始めは適当な値をいれておく)に対し近くに節点が見つかった場合*/
                         {
                             d = (MainForm.NodeX[y] - MainForm.GravityX[x]) * (MainForm.NodeX[y] - MainForm.GravityX[x]) + (MainForm.NodeY[y] - MainForm.GravityY[x]) * (MainForm.NodeY[y] - MainForm.GravityY[x]);
                             di = y;//節点番号を記憶する．得た座標ではなく，節点の番号のほうが後々扱いやすい

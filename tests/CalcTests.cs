@@ -111,6 +111,21 @@ namespace HouseEditor.Tests
 		}
 
 		[Fact]
+		public void FloorWithANodeOnItsCentreTakesThatNodeNotTheOneBelowIt()
+		{
+			Model();
+			// Unloaded nodes at level 2's centre of gravity (2,1): node 10 on level 1, node 11 on level 2.
+			MainForm.NodeX[10] = MainForm.NodeX[11] = 2; MainForm.NodeY[10] = MainForm.NodeY[11] = 1;
+			MainForm.NodeZ[10] = 2.8; MainForm.NodeZ[11] = 5.6; MainForm.EleInc = 11;
+			calc c = new calc();
+			var shown = Harness.Modal(() => c.Show());
+
+			Assert.Single(shown);
+			Assert.Equal(new[] { 11, 11, 11, 11 }, new[] { "x1", "x2", "y1", "y2" }.Select(a => Harness.Field<int[]>(c, a)[2]));
+			c.Dispose();
+		}
+
+		[Fact]
 		public void WallCapacityFindsEachFloorsCentresOfGravityAndRigidity()
 		{
 			Model();
