@@ -141,7 +141,7 @@ namespace wallstat1 {
 
                     //荷重csvの書き換え
                     FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                    StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                    using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                     if (direction.SelectedIndex == 0) {     //X方向の場合
                         switch (soil.SelectedIndex) {       //地盤条件ごとの場合分け
                             case 0://第1種地盤
@@ -200,7 +200,7 @@ namespace wallstat1 {
                 } else if (wave.SelectedIndex == 1) {           //稀地震の場合
                     //荷重csvの書き換え
                     FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                    StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                    using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                     if (direction.SelectedIndex == 0) {     //X方向の場合
                         switch (soil.SelectedIndex) {       //地盤条件ごとの場合分け
                             case 0://第1種地盤
@@ -259,7 +259,7 @@ namespace wallstat1 {
                 //入力設定修正（時刻歴なしの場合）
                 //初期設定で[functionをfunction2に]，[エネルギー出力有無を1に]変更
                 FileStream inputFile1 = new FileStream(Application.StartupPath + "\\default1.ini", System.IO.FileMode.Open);      //ファイルを開く(バイナリ読み込み)
-                StreamReader standinFile1 = new StreamReader(inputFile1, Encoding.Default);            //標準文字コードで読む
+                using StreamReader standinFile1 = new StreamReader(inputFile1, Encoding.Default);            //標準文字コードで読む
                 int i1;             //tempがあるiで書き換えたデータの本数を数える(0から)
                 read_data[0] = standinFile1.ReadLine();
                 // The first field becomes the time box value times 100000; for example, 30 gives
@@ -322,7 +322,7 @@ namespace wallstat1 {
 
                 //荷重csvの書き換え
                 FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                 standoutFile2.Write(load_type_x[wave.SelectedIndex - 2] + ",\"" + Application.StartupPath +"\\wave\\"+ load_x[wave.SelectedIndex - 2] + ",{0}\r\n", Double.Parse(textBox1.Text) * phase_x[wave.SelectedIndex - 2]);
                 standoutFile2.Write(load_type_y[wave.SelectedIndex - 2] + ",\"" + Application.StartupPath +"\\wave\\"+ load_y[wave.SelectedIndex - 2] + ",{0}\r\n", Double.Parse(textBox1.Text) * phase_y[wave.SelectedIndex - 2]);
                 standoutFile2.Write(load_type_z[wave.SelectedIndex - 2] + ",\"" + Application.StartupPath +"\\wave\\"+ load_z[wave.SelectedIndex - 2] + ",{0}\r\n", Double.Parse(textBox1.Text) * phase_z[wave.SelectedIndex - 2]);
@@ -489,7 +489,8 @@ namespace wallstat1 {
 
             #region フォルダ内にあるload_*の検索
             //指定したフォルダ及びサブフォルダに含まれるファイルリストの取得
-            string[] files = System.IO.Directory.GetFiles("wave", "load_*", System.IO.SearchOption.AllDirectories);
+            string folder = Path.Combine(Application.StartupPath, "wave");
+            string[] files = System.IO.Directory.GetFiles(folder, "load_*", System.IO.SearchOption.AllDirectories);
             load_N = files.Length; //波の数
 
             //コンボボックス(ファイル格納)にJMAと波を登録
@@ -500,22 +501,24 @@ namespace wallstat1 {
             // are the two fixed earthquake levels. Every use below subtracts 2.
             for (int a = 0; a < load_N; a++) {
                 StreamReader sr = new StreamReader(files[a], Encoding.Default);
+                // The subfolder of the file below wave, with its closing separator ("" in wave
+                // itself), is put before the wave file names it gives.
+                string sub = files[a].Substring(folder.Length + 1, files[a].Length - folder.Length - 1 - Path.GetFileName(files[a]).Length);
                 load_x[a] = sr.ReadLine(); load_type_x[a] = int.Parse(load_x[a].Split(',')[0]); phase_x[a] = double.Parse(load_x[a].Split(',')[4]);
-                // The entry is rebuilt as file + closing quote + fields 2 and 3. Field 0 is kept
-                // as the type and field 4 as the phase, so every load_* file needs at least five
-                // comma fields on each of its first three lines.
-                load_x[a] = load_x[a].Split(',')[1] +"\","+ load_x[a].Split(',')[2] + "," + load_x[a].Split(',')[3];
+                // The entry is rebuilt as subfolder + file + closing quote + fields 2 and 3. Field
+                // 0 is kept as the type and field 4 as the phase, so every load_* file needs at
+                // least five comma fields on each of its first three lines.
+                load_x[a] = sub + load_x[a].Split(',')[1] +"\","+ load_x[a].Split(',')[2] + "," + load_x[a].Split(',')[3];
 
                 load_y[a] = sr.ReadLine(); load_type_y[a] = int.Parse(load_y[a].Split(',')[0]); phase_y[a] = double.Parse(load_y[a].Split(',')[4]);
-                load_y[a] = load_y[a].Split(',')[1] + "\"," + load_y[a].Split(',')[2] + "," + load_y[a].Split(',')[3];
+                load_y[a] = sub + load_y[a].Split(',')[1] + "\"," + load_y[a].Split(',')[2] + "," + load_y[a].Split(',')[3];
 
                 load_z[a] = sr.ReadLine(); load_type_z[a] = int.Parse(load_z[a].Split(',')[0]); phase_z[a] = double.Parse(load_z[a].Split(',')[4]);
-                load_z[a] = load_z[a].Split(',')[1] + "\"," + load_z[a].Split(',')[2] + "," + load_z[a].Split(',')[3];
+                load_z[a] = sub + load_z[a].Split(',')[1] + "\"," + load_z[a].Split(',')[2] + "," + load_z[a].Split(',')[3];
                 sr.Close();
-                // Removes the first 10 characters, that is "wave\" plus "load_", from a file in
-                // the top folder. The name is kept up to its first dot and used for the list item
-                // and the output names.
-                load_name[a] = files[a].Remove(0, 10);
+                // Removes "load_" from the file name. The name is kept up to its first dot and used
+                // for the list item and the output names.
+                load_name[a] = Path.GetFileName(files[a]).Remove(0, 5);
                 load_name[a] = load_name[a].Split('.')[0];
                 wave.Items.Add(load_name[a]);
             }
@@ -621,7 +624,7 @@ namespace wallstat1 {
 
                     //荷重csvの書き換え
                     FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                    StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                    using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                     if (direction.SelectedIndex == 0) {     //X方向の場合
                         switch (soil.SelectedIndex) {       //地盤条件ごとの場合分け
                             case 0://第1種地盤
@@ -663,7 +666,7 @@ namespace wallstat1 {
                 } else if (wave.SelectedIndex == 1) {           //稀地震の場合
                     //荷重csvの書き換え
                     FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                    StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                    using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                     if (direction.SelectedIndex == 0) {     //X方向の場合
                         switch (soil.SelectedIndex) {       //地盤条件ごとの場合分け
                             case 0://第1種地盤
@@ -707,7 +710,7 @@ namespace wallstat1 {
                 //入力設定修正（時刻歴なしの場合）
                 //初期設定で[functionをfunction2に]，[エネルギー出力有無を1に]変更
                 FileStream inputFile1 = new FileStream(Application.StartupPath + "\\default1.ini", System.IO.FileMode.Open);      //ファイルを開く(バイナリ読み込み)
-                StreamReader standinFile1 = new StreamReader(inputFile1, Encoding.Default);            //標準文字コードで読む
+                using StreamReader standinFile1 = new StreamReader(inputFile1, Encoding.Default);            //標準文字コードで読む
                 int i1;             //tempがあるiで書き換えたデータの本数を数える(0から)
                 read_data[0] = standinFile1.ReadLine();
                 read_data[0] = (int.Parse(time.Text) * 100000) + "," + read_data[0].Split(',')[1] + "," + read_data[0].Split(',')[2];
@@ -734,7 +737,7 @@ namespace wallstat1 {
 
                 //荷重csvファイルの書き換え
                 FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                 // The last 7 characters of the startup path are dropped before "\studio\wave\" is
                 // added. The trial run writes type 1 and the plain factor, without phase.
                 standoutFile2.Write("1,\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_x[wave.SelectedIndex - 2] + ",{0}\r\n", Double.Parse(textBox1.Text));
@@ -789,7 +792,7 @@ namespace wallstat1 {
             //入力設定修正
             //初期設定で[functionをfunction2に]，[エネルギー出力有無を1に]変更
             FileStream inputFile1 = new FileStream(Application.StartupPath + "\\default1.ini", System.IO.FileMode.Open);      //ファイルを開く(バイナリ読み込み)
-            StreamReader standinFile1 = new StreamReader(inputFile1, Encoding.Default);            //標準文字コードで読む
+            using StreamReader standinFile1 = new StreamReader(inputFile1, Encoding.Default);            //標準文字コードで読む
             int i1;         //tempがあるiで書き換えたデータの本数を数える(0から)
             read_data[0] = standinFile1.ReadLine();
             // Same rule as for the earthquake run, but using the calculation time from the
@@ -872,7 +875,7 @@ namespace wallstat1 {
                 standoutFile3.Close();
             } else if (comboBox1.SelectedIndex == 1) {//横Gの場合
                 FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-                StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+                using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
                 if (push_direction.SelectedIndex == 0) {
                     // Uniform sideways acceleration: the rate goes in the fifth field of the
                     // chosen direction's line.
@@ -930,7 +933,7 @@ namespace wallstat1 {
                 return;
             }
             FileStream outputFile2 = new FileStream(Application.StartupPath + "\\load.csv", System.IO.FileMode.Create);
-            StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
+            using StreamWriter standoutFile2 = new StreamWriter(outputFile2, Encoding.Default);
             if (push_direction.SelectedIndex == 0) {
                 standoutFile2.Write("3, 0, 0, 0, {0}\r\n", Double.Parse(speed.Text));
                 standoutFile2.Write("3, 0, 0, 0, 0\r\n");
