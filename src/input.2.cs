@@ -138,7 +138,7 @@ namespace wallstat1
                 {
                     // Encoding.Default is the system ANSI code page. The appends further down use
                     // the same encoding, so names written there read back consistently.
-                    StreamReader sr1 = new StreamReader(System.Windows.Forms.Application.StartupPath + @"\parm.csv", System.Text.Encoding.Default);
+                    using StreamReader sr1 = new StreamReader(System.Windows.Forms.Application.StartupPath + @"\parm.csv", System.Text.Encoding.Default);
                     MainForm.parm_N = 0;
                     while (sr1.Peek() > -1)
                     {
@@ -687,9 +687,7 @@ namespace wallstat1
                 // beams.
                 for (i = 0; i < Math.Min(node14.Count, node16_2.Count); i++)
                 {
-                    // side_del[i] is cleared before its own pairs are tested. An earlier pass may
-                    // already have set it to true, and this clear resets that.
-                    side_del[i] = false; //CD金物の消しゴム
+                    // side_del starts all false; a mark set on a later beam in an earlier pass stays.
                     XmlElement ele16_1 = (XmlElement)node16_1.Item(i);
                     string token_str = ele16_1.GetAttribute("点");
                     string[] token2 = token_str.Split(',');
@@ -713,11 +711,11 @@ namespace wallstat1
                         }
 
                         // This finds two beams on the same X line at the same height within 0.3 mm
-                        // (raw coordinates), where the first lies within the span of the second.
-                        // For example, y 0–1820 inside y 0–3640: 1820 is not longer than 3640, so
-                        // beam i is dropped.
+                        // (raw coordinates), where one lies within the span of the other.
+                        // For example, y 0–1820 and y 0–3640, in either order: the 1820 one is dropped.
                         if ((dx[0] == dy[0]) && ((dx[2] == dy[2])) && (dx[0] == dx2[0]) && ((Math.Abs(dx[2] - dx2[2]) < 0.3)) &&
-                             ((Math.Min(dx[1], dy[1]) >= Math.Min(dx2[1], dy2[1])) && (Math.Max(dx[1], dy[1]) <= Math.Max(dx2[1], dy2[1]))))
+                             (((Math.Min(dx[1], dy[1]) >= Math.Min(dx2[1], dy2[1])) && (Math.Max(dx[1], dy[1]) <= Math.Max(dx2[1], dy2[1]))) ||
+                              ((dx2[0] == dy2[0]) && (dx2[2] == dy2[2]) && (Math.Min(dx2[1], dy2[1]) >= Math.Min(dx[1], dy[1])) && (Math.Max(dx2[1], dy2[1]) <= Math.Max(dx[1], dy[1])))))
                         {
                             if (Math.Abs(dx[1] - dy[1]) > Math.Abs(dx2[1] - dy2[1]))
                             {
@@ -731,7 +729,8 @@ namespace wallstat1
                         }
                         // The same test for beams running along X on one Y line.
                         if ((dx[1] == dy[1]) && ((dx[2] == dy[2])) && (dx[1] == dx2[1]) && ((Math.Abs(dx[2] - dx2[2]) < 0.3)) &&
-                            ((Math.Min(dx[0], dy[0]) >= Math.Min(dx2[0], dy2[0])) && (Math.Max(dx[0], dy[0]) <= Math.Max(dx2[0], dy2[0]))))
+                            (((Math.Min(dx[0], dy[0]) >= Math.Min(dx2[0], dy2[0])) && (Math.Max(dx[0], dy[0]) <= Math.Max(dx2[0], dy2[0]))) ||
+                             ((dx2[1] == dy2[1]) && (dx2[2] == dy2[2]) && (Math.Min(dx2[0], dy2[0]) >= Math.Min(dx[0], dy[0])) && (Math.Max(dx2[0], dy2[0]) <= Math.Max(dx[0], dy[0])))))
                         {
                             if (Math.Abs(dx[0] - dy[0]) > Math.Abs(dx2[0] - dy2[0]))
                             {

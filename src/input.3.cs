@@ -15,18 +15,16 @@ namespace wallstat1
 		
 		// Encoding.Default is the system ANSI code page, so the file must be saved in that
 		// encoding.
-		StreamReader str_reader2 = new StreamReader(damper_file, System.Text.Encoding.Default);
+		using StreamReader str_reader2 = new StreamReader(damper_file, System.Text.Encoding.Default);
 		int temp_count=0;
 		while(str_reader2.Peek() >- 1)
 		{
 		temp_count++;
 		String[] parm2 = str_reader2.ReadLine().Split(',');
-		// A comment line is skipped by reading the next line directly, so two comment lines in a
-		// row leave the second one to be parsed as data, and the line counter misses the skipped
-		// line.
-		if (parm2[0].ToCharArray()[0] == '#'){parm2 = str_reader2.ReadLine().Split(',');}
-		// Lines with fewer than seven fields are reported and skipped. Fields that fail to parse
-		// throw instead, which ends the read with the file still open.
+		// A comment line is skipped; the line counter still counts it.
+		if (parm2[0].Length > 0 && parm2[0].ToCharArray()[0] == '#'){continue;}
+		// Lines with fewer than seven fields, blank lines included, are reported and skipped.
+		// Fields that fail to parse throw instead, which ends the read.
 		if (parm2.Length<7) {MessageBox.Show("[damper] File Read Error Line:"+temp_count.ToString());}
 		else{
 		// Damper arrays are 1-based: d_Inc is bumped before use, so the first damper goes to index
@@ -50,10 +48,8 @@ namespace wallstat1
 // Types 501, 503 and 517 are modelled as two springs; every other type as one.
 if (MainForm.parm_type[Int32.Parse(parm2[6])] ==501 || MainForm.parm_type[Int32.Parse(parm2[6])]==503 || MainForm.parm_type[Int32.Parse(parm2[6])]==517)
 {
-    // A two-spring damper type always reserves two slots up front, and two more the first time any
-    // node matches, so SprInc can advance by 2 or 4 per line; the springs filled are SprInc-1 and
-    // SprInc after the matching bump.
-    MainForm.SprInc = MainForm.SprInc + 2;
+    // A two-spring damper type reserves two slots the first time any node matches, so SprInc
+    // advances by 2, or by 0 when no node matches; the springs filled are SprInc-1 and SprInc.
     int fjInc=0;
     // Every node numbered 1 to EleInc is scanned; when several nodes match, the last match wins
     // because later ones overwrite the same slot.

@@ -44,13 +44,13 @@ namespace wallstat1
             int n=1;
 
             // Encoding.Default is the system ANSI code page, not UTF-8.
-            StreamReader sr = new StreamReader(flame_file, Encoding.Default);
+            using StreamReader sr = new StreamReader(flame_file, Encoding.Default);
 
             while (sr.Peek() > -1)
             {
                 String[] buffer = sr.ReadLine().Split(',');
-                // A line starting with '#' is replaced by the line after it, in the same pass.
-                if (buffer[0].Length > 0 && buffer[0].ToCharArray()[0] == '#') { buffer = sr.ReadLine().Split(','); }
+                // A line starting with '#' is skipped, and n does not count it.
+                if (buffer[0].Length > 0 && buffer[0].ToCharArray()[0] == '#') { continue; }
 
                 // Short lines are reported and nothing is stored for them. n still advances, so
                 // later messages keep counting every pass.
@@ -202,7 +202,7 @@ namespace wallstat1
 
             sr.Close();
 
-            // This equals the number of loop passes, short lines included.
+            // This equals the number of lines read, short lines included and comment lines not.
             unit_number = n-1;
         }
 

@@ -10,8 +10,9 @@ namespace HouseEditor.Tests
 	public class CedxmTests
 	{
 		// Starts the main window as `-c file` does and presses OK in the CEDXM dialog it opens,
-		// with the four snapping options on or off and every tolerance at 50 mm, or as saved where null.
-		internal static MainForm Import(string name, bool snap, string tolerance = "50")
+		// with the four snapping options on or off (and 重なる横架材の短い方を消す as drop), and every
+		// tolerance at 50 mm, or as saved where null.
+		internal static MainForm Import(string name, bool snap, string tolerance = "50", bool drop = false)
 		{
 			MainForm.CEDXM_filename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "cedxm", name);
 			MainForm.EDIT_filename = "";
@@ -20,7 +21,7 @@ namespace HouseEditor.Tests
 			var shown = Harness.Modal(() => form = Harness.StartMainForm(), f =>
 			{
 				CheckBox[] cb = Harness.Field<CheckBox[]>(f, "cb");
-				for (int k = 0; k < cb.Length; k++) cb[k].Checked = snap && k < 4;
+				for (int k = 0; k < cb.Length; k++) cb[k].Checked = snap && k < 4 || drop && k == 8;
 				foreach (TextBox tb in Harness.Field<TextBox[]>(f, "tb")) tb.Text = tolerance ?? tb.Text;
 				Harness.Call(f, "button1_Click", f, EventArgs.Empty);
 			});
@@ -75,6 +76,15 @@ namespace HouseEditor.Tests
 			Assert.Empty(File.ReadAllLines(Path.Combine(Harness.Folder, "frame1.csv")));
 			Assert.Equal(0, MainForm.f_Inc);
 			Assert.Equal(0, MainForm.EleInc);
+		}
+
+		[Fact]
+		public void DroppingOverlapsKeepsTheLongerBeamWhicheverComesFirst()
+		{
+			Import("overlap.xml", false, drop: true).Dispose();
+
+			Assert.Equal(new[] { "1,0,0,2.85,0,3.64,2.85,0,0,0.105,0.21,102,201,201", "1,1.82,0,2.85,1.82,3.64,2.85,0,0,0.105,0.21,102,201,201" },
+				File.ReadAllLines(Path.Combine(Harness.Folder, "frame1.csv")));
 		}
 	}
 }
