@@ -114,8 +114,7 @@ namespace HouseEditor.Tests
 		public void ImportedParameterGetsANewIdInParmCsvTheTabAndItsWallRatio()
 		{
 			edit_parm editor = Open(form);
-			string file = DatImportTests.Data(Path.Combine("parmedit", "new_parm.csv"));
-			Harness.Modal(() => Harness.Call(editor, "パラメータ追加ToolStripMenuItem_Click", editor, EventArgs.Empty), f => DatImportTests.PickFile(f, file));
+			Import(editor, "new_parm.csv");
 
 			Assert.Equal("6001,5,1.2,4.5,8.5,0,0.002,0.025,0.2,0.3,0.02,テスト壁", File.ReadAllLines(parm).Last());
 			Assert.Equal(5, MainForm.parm_type[6001]);
