@@ -31,12 +31,12 @@ namespace GLSharp
                 GL.Light(name, LightParameter.Position, position);
             if (type == LightType.SpotLight)
                 GL.Light(name, LightParameter.SpotDirection, direction);
-            GL.Enable((EnableCap)(int)name);
+            GL.Enable((EnableCap)name);
         }
 
         public void OFF()
         {
-            GL.Disable((EnableCap)(int)name);
+            GL.Disable((EnableCap)name);
         }
     }
 }
