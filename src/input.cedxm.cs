@@ -9,7 +9,7 @@ namespace wallstat1
 {
     public partial class input
     {
-        public static void LoadFrame(string flame_file)
+        public static void LoadFrame(string cedxm_file)
         {
             int col_id = -1;
             int beam_id = -1;
@@ -24,7 +24,7 @@ namespace wallstat1
             // With no resolver, external DTDs and entities named in the file are never fetched, so
             // only the file's own content is read.
             doc.XmlResolver = null;
-            doc.Load(flame_file);
+            doc.Load(cedxm_file);
             int input_id = 1;
 
             //フロアレベルと実質の階数を取得
