@@ -115,7 +115,7 @@ namespace wallstat1
 			// LoadFrame left its own nodes; frame1.csv builds them again from node 1.
 			MainForm.EleInc = 0;
 			MainForm.SprInc = 0;
-			input.LoadFlameFile(Application.StartupPath + @"\frame1.csv");
+			input.LoadFrameFile(Application.StartupPath + @"\frame1.csv");
 			for (int i = 1; i <= MainForm.f_Inc; i++) MainForm.f_exist[i] = true;
 			MainForm.mwInstance.TextBox11Text = MainForm.floor_number.ToString();
 			MainForm.mwInstance.textModuleText = MainForm.module.ToString();

@@ -37,14 +37,14 @@ namespace wallstat1
         /// xyz, 4-6 end xyz, 7-8 end conditions, 9 width, 10 height, 11 parameter ID, 12 start-side
         /// ID, 13 optional end-side ID.
         /// </summary>
-        public static void LoadFlameFile(string flame_file)
+        public static void LoadFrameFile(string frame_file)
         {
             // fix is filled from index 1, because fix_N is incremented before each store.
             fix_N = 0;
             int n=1;
 
             // Encoding.Default is the system ANSI code page, not UTF-8.
-            using StreamReader sr = new StreamReader(flame_file, Encoding.Default);
+            using StreamReader sr = new StreamReader(frame_file, Encoding.Default);
 
             while (sr.Peek() > -1)
             {

@@ -9,7 +9,7 @@ namespace wallstat1
 		/// <summary>
 		/// Reads a model file (see README, "Model file"): rows under the headings [house], [level],
 		/// [frame], [wall], [wall2], [wall3], [brace], [damper] and [spring]. Frame rows are read by
-		/// LoadFlameFile and damper rows by damper, each from a file of their own, frames first
+		/// LoadFrameFile and damper rows by damper, each from a file of their own, frames first
 		/// since dampers look up the frame nodes. Blank lines and lines starting with '#' are skipped.
 		/// </summary>
 		public static void edit(string path)
@@ -51,7 +51,7 @@ namespace wallstat1
 			}
 			string temp = Path.GetTempFileName();
 			File.WriteAllLines(temp, frame_rows.ToArray(), Encoding.Default);
-			LoadFlameFile(temp);
+			LoadFrameFile(temp);
 			File.WriteAllLines(temp, damper_rows.ToArray(), Encoding.Default);
 			damper(temp);
 			File.Delete(temp);
