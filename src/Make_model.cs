@@ -11,7 +11,7 @@ namespace wallstat1
 		public static bool cB1, cB2, cB3, cB4;
 
 		/// <summary>
-		/// Each frame row becomes two nodes and one spring, as input.LoadFlameFile reads them.
+		/// Each frame row becomes two nodes and one spring, as input.LoadFrameFile reads them.
 		/// Walls and floors (w_, w2_, w3_, s_) become two crossing springs between the nodes found
 		/// at their four corners, braces and dampers one spring (two for damper types 501, 503 and
 		/// 517) between the nodes at their ends. A spring row (a_) with length gets two nodes of its
@@ -65,7 +65,7 @@ namespace wallstat1
 				// Only girders carry end conditions; columns write 0, 0 as the import does.
 				MainForm.PointIndex1[MainForm.SprInc] = girder(i) ? MainForm.f_e1[i] : 0;
 				MainForm.PointIndex2[MainForm.SprInc] = girder(i) ? MainForm.f_e2[i] : 0;
-				// Self weight width*height*length*5 on each end, as LoadFlameFile.
+				// Self weight width*height*length*5 on each end, as LoadFrameFile.
 				double g = MainForm.FrameWidth[i] * MainForm.FrameHeight[i] * length(n1, n2) * 5;
 				MainForm.MagnitudeArray[n1] = g;
 				MainForm.MagnitudeArray[n2] = g;
