@@ -747,7 +747,7 @@ namespace wallstat1
             for (i = 0; i < Math.Min(node14.Count, node16_2.Count); i++)
             {
                 // A beam with an empty width is skipped without taking a node or an id.
-                if (node14[i].InnerXml.ToString() != "")
+                if (node14[i].InnerXml != "")
                 {
                     bool cen9;
                     // Only these kind codes are taken as beams. mod11 again accepts every kind.
