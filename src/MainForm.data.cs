@@ -876,7 +876,7 @@ namespace wallstat1
 			// element is set only when the button is checked. The selection and range are cleared
 			// on every change, including when the button is unchecked.
 			if(this.radio12.Checked){
-				element = 12;
+				element = _ARC_SPRING;
 			}
 			selected_N = 0;
 			mouse_range = false;

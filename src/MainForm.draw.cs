@@ -128,14 +128,14 @@ namespace wallstat1
 				{
 					switch (element)
 					{
-						case 1:
+						case _COLUMN:
 							if (f_exist[selected_N])
 							{
 								g.DrawEllipse(pen_c_selected,PixelOriginX+ (int)(FloorX1[selected_N]*view_size)-20,
 									PixelOriginY-(int)(FloorY1[selected_N]*view_size)-20,40,40);
 							}
 							break;
-						case 2:
+						case _GIRDER:
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
@@ -145,7 +145,7 @@ namespace wallstat1
 									PixelOriginY- (int)(FloorY2[selected_N]*view_size));
 							}
 							break;
-						case 3:
+						case _PANEL:
 							if (w_exist[selected_N])
 							{
 								g.DrawLine(pen_w_selected,
@@ -155,7 +155,7 @@ namespace wallstat1
 									PixelOriginY- (int)(WallY2[selected_N]*view_size));
 							}
 							break;
-						case 4:
+						case _FLOOR:
 							if (w_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
@@ -172,7 +172,7 @@ namespace wallstat1
 							break;
 						// Code 11 highlights the second wall kind with the floor-style crossed
 						// box.
-						case 11:
+						case _FLOOR2:
 							if (w2_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
@@ -187,7 +187,7 @@ namespace wallstat1
 									PixelOriginY- (int)(SecondWallY2[selected_N]*view_size));
 							}
 							break;
-						case 5:
+						case _SPRING:
 							if (b_exist[selected_N])
 							{
 								// Selection highlights for beams are offset to lie on the triangle
@@ -213,7 +213,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 6:
+						case _PANEL2:
 							if (w2_exist[selected_N])
 							{
 								g.DrawLine(pen_w2_selected,
@@ -223,7 +223,7 @@ namespace wallstat1
 									PixelOriginY -(int)(SecondWallY2[selected_N]*view_size));
 							}
 							break;
-						case 7:
+						case _FPANEL:
 							if (s_exist[selected_N])
 							{
 								g.DrawLine(pen_s_selected,
@@ -233,7 +233,7 @@ namespace wallstat1
 									PixelOriginY -(int)(s_y2[selected_N]*view_size));
 							}
 							break;
-						case 8:
+						case _DAMPER:
 							if (d_exist[selected_N])
 							{
 								// Door highlights are likewise offset: 15 px up for a door along X
@@ -257,7 +257,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 9:
+						case _BASELINE:
 							if (base_direction == 0)
 							{
 								g.DrawLine(pen_fl_selected,
@@ -269,7 +269,7 @@ namespace wallstat1
 									PixelOriginX,PixelOriginY-(int)(baseY[selected_N]*view_size),3000,PixelOriginY-(int)(baseY[selected_N]*view_size));
 							}
 							break;
-						case 10:
+						case _PANEL3:
 							if (w3_exist[selected_N])
 							{
 								g.DrawLine(pen_w3_selected,
@@ -279,7 +279,7 @@ namespace wallstat1
 									PixelOriginY -(int)(ThirdWallY2[selected_N]*view_size));
 							}
 							break;
-						case 12:
+						case _ARC_SPRING:
 							if (a_exist[selected_N])
 							{
 								// An auxiliary with coincident ends is highlighted with a 40 px
@@ -311,7 +311,7 @@ namespace wallstat1
 				{
 					switch (element)
 					{
-						case 1:
+						case _COLUMN:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (f_exist[range[i]])
@@ -321,7 +321,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 2:
+						case _GIRDER:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (f_exist[range[i]])
@@ -334,7 +334,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 3:
+						case _PANEL:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (w_exist[range[i]])
@@ -347,7 +347,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 4:
+						case _FLOOR:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (w_exist[range[i]])
@@ -365,7 +365,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 11:
+						case _FLOOR2:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (w2_exist[range[i]])
@@ -383,7 +383,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 5:
+						case _SPRING:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (b_exist[range[i]])
@@ -407,7 +407,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 6:
+						case _PANEL2:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (w2_exist[range[i]])
@@ -420,7 +420,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 7:
+						case _FPANEL:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (s_exist[range[i]])
@@ -433,7 +433,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 8:
+						case _DAMPER:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (d_exist[range[i]])
@@ -457,7 +457,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 10:
+						case _PANEL3:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (w3_exist[range[i]])
@@ -470,7 +470,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 12:
+						case _ARC_SPRING:
 							for(int i=1;i<=range_N;i++)
 							{
 								if (a_exist[range[i]])
@@ -1395,7 +1395,7 @@ namespace wallstat1
 							,PixelOriginY - (int)(last_sy*view_size),now_x,now_y);
 					}
 
-					if (element == 9)
+					if (element == _BASELINE)
 					{
 						// Once base_input is set, the guide lines are drawn at the frozen stop_x
 						// and stop_y instead of following the mouse. The snapped MouseX and MouseY
@@ -1548,8 +1548,8 @@ namespace wallstat1
 					{
 						// In elevation, codes 1 and 2 both highlight the frame as a line in X and
 						// Z.
-						case 1:
-						case 2:
+						case _COLUMN:
+						case _GIRDER:
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
@@ -1559,7 +1559,7 @@ namespace wallstat1
 									PixelOriginY- (int)(FrameZ2[selected_N]*view_size));
 							}
 							break;
-						case 3:
+						case _PANEL:
 							if (w_exist[selected_N])
 							{
 								g.DrawLine(pen_w_selected,
@@ -1574,7 +1574,7 @@ namespace wallstat1
 									PixelOriginY- (int)(w_z2[selected_N]*view_size));
 							}
 							break;
-						case 4:
+						case _FLOOR:
 							if (w_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
@@ -1589,7 +1589,7 @@ namespace wallstat1
 									PixelOriginY- (int)(w_z2[selected_N]*view_size));
 							}
 							break;
-						case 5:
+						case _SPRING:
 							if (b_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
@@ -1599,7 +1599,7 @@ namespace wallstat1
 									PixelOriginY- (int)(b_z2[selected_N]*view_size));
 							}
 							break;
-						case 6:
+						case _PANEL2:
 							if (w2_exist[selected_N])
 							{
 								g.DrawLine(pen_w2_selected,
@@ -1614,7 +1614,7 @@ namespace wallstat1
 									PixelOriginY- (int)(w2_z2[selected_N]*view_size));
 							}
 							break;
-						case 8:
+						case _DAMPER:
 							if (d_exist[selected_N])
 							{
 								g.DrawLine(pen_d_selected,
@@ -1629,7 +1629,7 @@ namespace wallstat1
 									PixelOriginY- (int)(d_z2[selected_N]*view_size));
 							}
 							break;
-						case 12:
+						case _ARC_SPRING:
 							if (a_exist[selected_N])
 							{
 								if (Math.Sqrt((AuxX2[selected_N]-AuxX1[selected_N])*(AuxX2[selected_N]-AuxX1[selected_N])
@@ -1649,7 +1649,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 9:
+						case _BASELINE:
 							if (base_direction == 0)
 							{
 								g.DrawLine(pen_fl_selected,
@@ -1661,7 +1661,7 @@ namespace wallstat1
 									PixelOriginX,PixelOriginY-(int)(baseZ[selected_N]*view_size),1000,PixelOriginY-(int)(baseZ[selected_N]*view_size));
 							}
 							break;
-						case 10:
+						case _PANEL3:
 							if (w3_exist[selected_N])
 							{
 								g.DrawLine(pen_w3_selected,
@@ -1685,8 +1685,8 @@ namespace wallstat1
 					{
 						switch (element)
 						{
-							case 1:
-							case 2:
+							case _COLUMN:
+							case _GIRDER:
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
@@ -1696,7 +1696,7 @@ namespace wallstat1
 										PixelOriginY- (int)(FrameZ2[range[i]]*view_size));
 								}
 								break;
-							case 3:
+							case _PANEL:
 								if (w_exist[range[i]])
 								{
 									g.DrawLine(pen_w_selected,
@@ -1711,7 +1711,7 @@ namespace wallstat1
 										PixelOriginY- (int)(w_z2[range[i]]*view_size));
 								}
 								break;
-							case 4:
+							case _FLOOR:
 								if (w_exist[range[i]])
 								{
 									g.DrawLine(pen_fl_selected,
@@ -1726,7 +1726,7 @@ namespace wallstat1
 										PixelOriginY- (int)(w_z2[range[i]]*view_size));
 								}
 								break;
-							case 5:
+							case _SPRING:
 								if (b_exist[range[i]])
 								{
 									g.DrawLine(pen_fl_selected,
@@ -1736,7 +1736,7 @@ namespace wallstat1
 										PixelOriginY- (int)(b_z2[range[i]]*view_size));
 								}
 								break;
-							case 6:
+							case _PANEL2:
 								if (w2_exist[range[i]])
 								{
 									g.DrawLine(pen_w2_selected,
@@ -1751,7 +1751,7 @@ namespace wallstat1
 										PixelOriginY- (int)(w2_z2[range[i]]*view_size));
 								}
 								break;
-							case 12:
+							case _ARC_SPRING:
 								if (a_exist[range[i]])
 								{
 									if (Math.Sqrt((AuxX2[range[i]]-AuxX1[range[i]])*(AuxX2[range[i]]-AuxX1[range[i]])
@@ -1771,7 +1771,7 @@ namespace wallstat1
 									}
 								}
 								break;
-							case 8:
+							case _DAMPER:
 								if (d_exist[range[i]])
 								{
 									g.DrawLine(pen_d_selected,
@@ -1786,7 +1786,7 @@ namespace wallstat1
 										PixelOriginY- (int)(d_z2[range[i]]*view_size));
 								}
 								break;
-							case 10:
+							case _PANEL3:
 								if (w3_exist[range[i]])
 								{
 									g.DrawLine(pen_w3_selected,
@@ -2091,7 +2091,7 @@ namespace wallstat1
 						g.DrawLine(pen_selected,PixelOriginX + (int)(last_sx*view_size)
 							,PixelOriginY - (int)(last_sy*view_size),now_x,now_y);
 					}
-					if (element == 9)
+					if (element == _BASELINE)
 					{
 						if (base_input)
 						{
@@ -2216,7 +2216,7 @@ namespace wallstat1
 					{
 						// The side elevation maps model Y to screen x. Every highlight and member
 						// here uses the Y arrays where the front view uses X.
-						case 1:
+						case _COLUMN:
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
@@ -2226,7 +2226,7 @@ namespace wallstat1
 									PixelOriginY- (int)(FrameZ2[selected_N]*view_size));
 							}
 							break;
-						case 2:
+						case _GIRDER:
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
@@ -2236,7 +2236,7 @@ namespace wallstat1
 									PixelOriginY- (int)(FrameZ2[selected_N]*view_size));
 							}
 							break;
-						case 3:
+						case _PANEL:
 							if (w_exist[selected_N])
 							{
 								g.DrawLine(pen_w_selected,
@@ -2251,7 +2251,7 @@ namespace wallstat1
 									PixelOriginY- (int)(w_z2[selected_N]*view_size));
 							}
 							break;
-						case 4:
+						case _FLOOR:
 							if (w_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
@@ -2266,7 +2266,7 @@ namespace wallstat1
 									PixelOriginY- (int)(w_z2[selected_N]*view_size));
 							}
 							break;
-						case 5:
+						case _SPRING:
 							if (b_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
@@ -2276,7 +2276,7 @@ namespace wallstat1
 									PixelOriginY- (int)(b_z2[selected_N]*view_size));
 							}
 							break;
-						case 6:
+						case _PANEL2:
 							if (w2_exist[selected_N])
 							{
 								g.DrawLine(pen_w2_selected,
@@ -2291,7 +2291,7 @@ namespace wallstat1
 									PixelOriginY- (int)(w2_z2[selected_N]*view_size));
 							}
 							break;
-						case 12:
+						case _ARC_SPRING:
 							if (a_exist[selected_N])
 							{
 								if (Math.Sqrt((AuxX2[selected_N]-AuxX1[selected_N])*(AuxX2[selected_N]-AuxX1[selected_N])
@@ -2311,7 +2311,7 @@ namespace wallstat1
 								}
 							}
 							break;
-						case 8:
+						case _DAMPER:
 							if (d_exist[selected_N])
 							{
 								g.DrawLine(pen_d_selected,
@@ -2326,7 +2326,7 @@ namespace wallstat1
 									PixelOriginY- (int)(d_z2[selected_N]*view_size));
 							}
 							break;
-						case 9:
+						case _BASELINE:
 							// In the side view, base_direction 1 means a line of constant Y, drawn
 							// vertically. Otherwise the highlight is a level line.
 							if (base_direction == 1)
@@ -2340,7 +2340,7 @@ namespace wallstat1
 									PixelOriginX,PixelOriginY-(int)(baseZ[selected_N]*view_size),1000,PixelOriginY-(int)(baseZ[selected_N]*view_size));
 							}
 							break;
-						case 10:
+						case _PANEL3:
 							if (w3_exist[selected_N])
 							{
 								g.DrawLine(pen_w3_selected,
@@ -2364,7 +2364,7 @@ namespace wallstat1
 					{
 						switch (element)
 						{
-							case 1:
+							case _COLUMN:
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
@@ -2374,7 +2374,7 @@ namespace wallstat1
 										PixelOriginY- (int)(FrameZ2[range[i]]*view_size));
 								}
 								break;
-							case 2:
+							case _GIRDER:
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
@@ -2384,7 +2384,7 @@ namespace wallstat1
 										PixelOriginY- (int)(FrameZ2[range[i]]*view_size));
 								}
 								break;
-							case 3:
+							case _PANEL:
 								if (w_exist[range[i]])
 								{
 									g.DrawLine(pen_w_selected,
@@ -2399,7 +2399,7 @@ namespace wallstat1
 										PixelOriginY- (int)(w_z2[range[i]]*view_size));
 								}
 								break;
-							case 4:
+							case _FLOOR:
 								if (w_exist[range[i]])
 								{
 									g.DrawLine(pen_fl_selected,
@@ -2414,7 +2414,7 @@ namespace wallstat1
 										PixelOriginY- (int)(w_z2[range[i]]*view_size));
 								}
 								break;
-							case 5:
+							case _SPRING:
 								if (b_exist[range[i]])
 								{
 									g.DrawLine(pen_fl_selected,
@@ -2424,7 +2424,7 @@ namespace wallstat1
 										PixelOriginY- (int)(b_z2[range[i]]*view_size));
 								}
 								break;
-							case 6:
+							case _PANEL2:
 								if (w2_exist[range[i]])
 								{
 									g.DrawLine(pen_w2_selected,
@@ -2439,7 +2439,7 @@ namespace wallstat1
 										PixelOriginY- (int)(w2_z2[range[i]]*view_size));
 								}
 								break;
-							case 12:
+							case _ARC_SPRING:
 								if (a_exist[range[i]])
 								{
 									if (Math.Sqrt((AuxX2[range[i]]-AuxX1[range[i]])*(AuxX2[range[i]]-AuxX1[range[i]])
@@ -2459,7 +2459,7 @@ namespace wallstat1
 									}
 								}
 								break;
-							case 8:
+							case _DAMPER:
 								if (d_exist[range[i]])
 								{
 									g.DrawLine(pen_d_selected,
@@ -2474,7 +2474,7 @@ namespace wallstat1
 										PixelOriginY- (int)(d_z2[range[i]]*view_size));
 								}
 								break;
-							case 10:
+							case _PANEL3:
 								if (w3_exist[range[i]])
 								{
 									g.DrawLine(pen_w3_selected,
@@ -2774,7 +2774,7 @@ namespace wallstat1
 							,PixelOriginY - (int)(last_sy*view_size),now_x,now_y);
 					}
 
-					if (element == 9)
+					if (element == _BASELINE)
 					{
 						if (base_input)
 						{

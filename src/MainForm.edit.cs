@@ -43,7 +43,7 @@ namespace wallstat1
                                 // Columns in plan: one end sits exactly on the current floor level
                                 // and the other is more than 0.1 above it. Either end order is
                                 // accepted.
-                                case 1:	// 柱選択処理
+                                case _COLUMN:	// 柱選択処理
 
                                     // Member tables are 1-based and run up to f_Inc inclusive, so
                                     // index 0 is never read.
@@ -83,7 +83,7 @@ namespace wallstat1
 
                                 // Horizontal members in plan: both ends at the same z, equal to
                                 // the current floor level.
-                                case 2:	// 横架材選択処理
+                                case _GIRDER:	// 横架材選択処理
 
                                     // Uses the same frame table as the columns. FrameZ1 == FrameZ2
                                     // is what separates horizontal members from columns here.
@@ -103,7 +103,7 @@ namespace wallstat1
 
                                 // Springs in plan: lying flat at the current floor level, like
                                 // horizontal members, but read from the a_ tables.
-                                case 12:	// バネ選択処理
+                                case _ARC_SPRING:	// バネ選択処理
 
                                     for ( c = 1 ; c <= a_Inc ; c ++ )
                                     {
@@ -122,7 +122,7 @@ namespace wallstat1
                                 // Walls in plan: one end on the current floor level and the other
                                 // more than 0.1 above, matching the column rule but read from the
                                 // w_ tables.
-                                case 3:	// 壁選択処理
+                                case _PANEL:	// 壁選択処理
 
                                     for ( c = 1 ; c <= w_Inc ; c ++ )
                                     {
@@ -145,7 +145,7 @@ namespace wallstat1
                                 // Floors share the w_ tables with walls. Here both z values must
                                 // be equal to each other and to the current floor level, which
                                 // keeps vertical walls out.
-                                case 4:	// 床選択処理
+                                case _FLOOR:	// 床選択処理
 
                                     for ( c = 1 ; c <= w_Inc ; c ++ )
                                     {
@@ -163,7 +163,7 @@ namespace wallstat1
 
                                 // Second floors use the w2_ tables, which walls 2 (case 6) also
                                 // use. The flat, same-level test divides the two uses.
-                                case 11:	// 床2選択処理
+                                case _FLOOR2:	// 床2選択処理
 
                                     for ( c = 1 ; c <= w2_Inc ; c ++ )
                                     {
@@ -182,7 +182,7 @@ namespace wallstat1
                                 // Braces in plan must run from this floor level exactly to the
                                 // next one, w_floor[view_floor + 1], so that entry must exist
                                 // while this floor is shown.
-                                case 5:	// 筋かい選択処理
+                                case _SPRING:	// 筋かい選択処理
 
                                     for ( c = 1 ; c <= b_Inc ; c ++ )
                                     {
@@ -200,7 +200,7 @@ namespace wallstat1
 
                                 // Walls 2 use the same vertical rule as walls, applied to the w2_
                                 // tables.
-                                case 6:	// 壁2選択処理
+                                case _PANEL2:	// 壁2選択処理
 
                                     for ( c = 1 ; c <= w2_Inc ; c ++ )
                                     {
@@ -221,7 +221,7 @@ namespace wallstat1
 
                                 // Damping braces need the same level span as braces: from this
                                 // floor to exactly the next one.
-                                case 7:	// 制振筋かい
+                                case _FPANEL:	// 制振筋かい
 
                                     for ( c = 1 ; c <= s_Inc ; c ++ )
                                     {
@@ -239,7 +239,7 @@ namespace wallstat1
 
                                 // Damping walls keep their coordinates in the Door* arrays, with
                                 // the same floor-to-next-floor span rule.
-                                case 8:	// 制振壁
+                                case _DAMPER:	// 制振壁
 
                                     for ( c = 1 ; c <= d_Inc ; c ++ )
                                     {
@@ -257,7 +257,7 @@ namespace wallstat1
 
                                 // Walls 3 use the same vertical rule as walls, applied to the w3_
                                 // tables.
-                                case 10:	// 壁３選択処理
+                                case _PANEL3:	// 壁３選択処理
 
                                     for ( c = 1 ; c <= w3_Inc ; c ++ )
                                     {
@@ -290,7 +290,7 @@ namespace wallstat1
                                 // Columns in elevation: lie in the plane and have different z at
                                 // the two ends, with no floor-level restriction. All stories in
                                 // the plane can therefore be picked.
-                                case 1:	// 柱選択処理
+                                case _COLUMN:	// 柱選択処理
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
@@ -310,7 +310,7 @@ namespace wallstat1
 
                                 // Horizontal members in elevation: in the plane with equal z at
                                 // both ends.
-                                case 2:	// 横架材選択処理
+                                case _GIRDER:	// 横架材選択処理
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
@@ -328,7 +328,7 @@ namespace wallstat1
 
                                 // Springs in elevation: only the plane test. Any z difference is
                                 // accepted.
-                                case 12:	// バネ選択処理
+                                case _ARC_SPRING:	// バネ選択処理
 
                                     for ( c = 1 ; c <= a_Inc ; c ++ )
                                     {
@@ -346,7 +346,7 @@ namespace wallstat1
 
                                 // Walls in elevation: only the plane test. Flat floors from the
                                 // same w_ tables can also be hit if they lie in the plane.
-                                case 3:	// 壁選択処理
+                                case _PANEL:	// 壁選択処理
 
                                     for ( c = 1 ; c <= w_Inc ; c ++ )
                                     {
@@ -364,7 +364,7 @@ namespace wallstat1
  
                                 // Braces in elevation: only the plane test, with no story
                                 // restriction.
-                                case 5:	// 筋かい選択処理
+                                case _SPRING:	// 筋かい選択処理
 
                                     for ( c = 1 ; c <= b_Inc ; c ++ )
                                     {
@@ -381,7 +381,7 @@ namespace wallstat1
                                     break;
 
                                 // Walls 2 in elevation: only the plane test on the w2_ tables.
-                                case 6:	// 壁2選択処理
+                                case _PANEL2:	// 壁2選択処理
 
                                     for ( c = 1 ; c <= w2_Inc ; c ++ )
                                     {
@@ -398,7 +398,7 @@ namespace wallstat1
                                     break;
  
                                 // Walls 3 in elevation: only the plane test on the w3_ tables.
-                                case 10:	// 壁３選択処理
+                                case _PANEL3:	// 壁３選択処理
 
                                     for ( c = 1 ; c <= w3_Inc ; c ++ )
                                     {
@@ -423,7 +423,7 @@ namespace wallstat1
                             switch ( element )
                             {
                                 // Columns: in the X plane, with different z at the two ends.
-                                case 1:	// 柱選択処理
+                                case _COLUMN:	// 柱選択処理
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
@@ -443,7 +443,7 @@ namespace wallstat1
 
                                 // Horizontal members: in the X plane, with equal z at the two
                                 // ends.
-                                case 2:	// 横架材選択処理
+                                case _GIRDER:	// 横架材選択処理
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
@@ -460,7 +460,7 @@ namespace wallstat1
                                     break;
 
                                 // Springs: only the X-plane test.
-                                case 12:	// バネ選択処理
+                                case _ARC_SPRING:	// バネ選択処理
 
                                     for ( c = 1 ; c <= a_Inc ; c ++ )
                                     {
@@ -477,7 +477,7 @@ namespace wallstat1
                                     break;
 
                                 // Walls: only the X-plane test.
-                                case 3:	// 壁選択処理
+                                case _PANEL:	// 壁選択処理
 
                                     for ( c = 1 ; c <= w_Inc ; c ++ )
                                     {
@@ -494,7 +494,7 @@ namespace wallstat1
                                     break;
 
                                 // Braces: only the X-plane test.
-                                case 5:	// 筋かい選択処理
+                                case _SPRING:	// 筋かい選択処理
 
                                     for ( c = 1 ; c <=b_Inc ; c ++ )
                                     {
@@ -511,7 +511,7 @@ namespace wallstat1
                                     break;
 
                                 // Walls 2: only the X-plane test.
-                                case 6:	// 壁2選択処理
+                                case _PANEL2:	// 壁2選択処理
 
                                     for ( c = 1 ; c <= w2_Inc ; c ++ )
                                     {
@@ -528,7 +528,7 @@ namespace wallstat1
                                     break;
 
                                 // Walls 3: only the X-plane test.
-                                case 10:	// 壁３選択処理
+                                case _PANEL3:	// 壁３選択処理
 
                                     for ( c = 1 ; c <= w3_Inc ; c ++ )
                                     {
@@ -575,7 +575,7 @@ namespace wallstat1
                         {
                             // Column: both end joints, their grids and the width/height fields are
                             // shown.
-                            case 1:
+                            case _COLUMN:
                                 // If the slot no longer exists, the dialog is left exactly as it
                                 // was.
                                 if ( f_exist[selected_N] == false ) break ;
@@ -665,7 +665,7 @@ namespace wallstat1
 
                             // Horizontal member: same fields as a column, with end labels 1/2 and
                             // no cc option.
-                            case 2:
+                            case _GIRDER:
                                 if ( f_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -731,7 +731,7 @@ namespace wallstat1
 
                             // Spring: no joint grids or joint groups, no width/height fields. The
                             // ratio field is shown.
-                            case 12:
+                            case _ARC_SPRING:
                                 if ( a_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -774,7 +774,7 @@ namespace wallstat1
                                 break;
 
                             // Wall: coordinates and the ratio field only.
-                            case 3:
+                            case _PANEL:
                                 if ( w_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -818,7 +818,7 @@ namespace wallstat1
 
                             // Floor: the second-end z is filled in below, because its value
                             // depends on the slope flag.
-                            case 4:
+                            case _FLOOR:
                                 if ( w_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -892,7 +892,7 @@ namespace wallstat1
                                 break;
 
                             // Second floor: same layout as floor, using the w2_ tables.
-                            case 11:
+                            case _FLOOR2:
                                 if ( w2_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -955,7 +955,7 @@ namespace wallstat1
                                 break;
 
                             // Brace: coordinates and the ratio field.
-                            case 5:
+                            case _SPRING:
                                 if ( b_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -997,7 +997,7 @@ namespace wallstat1
                                 break;
 
                             // Wall 2: same layout as wall, from the w2_ tables.
-                            case 6:
+                            case _PANEL2:
                                 if ( w2_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1041,7 +1041,7 @@ namespace wallstat1
 
                             // Damping wall: coordinates from the Door* arrays. The ratio fields
                             // are not written here.
-                            case 8:
+                            case _DAMPER:
                                 if ( d_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1081,7 +1081,7 @@ namespace wallstat1
                                 break;
 
                             // Wall 3: same layout as wall, from the w3_ tables.
-                            case 10:
+                            case _PANEL3:
                                 if ( w3_exist[selected_N] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1140,7 +1140,7 @@ namespace wallstat1
                         // not read in this branch.
                         switch ( element )
                         {
-                            case 1:
+                            case _COLUMN:
                                 if ( f_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1205,7 +1205,7 @@ namespace wallstat1
 
                                 break;
 
-                            case 2:
+                            case _GIRDER:
                                 if ( f_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1257,7 +1257,7 @@ namespace wallstat1
 
                                 break;
 
-                            case 3:
+                            case _PANEL:
                                 if ( w_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1302,7 +1302,7 @@ namespace wallstat1
                             // The floor layout is rewritten with direction_change held false, the
                             // same way as for a single floor, and the sloped-member fields are
                             // hidden.
-                            case 4:
+                            case _FLOOR:
                                 if ( w_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1350,7 +1350,7 @@ namespace wallstat1
                                 dialog1.dialog1ins.ratioVisible = true;
                                 break;
 
-                            case 11:
+                            case _FLOOR2:
                                 if ( w2_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1391,7 +1391,7 @@ namespace wallstat1
                                 dialog1.dialog1ins.ratioVisible = true;
                                 break;
 
-                            case 5:
+                            case _SPRING:
                                 if ( b_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1432,7 +1432,7 @@ namespace wallstat1
                                 dialog1.dialog1ins.ratioVisible = true;
                                 break;
 
-                            case 6:
+                            case _PANEL2:
                                 if ( w2_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1474,7 +1474,7 @@ namespace wallstat1
                                 dialog1.dialog1ins.ratioVisible = true;
                                 break;
 
-                            case 8:
+                            case _DAMPER:
                                 if ( d_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1513,7 +1513,7 @@ namespace wallstat1
                                 dialog1.dialog1ins.directionVisible = false ;
                                 break;
 
-                            case 10:
+                            case _PANEL3:
                                 if ( w3_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
@@ -1555,7 +1555,7 @@ namespace wallstat1
                                 dialog1.dialog1ins.ratioVisible = true;
                                 break;
 
-                            case 12:
+                            case _ARC_SPRING:
                                 if ( a_exist[range[1]] == false ) break ;
 
                                 dialog1.dialog1ins.nameText = "";
