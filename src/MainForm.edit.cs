@@ -57,7 +57,7 @@ namespace wallstat1
                         // value. A member end that is only close to the level, not equal, is
                         // skipped. The 0.1 margin keeps horizontal members, where both z values
                         // are equal, out of the column pick.
-                        if ( ( FrameZ1[c] == (double)w_floor[view_floor] && FrameZ2[c] > (double)w_floor[view_floor] + 0.1 ) || ( FrameZ2[c] == (double)w_floor[view_floor] && FrameZ1[c] > (double)w_floor[view_floor] + 0.1 ) )
+                        if ( ( FrameZ1[c] == w_floor[view_floor] && FrameZ2[c] > w_floor[view_floor] + 0.1 ) || ( FrameZ2[c] == w_floor[view_floor] && FrameZ1[c] > w_floor[view_floor] + 0.1 ) )
                         {   // 片方が現画面階の基礎伏図
                             // (p - last) * (now - p) > 0 holds only when screen coordinate p lies
                             // strictly between last and now, in either drag direction. For
@@ -89,7 +89,7 @@ namespace wallstat1
                                     // is what separates horizontal members from columns here.
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
-                                        if ( f_exist[c] && FrameZ1[c] == FrameZ2[c] && FrameZ1[c] == (double)w_floor[view_floor] )
+                                        if ( f_exist[c] && FrameZ1[c] == FrameZ2[c] && FrameZ1[c] == w_floor[view_floor] )
                                         {
                             if ( ( FloorX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX1[c] * view_size - PixelOriginX ) > 0 && ( FloorX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX2[c] * view_size - PixelOriginX ) > 0 && ( - FloorY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FloorY1[c] * view_size - PixelOriginY ) > 0 && ( - FloorY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FloorY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -107,7 +107,7 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= a_Inc ; c ++ )
                                     {
-                                        if ( a_exist[c] && a_z1[c] == a_z2[c] && a_z1[c] == (double)w_floor[view_floor] )
+                                        if ( a_exist[c] && a_z1[c] == a_z2[c] && a_z1[c] == w_floor[view_floor] )
                                         {
                             if ( ( AuxX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - AuxX1[c] * view_size - PixelOriginX ) > 0 && ( AuxX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - AuxX2[c] * view_size - PixelOriginX ) > 0 && ( - AuxY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + AuxY1[c] * view_size - PixelOriginY ) > 0 && ( - AuxY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + AuxY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -129,7 +129,7 @@ namespace wallstat1
                                         if ( w_exist[c] )
                                         {
                         // Either end may be the lower one, so both orders are tested.
-                        if ( ( w_z1[c] == (double)w_floor[view_floor] && w_z2[c] > (double)w_floor[view_floor] + 0.1 ) || ( w_z2[c] == (double)w_floor[view_floor] && w_z1[c] > (double)w_floor[view_floor] + 0.1 ) )
+                        if ( ( w_z1[c] == w_floor[view_floor] && w_z2[c] > w_floor[view_floor] + 0.1 ) || ( w_z2[c] == w_floor[view_floor] && w_z1[c] > w_floor[view_floor] + 0.1 ) )
                         {   // 片方が現画面階の床梁
                             if ( ( WallX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - WallX1[c] * view_size - PixelOriginX ) > 0 && ( WallX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - WallX2[c] * view_size - PixelOriginX ) > 0 && ( - WallY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + WallY1[c] * view_size - PixelOriginY ) > 0 && ( - WallY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + WallY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -149,7 +149,7 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= w_Inc ; c ++ )
                                     {
-                                        if ( w_exist[c] && w_z1[c] == (double)w_floor[view_floor] && w_z1[c] == w_z2[c] )
+                                        if ( w_exist[c] && w_z1[c] == w_floor[view_floor] && w_z1[c] == w_z2[c] )
                                         {
                             if ( ( WallX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - WallX1[c] * view_size - PixelOriginX ) > 0 && ( WallX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - WallX2[c] * view_size - PixelOriginX ) > 0 && ( - WallY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + WallY1[c] * view_size - PixelOriginY ) > 0 && ( - WallY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + WallY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -167,7 +167,7 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= w2_Inc ; c ++ )
                                     {
-                                        if ( w2_exist[c] && w2_z1[c] == (double)w_floor[view_floor] && w2_z1[c] == w2_z2[c] )
+                                        if ( w2_exist[c] && w2_z1[c] == w_floor[view_floor] && w2_z1[c] == w2_z2[c] )
                                         {
                             if ( ( SecondWallX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - SecondWallX1[c] * view_size - PixelOriginX ) > 0 && ( SecondWallX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - SecondWallX2[c] * view_size - PixelOriginX ) > 0 && ( - SecondWallY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + SecondWallY1[c] * view_size - PixelOriginY ) > 0 && ( - SecondWallY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + SecondWallY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -186,7 +186,7 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= b_Inc ; c ++ )
                                     {
-                                        if ( b_exist[c] && b_z1[c] == (double)w_floor[view_floor] && b_z2[c] == (double)w_floor[view_floor+1] )
+                                        if ( b_exist[c] && b_z1[c] == w_floor[view_floor] && b_z2[c] == w_floor[view_floor+1] )
                                         {
                             if ( ( BeamX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamX1[c] * view_size - PixelOriginX ) > 0 && ( BeamX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamX2[c] * view_size - PixelOriginX ) > 0 && ( - BeamY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + BeamY1[c] * view_size - PixelOriginY ) > 0 && ( - BeamY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + BeamY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -206,7 +206,7 @@ namespace wallstat1
                                     {
                                         if ( w2_exist[c] )
                                         {
-                        if ( ( w2_z1[c] == (double)w_floor[view_floor] && w2_z2[c] > (double)w_floor[view_floor] + 0.1 ) || ( w2_z2[c] == (double)w_floor[view_floor] && w2_z1[c] > (double)w_floor[view_floor] + 0.1 ) )
+                        if ( ( w2_z1[c] == w_floor[view_floor] && w2_z2[c] > w_floor[view_floor] + 0.1 ) || ( w2_z2[c] == w_floor[view_floor] && w2_z1[c] > w_floor[view_floor] + 0.1 ) )
                         {   // 片方が現画面階の床梁
                             if ( ( SecondWallX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - SecondWallX1[c] * view_size - PixelOriginX ) > 0 && ( SecondWallX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - SecondWallX2[c] * view_size - PixelOriginX ) > 0 && ( - SecondWallY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + SecondWallY1[c] * view_size - PixelOriginY ) > 0 && ( - SecondWallY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + SecondWallY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -225,7 +225,7 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= s_Inc ; c ++ )
                                     {
-                                        if ( s_exist[c] && s_z1[c] == (double)w_floor[view_floor] && s_z2[c] == (double)w_floor[view_floor+1] )
+                                        if ( s_exist[c] && s_z1[c] == w_floor[view_floor] && s_z2[c] == w_floor[view_floor+1] )
                                         {
                             if ( ( s_x1[c] * view_size + PixelOriginX - last_x ) * ( now_x - s_x1[c] * view_size - PixelOriginX ) > 0 && ( s_x2[c] * view_size + PixelOriginX - last_x ) * ( now_x - s_x2[c] * view_size - PixelOriginX ) > 0 && ( - s_y1[c] * view_size + PixelOriginY - last_y ) * ( now_y + s_y1[c] * view_size - PixelOriginY ) > 0 && ( - s_y2[c] * view_size + PixelOriginY - last_y ) * ( now_y + s_y2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -243,7 +243,7 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= d_Inc ; c ++ )
                                     {
-                                        if ( d_exist[c] && d_z1[c] == (double)w_floor[view_floor] && d_z2[c] == (double)w_floor[view_floor+1] )
+                                        if ( d_exist[c] && d_z1[c] == w_floor[view_floor] && d_z2[c] == w_floor[view_floor+1] )
                                         {
                             if ( ( DoorX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - DoorX1[c] * view_size - PixelOriginX ) > 0 && ( DoorX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - DoorX2[c] * view_size - PixelOriginX ) > 0 && ( - DoorY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + DoorY1[c] * view_size - PixelOriginY ) > 0 && ( - DoorY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + DoorY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -263,7 +263,7 @@ namespace wallstat1
                                     {
                                         if ( w3_exist[c] )
                                         {
-                        if ( ( w3_z1[c] == (double)w_floor[view_floor] && w3_z2[c] > (double)w_floor[view_floor] + 0.1 ) || ( w3_z2[c] == (double)w_floor[view_floor] && w3_z1[c] > (double)w_floor[view_floor] + 0.1 ) )
+                        if ( ( w3_z1[c] == w_floor[view_floor] && w3_z2[c] > w_floor[view_floor] + 0.1 ) || ( w3_z2[c] == w_floor[view_floor] && w3_z1[c] > w_floor[view_floor] + 0.1 ) )
                         {   // 片方が現画面階の床梁
                             if ( ( ThirdWallX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - ThirdWallX1[c] * view_size - PixelOriginX ) > 0 && ( ThirdWallX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - ThirdWallX2[c] * view_size - PixelOriginX ) > 0 && ( - ThirdWallY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + ThirdWallY1[c] * view_size - PixelOriginY ) > 0 && ( - ThirdWallY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + ThirdWallY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
@@ -648,11 +648,11 @@ namespace wallstat1
                                 // end one level up marks a single-story column. For any other top
                                 // end ccChecked is not written and keeps its last value. w_floor
                                 // must hold entries up to view_floor + 2.
-                                if ( FrameZ1[selected_N] == (double)w_floor[view_floor] && FrameZ2[selected_N] == (double)w_floor[view_floor+2] )
+                                if ( FrameZ1[selected_N] == w_floor[view_floor] && FrameZ2[selected_N] == w_floor[view_floor+2] )
                                 {	// 通し柱
                                     dialog1.dialog1ins.ccChecked = true;
                                 }
-                                else if ( FrameZ1[selected_N] == (double)w_floor[view_floor] && FrameZ2[selected_N] == (double)w_floor[view_floor+1] )
+                                else if ( FrameZ1[selected_N] == w_floor[view_floor] && FrameZ2[selected_N] == w_floor[view_floor+1] )
                                 {	// 管柱
                                     dialog1.dialog1ins.ccChecked = false;
                                 }	
