@@ -154,7 +154,7 @@ namespace wallstat1
         private Pen pen_fb = new Pen(Color.Black, 2);
         private Pen pen_f = new Pen(Color.Black, 3);
         private Pen pen_c = new Pen(Color.Black, 2);
-        private Pen wallPen = new Pen(Color.Brown, 2);
+        private Pen pen_below = new Pen(Color.Brown, 2);
         private Pen pen_c_cont = new Pen(Color.Black, 1);
         private Pen pen_w = new Pen(Color.Red, 10);
         private Pen pen_w_xy = new Pen(Color.Red, 8);

@@ -1058,7 +1058,7 @@ namespace wallstat1
 									PixelOriginY-(int)(FloorY1[i]*view_size)-15,30,30);
 							}
 						}
-						// The level below is drawn greyed with wallPen. That level is view_floor -
+						// The level below is drawn greyed with pen_below. That level is view_floor -
 						// 1 when view_floor is a real floor, or the level found by the search
 						// further down otherwise. Floor 0 has nothing beneath it, so the block is
 						// skipped.
@@ -1068,7 +1068,7 @@ namespace wallstat1
 							{
 								if (FrameZ1[i] != FrameZ2[i] && FrameZ2[i] == w_floor[view_floor])
 								{
-									g.DrawRectangle(wallPen,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
 										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
 								}
 								if (FrameZ1[i] != FrameZ2[i] 
@@ -1077,7 +1077,7 @@ namespace wallstat1
 									if (FrameZ2[i] == w_floor[view_floor+1]
 										|| FrameZ2[i] == w_floor[view_floor+2])
 									{
-										g.DrawRectangle(wallPen,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
+										g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
 											PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
 										pen_c_cont.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
@@ -1087,7 +1087,7 @@ namespace wallstat1
 								}
 								if (FrameZ1[i] == w_floor[view_floor-1] && FrameZ2[i] == w_floor[view_floor-1])
 								{
-									g.DrawLine(wallPen,
+									g.DrawLine(pen_below,
 										PixelOriginX+ (int)(FloorX1[i]*view_size),
 										PixelOriginY-(int)(FloorY1[i]*view_size),
 										PixelOriginX+ (int)(FloorX2[i]*view_size),
@@ -1111,20 +1111,20 @@ namespace wallstat1
 								if (FrameZ1[i] < FrameZ2[i] 
 									&& FrameZ1[i] == w_floor[k-1])
 								{
-									g.DrawRectangle(wallPen,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
 										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
 								}
 								if (FrameZ1[i] > FrameZ2[i] 
 									&& FrameZ2[i] == w_floor[k-1])
 								{
-									g.DrawRectangle(wallPen,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
 										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
 								}
 								if (FrameZ1[i] < FrameZ2[i] 
 									&& FrameZ1[i] == w_floor[k-1]
 									&& FrameZ2[i] == w_floor[k+1])
 								{
-									g.DrawRectangle(wallPen,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
 										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
 									pen_c_cont.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
@@ -1133,7 +1133,7 @@ namespace wallstat1
 								}
 								if (FrameZ1[i] == w_floor[k-1] && FrameZ2[i] == w_floor[k-1])
 								{
-									g.DrawLine(wallPen,
+									g.DrawLine(pen_below,
 										PixelOriginX+ (int)(FloorX1[i]*view_size),
 										PixelOriginY-(int)(FloorY1[i]*view_size),
 										PixelOriginX+ (int)(FloorX2[i]*view_size),

@@ -50,7 +50,7 @@ namespace wallstat1
 				w_floor[i] = i * 2.8;
 				w_weight[i] = 100;
 			}
-			wallPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+			pen_below.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
 
 
