@@ -242,11 +242,11 @@ namespace wallstat1
 		public static double[] ThirdWallY2 = new  double [5000];
 		public static double[] w3_z2 = new  double [5000];
 		public static double[] w3_zm = new  double [5000];
-		public static double[] BeamX1 = new  double [5000];
-		public static double[] BeamY1 = new  double [5000];
+		public static double[] b_x1 = new  double [5000];
+		public static double[] b_y1 = new  double [5000];
 		public static double[] b_z1 = new  double [5000];
-		public static double[] BeamX2 = new  double [5000];
-		public static double[] BeamY2 = new  double [5000];
+		public static double[] b_x2 = new  double [5000];
+		public static double[] b_y2 = new  double [5000];
 		public static double[] b_z2 = new  double [5000];
 		public static double[] s_x1 = new  double [5000];
 		public static double[] s_y1 = new  double [5000];

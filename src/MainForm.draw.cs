@@ -190,26 +190,26 @@ namespace wallstat1
 						case _SPRING:
 							if (b_exist[selected_N])
 							{
-								// Selection highlights for beams are offset to lie on the triangle
-								// symbol drawn for them below. A beam along X is shifted 25 px
+								// Selection highlights for braces are offset to lie on the triangle
+								// symbol drawn for them below. A brace along X is shifted 25 px
 								// down, and one along Y is shifted 25 px left, matching the
 								// triangle apex. If one offset changes, the other must change with
 								// it.
-								if (BeamY1[selected_N] == BeamY2[selected_N])
+								if (b_y1[selected_N] == b_y2[selected_N])
 								{
 									g.DrawLine(pen_b_selected,
-										PixelOriginX+ (int)(BeamX1[selected_N]*view_size),
-										PixelOriginY+ 25- (int)(BeamY1[selected_N]*view_size),
-										PixelOriginX+ (int)(BeamX2[selected_N]*view_size),
-										PixelOriginY+ 25 - (int)(BeamY2[selected_N]*view_size));
+										PixelOriginX+ (int)(b_x1[selected_N]*view_size),
+										PixelOriginY+ 25- (int)(b_y1[selected_N]*view_size),
+										PixelOriginX+ (int)(b_x2[selected_N]*view_size),
+										PixelOriginY+ 25 - (int)(b_y2[selected_N]*view_size));
 								}
 								else
 								{
 									g.DrawLine(pen_b_selected,
-										PixelOriginX- 25 + (int)(BeamX1[selected_N]*view_size),
-										PixelOriginY- (int)(BeamY1[selected_N]*view_size),
-										PixelOriginX- 25 + (int)(BeamX2[selected_N]*view_size),
-										PixelOriginY - (int)(BeamY2[selected_N]*view_size));
+										PixelOriginX- 25 + (int)(b_x1[selected_N]*view_size),
+										PixelOriginY- (int)(b_y1[selected_N]*view_size),
+										PixelOriginX- 25 + (int)(b_x2[selected_N]*view_size),
+										PixelOriginY - (int)(b_y2[selected_N]*view_size));
 								}
 							}
 							break;
@@ -388,21 +388,21 @@ namespace wallstat1
 							{
 								if (b_exist[range[i]])
 								{
-									if (BeamY1[range[i]] == BeamY2[range[i]])
+									if (b_y1[range[i]] == b_y2[range[i]])
 									{
 										g.DrawLine(pen_b_selected,
-											PixelOriginX+ (int)(BeamX1[range[i]]*view_size),
-											PixelOriginY+ 25- (int)(BeamY1[range[i]]*view_size),
-											PixelOriginX+ (int)(BeamX2[range[i]]*view_size),
-											PixelOriginY+ 25 - (int)(BeamY2[range[i]]*view_size));
+											PixelOriginX+ (int)(b_x1[range[i]]*view_size),
+											PixelOriginY+ 25- (int)(b_y1[range[i]]*view_size),
+											PixelOriginX+ (int)(b_x2[range[i]]*view_size),
+											PixelOriginY+ 25 - (int)(b_y2[range[i]]*view_size));
 									}
 									else
 									{
 										g.DrawLine(pen_b_selected,
-											PixelOriginX- 25 + (int)(BeamX1[range[i]]*view_size),
-											PixelOriginY- (int)(BeamY1[range[i]]*view_size),
-											PixelOriginX- 25 + (int)(BeamX2[range[i]]*view_size),
-											PixelOriginY - (int)(BeamY2[range[i]]*view_size));
+											PixelOriginX- 25 + (int)(b_x1[range[i]]*view_size),
+											PixelOriginY- (int)(b_y1[range[i]]*view_size),
+											PixelOriginX- 25 + (int)(b_x2[range[i]]*view_size),
+											PixelOriginY - (int)(b_y2[range[i]]*view_size));
 									}
 								}
 							}
@@ -1152,41 +1152,41 @@ namespace wallstat1
 						&& (b_z1[i] == w_floor[view_floor] && b_z2[i] == w_floor[view_floor+1]
 						|| b_z2[i] == w_floor[view_floor] && b_z1[i] == w_floor[view_floor+1]))
 					{
-						// A beam is drawn as a triangle. Its base runs 15 px beside the member,
+						// A brace is drawn as a triangle. Its base runs 15 px beside the member,
 						// and its apex sits 25 px out at whichever end has the larger z. The
 						// triangle therefore shows which way the member rises.
-						if (BeamX1[i] != BeamX2[i])
+						if (b_x1[i] != b_x2[i])
 						{
-							BaseCorners[0] = new Point(PixelOriginX+ (int)(BeamX1[i]*view_size),
-								PixelOriginY- (int)(BeamY1[i]*view_size)+15);
-							BaseCorners[1] = new Point(PixelOriginX+ (int)(BeamX2[i]*view_size),
-								PixelOriginY- (int)(BeamY2[i]*view_size)+15);
+							BaseCorners[0] = new Point(PixelOriginX+ (int)(b_x1[i]*view_size),
+								PixelOriginY- (int)(b_y1[i]*view_size)+15);
+							BaseCorners[1] = new Point(PixelOriginX+ (int)(b_x2[i]*view_size),
+								PixelOriginY- (int)(b_y2[i]*view_size)+15);
 							if (b_z1[i] < b_z2[i])
 							{
-								BaseCorners[2] = new Point(PixelOriginX+ (int)(BeamX2[i]*view_size),
-									PixelOriginY- (int)(BeamY2[i]*view_size)+25);
+								BaseCorners[2] = new Point(PixelOriginX+ (int)(b_x2[i]*view_size),
+									PixelOriginY- (int)(b_y2[i]*view_size)+25);
 							}
 							else
 							{
-								BaseCorners[2] = new Point(PixelOriginX+ (int)(BeamX1[i]*view_size),
-									PixelOriginY- (int)(BeamY1[i]*view_size)+25);
+								BaseCorners[2] = new Point(PixelOriginX+ (int)(b_x1[i]*view_size),
+									PixelOriginY- (int)(b_y1[i]*view_size)+25);
 							}
 						}
 						else
 						{
-							BaseCorners[0] = new Point(PixelOriginX+ (int)(BeamX1[i]*view_size)-15,
-								PixelOriginY- (int)(BeamY1[i]*view_size));
-							BaseCorners[1] = new Point(PixelOriginX+ (int)(BeamX2[i]*view_size)-15,
-								PixelOriginY- (int)(BeamY2[i]*view_size));
+							BaseCorners[0] = new Point(PixelOriginX+ (int)(b_x1[i]*view_size)-15,
+								PixelOriginY- (int)(b_y1[i]*view_size));
+							BaseCorners[1] = new Point(PixelOriginX+ (int)(b_x2[i]*view_size)-15,
+								PixelOriginY- (int)(b_y2[i]*view_size));
 							if (b_z1[i] < b_z2[i])
 							{
-								BaseCorners[2] = new Point(PixelOriginX+ (int)(BeamX2[i]*view_size)-25,
-									PixelOriginY- (int)(BeamY2[i]*view_size));
+								BaseCorners[2] = new Point(PixelOriginX+ (int)(b_x2[i]*view_size)-25,
+									PixelOriginY- (int)(b_y2[i]*view_size));
 							}
 							else
 							{
-								BaseCorners[2] = new Point(PixelOriginX+ (int)(BeamX1[i]*view_size)-25,
-									PixelOriginY- (int)(BeamY1[i]*view_size));
+								BaseCorners[2] = new Point(PixelOriginX+ (int)(b_x1[i]*view_size)-25,
+									PixelOriginY- (int)(b_y1[i]*view_size));
 							}
 						}
 						g.DrawPolygon(pen_b,BaseCorners);
@@ -1194,7 +1194,7 @@ namespace wallstat1
 						if (wall_show)
 						{
 							string_show(fnt1,parm_name[b_ParmID[i]],
-								BeamX1[i],BeamY1[i],BeamX2[i],BeamY2[i],4, (float)(font_size*2),
+								b_x1[i],b_y1[i],b_x2[i],b_y2[i],4, (float)(font_size*2),
 								Brushes.Blue,g);
 						}
 					}
@@ -1593,9 +1593,9 @@ namespace wallstat1
 							if (b_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX+ (int)(BeamX1[selected_N]*view_size),
+									PixelOriginX+ (int)(b_x1[selected_N]*view_size),
 									PixelOriginY-(int)(b_z1[selected_N]*view_size),
-									PixelOriginX+ (int)(BeamX2[selected_N]*view_size),
+									PixelOriginX+ (int)(b_x2[selected_N]*view_size),
 									PixelOriginY- (int)(b_z2[selected_N]*view_size));
 							}
 							break;
@@ -1730,9 +1730,9 @@ namespace wallstat1
 								if (b_exist[range[i]])
 								{
 									g.DrawLine(pen_fl_selected,
-										PixelOriginX+ (int)(BeamX1[range[i]]*view_size),
+										PixelOriginX+ (int)(b_x1[range[i]]*view_size),
 										PixelOriginY-(int)(b_z1[range[i]]*view_size),
-										PixelOriginX+ (int)(BeamX2[range[i]]*view_size),
+										PixelOriginX+ (int)(b_x2[range[i]]*view_size),
 										PixelOriginY- (int)(b_z2[range[i]]*view_size));
 								}
 								break;
@@ -2041,17 +2041,17 @@ namespace wallstat1
 
 				for(int i=1;i<=b_Inc;i++)
 				{
-					if (b_exist[i] && Math.Abs(BeamY1[i]-view_y) < 0.001 && Math.Abs(BeamY2[i]-view_y) < 0.001)
+					if (b_exist[i] && Math.Abs(b_y1[i]-view_y) < 0.001 && Math.Abs(b_y2[i]-view_y) < 0.001)
 					{
 						g.DrawLine(pen_b_xy,
-							PixelOriginX+ (int)(BeamX1[i]*view_size),
+							PixelOriginX+ (int)(b_x1[i]*view_size),
 							PixelOriginY-(int)(b_z1[i]*view_size),
-							PixelOriginX+ (int)(BeamX2[i]*view_size),
+							PixelOriginX+ (int)(b_x2[i]*view_size),
 							PixelOriginY- (int)(b_z2[i]*view_size));
 						if (wall_show)
 						{
 							g.DrawString(parm_name[b_ParmID[i]],fnt1,Brushes.Blue,
-								PixelOriginX+ (int)((BeamX1[i]+BeamX2[i]-1)/2.0*view_size),
+								PixelOriginX+ (int)((b_x1[i]+b_x2[i]-1)/2.0*view_size),
 								PixelOriginY- (float)(font_size*2.4)
 								-(int)((b_z1[i]+b_z2[i])/2.0*view_size));
 						}
@@ -2270,9 +2270,9 @@ namespace wallstat1
 							if (b_exist[selected_N])
 							{
 								g.DrawLine(pen_fl_selected,
-									PixelOriginX+ (int)(BeamY1[selected_N]*view_size),
+									PixelOriginX+ (int)(b_y1[selected_N]*view_size),
 									PixelOriginY-(int)(b_z1[selected_N]*view_size),
-									PixelOriginX+ (int)(BeamY2[selected_N]*view_size),
+									PixelOriginX+ (int)(b_y2[selected_N]*view_size),
 									PixelOriginY- (int)(b_z2[selected_N]*view_size));
 							}
 							break;
@@ -2418,9 +2418,9 @@ namespace wallstat1
 								if (b_exist[range[i]])
 								{
 									g.DrawLine(pen_fl_selected,
-										PixelOriginX+ (int)(BeamY1[range[i]]*view_size),
+										PixelOriginX+ (int)(b_y1[range[i]]*view_size),
 										PixelOriginY-(int)(b_z1[range[i]]*view_size),
-										PixelOriginX+ (int)(BeamY2[range[i]]*view_size),
+										PixelOriginX+ (int)(b_y2[range[i]]*view_size),
 										PixelOriginY- (int)(b_z2[range[i]]*view_size));
 								}
 								break;
@@ -2725,17 +2725,17 @@ namespace wallstat1
 
 				for(int i=1;i<=b_Inc;i++)
 				{
-					if (b_exist[i] && Math.Abs(BeamX1[i]-view_x) < 0.001 && Math.Abs(BeamX2[i]-view_x) < 0.001)
+					if (b_exist[i] && Math.Abs(b_x1[i]-view_x) < 0.001 && Math.Abs(b_x2[i]-view_x) < 0.001)
 					{
 						g.DrawLine(pen_b_xy,
-							PixelOriginX+ (int)(BeamY1[i]*view_size),
+							PixelOriginX+ (int)(b_y1[i]*view_size),
 							PixelOriginY-(int)(b_z1[i]*view_size),
-							PixelOriginX+ (int)(BeamY2[i]*view_size),
+							PixelOriginX+ (int)(b_y2[i]*view_size),
 							PixelOriginY- (int)(b_z2[i]*view_size));
 						if (wall_show)
 						{
 							g.DrawString(parm_name[b_ParmID[i]],fnt1,Brushes.Blue,
-								PixelOriginX+ (int)((BeamY1[i]+BeamY2[i]-1)/2.0*view_size),
+								PixelOriginX+ (int)((b_y1[i]+b_y2[i]-1)/2.0*view_size),
 								PixelOriginY-(float)(font_size*2.4)-(int)((b_z1[i]+b_z2[i])/2.0*view_size));
 						}
 					}

@@ -188,7 +188,7 @@ namespace wallstat1
                                     {
                                         if ( b_exist[c] && b_z1[c] == w_floor[view_floor] && b_z2[c] == w_floor[view_floor+1] )
                                         {
-                            if ( ( BeamX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamX1[c] * view_size - PixelOriginX ) > 0 && ( BeamX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamX2[c] * view_size - PixelOriginX ) > 0 && ( - BeamY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + BeamY1[c] * view_size - PixelOriginY ) > 0 && ( - BeamY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + BeamY2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( b_x1[c] * view_size + PixelOriginX - last_x ) * ( now_x - b_x1[c] * view_size - PixelOriginX ) > 0 && ( b_x2[c] * view_size + PixelOriginX - last_x ) * ( now_x - b_x2[c] * view_size - PixelOriginX ) > 0 && ( - b_y1[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_y1[c] * view_size - PixelOriginY ) > 0 && ( - b_y2[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_y2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -368,9 +368,9 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= b_Inc ; c ++ )
                                     {
-                                        if ( b_exist[c] && System.Math.Abs ( BeamY1[c] - view_y ) < 0.001 && System.Math.Abs ( BeamY2[c] - view_y ) < 0.001 )
+                                        if ( b_exist[c] && System.Math.Abs ( b_y1[c] - view_y ) < 0.001 && System.Math.Abs ( b_y2[c] - view_y ) < 0.001 )
                                         {
-                            if ( ( BeamX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamX1[c] * view_size - PixelOriginX ) > 0 && ( BeamX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamX2[c] * view_size - PixelOriginX ) > 0 && ( - b_z1[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z1[c] * view_size - PixelOriginY ) > 0 && ( - b_z2[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( b_x1[c] * view_size + PixelOriginX - last_x ) * ( now_x - b_x1[c] * view_size - PixelOriginX ) > 0 && ( b_x2[c] * view_size + PixelOriginX - last_x ) * ( now_x - b_x2[c] * view_size - PixelOriginX ) > 0 && ( - b_z1[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z1[c] * view_size - PixelOriginY ) > 0 && ( - b_z2[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -498,9 +498,9 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <=b_Inc ; c ++ )
                                     {
-                                        if ( b_exist[c] && System.Math.Abs ( BeamX1[c] - view_x ) < 0.001 && System.Math.Abs ( BeamX2[c] - view_x ) < 0.001 )
+                                        if ( b_exist[c] && System.Math.Abs ( b_x1[c] - view_x ) < 0.001 && System.Math.Abs ( b_x2[c] - view_x ) < 0.001 )
                                         {
-                            if ( ( BeamY1[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamY1[c] * view_size - PixelOriginX ) > 0 && ( BeamY2[c] * view_size + PixelOriginX - last_x ) * ( now_x - BeamY2[c] * view_size - PixelOriginX ) > 0 && ( - b_z1[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z1[c] * view_size - PixelOriginY ) > 0 && ( - b_z2[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( b_y1[c] * view_size + PixelOriginX - last_x ) * ( now_x - b_y1[c] * view_size - PixelOriginX ) > 0 && ( b_y2[c] * view_size + PixelOriginX - last_x ) * ( now_x - b_y2[c] * view_size - PixelOriginX ) > 0 && ( - b_z1[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z1[c] * view_size - PixelOriginY ) > 0 && ( - b_z2[c] * view_size + PixelOriginY - last_y ) * ( now_y + b_z2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -975,11 +975,11 @@ namespace wallstat1
                                 dialog1.dialog1ins.e1_gBVisible = false ;
                                 dialog1.dialog1ins.e2_gBVisible = false ;
 
-                                dialog1.dialog1ins.j1_xText = BeamX1[selected_N].ToString();
-                                dialog1.dialog1ins.j1_yText = BeamY1[selected_N].ToString();
+                                dialog1.dialog1ins.j1_xText = b_x1[selected_N].ToString();
+                                dialog1.dialog1ins.j1_yText = b_y1[selected_N].ToString();
                                 dialog1.dialog1ins.j1_zText = b_z1[selected_N].ToString();
-                                dialog1.dialog1ins.j2_xText = BeamX2[selected_N].ToString();
-                                dialog1.dialog1ins.j2_yText = BeamY2[selected_N].ToString();
+                                dialog1.dialog1ins.j2_xText = b_x2[selected_N].ToString();
+                                dialog1.dialog1ins.j2_yText = b_y2[selected_N].ToString();
                                 dialog1.dialog1ins.j2_zText = b_z2[selected_N].ToString();
 
                                 dialog1.dialog1ins.b_labelText = "" ;

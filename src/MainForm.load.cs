@@ -187,10 +187,10 @@ namespace wallstat1
 					w3_exist[i] = true; }
 				
 				for (i = 1; i <= b_Inc; i++) {
-					BeamX1[i] = Math.Round(BeamX1[i], 6);
-					BeamX2[i] = Math.Round(BeamX2[i], 6);
-					BeamY1[i] = Math.Round(BeamY1[i], 6);
-					BeamY2[i] = Math.Round(BeamY2[i], 6);
+					b_x1[i] = Math.Round(b_x1[i], 6);
+					b_x2[i] = Math.Round(b_x2[i], 6);
+					b_y1[i] = Math.Round(b_y1[i], 6);
+					b_y2[i] = Math.Round(b_y2[i], 6);
 					b_exist[i] = true; }
 				for (i = 1; i <= d_Inc; i++) {
 					DoorX1[i] = Math.Round(DoorX1[i], 6);

@@ -489,17 +489,17 @@ namespace wallstat1
 							{
 								b_Inc=b_Inc+1;
 								b_exist[b_Inc]=true;
-								BeamX1[b_Inc]=last_sx;
-								BeamY1[b_Inc]=last_sy;
+								b_x1[b_Inc]=last_sx;
+								b_y1[b_Inc]=last_sy;
 								b_z1[b_Inc]=w_floor[view_floor];
-								BeamX2[b_Inc]=di;
-								BeamY2[b_Inc]=ei;
+								b_x2[b_Inc]=di;
+								b_y2[b_Inc]=ei;
 								// A brace always reaches view_floor+1, so view_floor must be below
 								// the last index of w_floor.
 								b_z2[b_Inc]=w_floor[view_floor+1];
 	
-								if((BeamX1[b_Inc]-BeamX2[b_Inc])*(BeamX1[b_Inc]-BeamX2[b_Inc])
-									+(BeamY1[b_Inc]-BeamY2[b_Inc])*(BeamY1[b_Inc]-BeamY2[b_Inc]) > 0.0001)
+								if((b_x1[b_Inc]-b_x2[b_Inc])*(b_x1[b_Inc]-b_x2[b_Inc])
+									+(b_y1[b_Inc]-b_y2[b_Inc])*(b_y1[b_Inc]-b_y2[b_Inc]) > 0.0001)
 		
 								{
 									b_ParmID[b_Inc]=last_b_ParmID;
@@ -1124,12 +1124,12 @@ namespace wallstat1
 								// level to the next one.
 								if(b_exist[a] & b_z1[a]==w_floor[view_floor] & b_z2[a]==w_floor[view_floor+1])
 								{
-									if(BeamY1[a]==BeamY2[a])
+									if(b_y1[a]==b_y2[a])
 									{
 										// Brace hit lines are tested 25 px away from the member
 										// line.
-										if(System.Math.Abs(e.Y -25- PixelOriginY + (int)(BeamY1[a]*view_size))< 20
-											& ((e.X > PixelOriginX + (int)(BeamX1[a]*view_size)) & (e.X < PixelOriginX + (int)(BeamX2[a]*view_size)) | (e.X > PixelOriginX + (int)(BeamX2[a]*view_size)) & (e.X < PixelOriginX + (int)(BeamX1[a]*view_size))))
+										if(System.Math.Abs(e.Y -25- PixelOriginY + (int)(b_y1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(b_x1[a]*view_size)) & (e.X < PixelOriginX + (int)(b_x2[a]*view_size)) | (e.X > PixelOriginX + (int)(b_x2[a]*view_size)) & (e.X < PixelOriginX + (int)(b_x1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -1137,10 +1137,10 @@ namespace wallstat1
 										}
 									
 									}
-									else if(BeamX1[a]==BeamX2[a])
+									else if(b_x1[a]==b_x2[a])
 									{
-										if(System.Math.Abs(e.X+25 - PixelOriginX - (int)(BeamX1[a]*view_size))< 20
-											& ((e.Y > PixelOriginY - (int)(BeamY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(BeamY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY1[a]*view_size))))
+										if(System.Math.Abs(e.X+25 - PixelOriginX - (int)(b_x1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(b_y1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_y2[a]*view_size)) | (e.Y > PixelOriginY - (int)(b_y2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_y1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -1149,10 +1149,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY2[a]*view_size))
-										| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY1[a]*view_size))
-										| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY2[a]*view_size))
-										| (e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(BeamY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(BeamY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(b_x1[a]*view_size))&(e.X < PixelOriginX + (int)(b_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_y1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_y2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(b_x2[a]*view_size))&(e.X < PixelOriginX + (int)(b_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_y2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_y1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(b_x2[a]*view_size))&(e.X < PixelOriginX + (int)(b_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_y1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_y2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(b_x1[a]*view_size))&(e.X < PixelOriginX + (int)(b_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_y2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_y1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1589,12 +1589,12 @@ namespace wallstat1
 							{
 								b_Inc=b_Inc+1;
 								b_exist[b_Inc]=true;
-								BeamX1[b_Inc]=last_sx;
+								b_x1[b_Inc]=last_sx;
 								b_z1[b_Inc]=last_sy;
-								BeamY1[b_Inc]=view_y;
-								BeamX2[b_Inc]=di;
+								b_y1[b_Inc]=view_y;
+								b_x2[b_Inc]=di;
 								b_z2[b_Inc]=ei;
-								BeamY2[b_Inc]=view_y;
+								b_y2[b_Inc]=view_y;
 
 								b_ParmID[b_Inc]=last_b_ParmID;
 								selected_N=b_Inc;
@@ -2109,13 +2109,13 @@ namespace wallstat1
 						case _SPRING:
 							for(a=1;a<=b_Inc;a=a+1)
 							{
-								if(b_exist[a] & System.Math.Abs(BeamY1[a]-view_y)<0.001
-									& System.Math.Abs(BeamY2[a]-view_y)<0.001)
+								if(b_exist[a] & System.Math.Abs(b_y1[a]-view_y)<0.001
+									& System.Math.Abs(b_y2[a]-view_y)<0.001)
 								{
-									if((e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
-									| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size))
-									| (e.X > PixelOriginX + (int)(BeamX2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
-									| (e.X > PixelOriginX + (int)(BeamX1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamX2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(b_x1[a]*view_size))&(e.X < PixelOriginX + (int)(b_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(b_x2[a]*view_size))&(e.X < PixelOriginX + (int)(b_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(b_x2[a]*view_size))&(e.X < PixelOriginX + (int)(b_x1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(b_x1[a]*view_size))&(e.X < PixelOriginX + (int)(b_x2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -2636,12 +2636,12 @@ namespace wallstat1
 							{
 								b_Inc=b_Inc+1;
 								b_exist[b_Inc]=true;
-								BeamY1[b_Inc]=last_sx;
+								b_y1[b_Inc]=last_sx;
 								b_z1[b_Inc]=last_sy;
-								BeamX1[b_Inc]=view_x;
-								BeamY2[b_Inc]=di;
+								b_x1[b_Inc]=view_x;
+								b_y2[b_Inc]=di;
 								b_z2[b_Inc]=ei;
-								BeamX2[b_Inc]=view_x;
+								b_x2[b_Inc]=view_x;
 	
 								b_ParmID[b_Inc]=last_b_ParmID;
 								selected_N=b_Inc;
@@ -2972,13 +2972,13 @@ namespace wallstat1
 					case _SPRING:
 						for(a=1;a<=b_Inc;a=a+1)
 						{
-							if(b_exist[a] & System.Math.Abs(BeamX1[a]-view_x)<0.001
-								& System.Math.Abs(BeamX2[a]-view_x)<0.001)
+							if(b_exist[a] & System.Math.Abs(b_x1[a]-view_x)<0.001
+								& System.Math.Abs(b_x2[a]-view_x)<0.001)
 							{
-								if((e.X > PixelOriginX + (int)(BeamY1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
-								| (e.X > PixelOriginX + (int)(BeamY2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size))
-								| (e.X > PixelOriginX + (int)(BeamY2[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
-								| (e.X > PixelOriginX + (int)(BeamY1[a]*view_size))&(e.X < PixelOriginX + (int)(BeamY2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size)))
+								if((e.X > PixelOriginX + (int)(b_y1[a]*view_size))&(e.X < PixelOriginX + (int)(b_y2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(b_y2[a]*view_size))&(e.X < PixelOriginX + (int)(b_y1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size))
+								| (e.X > PixelOriginX + (int)(b_y2[a]*view_size))&(e.X < PixelOriginX + (int)(b_y1[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z1[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z2[a]*view_size))
+								| (e.X > PixelOriginX + (int)(b_y1[a]*view_size))&(e.X < PixelOriginX + (int)(b_y2[a]*view_size))&(e.Y > PixelOriginY - (int)(b_z2[a]*view_size)) & (e.Y < PixelOriginY - (int)(b_z1[a]*view_size)))
 								{
 									//画像の変更
 									select_element(a);
@@ -3367,11 +3367,11 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=false;
 						dialog1.dialog1ins.e1_gBVisible=false;
 						dialog1.dialog1ins.e2_gBVisible=false;
-						dialog1.dialog1ins.j1_xText=BeamX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=BeamY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=b_x1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=b_y1[selected_N].ToString();
 						dialog1.dialog1ins.j1_zText=b_z1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=BeamX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=BeamY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=b_x2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=b_y2[selected_N].ToString();
 						dialog1.dialog1ins.j2_zText=b_z2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="";
 						dialog1.dialog1ins.h_labelText="";

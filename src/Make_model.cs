@@ -96,7 +96,7 @@ namespace wallstat1
 			for (i = 1; i <= MainForm.s_Inc; i++)
 				if (MainForm.s_exist[i]) panel(MainForm.s_x1[i], MainForm.s_y1[i], MainForm.s_z1[i], MainForm.s_x2[i], MainForm.s_y2[i], MainForm.s_z2[i], MainForm.w_ex_ParmID, true);
 			for (i = 1; i <= MainForm.b_Inc; i++)
-				if (MainForm.b_exist[i]) panel(MainForm.BeamX1[i], MainForm.BeamY1[i], MainForm.b_z1[i], MainForm.BeamX2[i], MainForm.BeamY2[i], MainForm.b_z2[i], MainForm.b_ParmID[i], false);
+				if (MainForm.b_exist[i]) panel(MainForm.b_x1[i], MainForm.b_y1[i], MainForm.b_z1[i], MainForm.b_x2[i], MainForm.b_y2[i], MainForm.b_z2[i], MainForm.b_ParmID[i], false);
 			for (i = 1; i <= MainForm.d_Inc; i++)
 			{
 				int t = MainForm.parm_type[MainForm.d_ParmID[i]];

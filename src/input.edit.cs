@@ -41,7 +41,7 @@ namespace wallstat1
 						if (v.Length > 8) { MainForm.w3_diag[n] = int.Parse(v[7]); MainForm.w3_zm[n] = double.Parse(v[8]); }
 						break;
 					case "[brace]":
-						row(v, ref MainForm.b_Inc, MainForm.BeamX1, MainForm.BeamY1, MainForm.b_z1, MainForm.BeamX2, MainForm.BeamY2, MainForm.b_z2, MainForm.b_ParmID);
+						row(v, ref MainForm.b_Inc, MainForm.b_x1, MainForm.b_y1, MainForm.b_z1, MainForm.b_x2, MainForm.b_y2, MainForm.b_z2, MainForm.b_ParmID);
 						break;
 					case "[spring]":
 						n = row(v, ref MainForm.a_Inc, MainForm.AuxX1, MainForm.AuxY1, MainForm.a_z1, MainForm.AuxX2, MainForm.AuxY2, MainForm.a_z2, MainForm.a_ParmID);
