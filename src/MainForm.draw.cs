@@ -1194,7 +1194,7 @@ namespace wallstat1
 						if (wall_show)
 						{
 							string_show(fnt1,parm_name[b_ParmID[i]],
-								b_x1[i],b_y1[i],b_x2[i],b_y2[i],4, (float)(font_size*2),
+								b_x1[i],b_y1[i],b_x2[i],b_y2[i],4, font_size*2,
 								Brushes.Blue,g);
 						}
 					}
@@ -1376,7 +1376,7 @@ namespace wallstat1
 						if (wall_show)
 						{
 							string_show(fnt1,parm_name[d_ParmID[i]],
-								DoorX1[i],DoorY1[i],DoorX2[i],DoorY2[i],4, (float)(font_size*2),
+								DoorX1[i],DoorY1[i],DoorX2[i],DoorY2[i],4, font_size*2,
 								Brushes.Blue,g);
 						}
 
