@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace wallstat1
 {
-	// Forms that MainForm creates and that nothing else uses yet.
+	// Forms that MainForm creates and that nothing else uses.
 	public class composite_wall : Form { }
 	public class move_model : Form { }
 	public class Parm : Form { }
