@@ -213,11 +213,11 @@ namespace wallstat1
 		public static float[] CtY = new float[20];
 		public static float[] CtZ = new float[20];
 
-		public static double[] FloorX1 = new  double [5000];
-		public static double[] FloorY1 = new  double [5000];
+		public static double[] FrameX1 = new  double [5000];
+		public static double[] FrameY1 = new  double [5000];
 		public static double[] FrameZ1 = new  double [5000];
-		public static double[] FloorX2 = new  double [5000];
-		public static double[] FloorY2 = new  double [5000];
+		public static double[] FrameX2 = new  double [5000];
+		public static double[] FrameY2 = new  double [5000];
 		public static double[] FrameZ2 = new  double [5000];
 		public static double[] FrameWidth = new  double [5000];
 		public static double[] FrameHeight = new  double [5000];
@@ -661,11 +661,11 @@ namespace wallstat1
 							// needs at least two characters, or Substring throws.
 							if(a[i1]==true && Name[rID[i1]].Substring(0,2) != "sg"&& Name[rID[i1]].Substring(0,2) != "dg"&& Name[rID[i1]].Substring(0,2) != "dc"){
 								f_Inc++;
-								FloorX1[f_Inc] = x[rN1[i1]];
-								FloorY1[f_Inc] = y[rN1[i1]];
+								FrameX1[f_Inc] = x[rN1[i1]];
+								FrameY1[f_Inc] = y[rN1[i1]];
 								FrameZ1[f_Inc] = z[rN1[i1]];
-								FloorX2[f_Inc] = x[rN2[i1]];
-								FloorY2[f_Inc] = y[rN2[i1]];
+								FrameX2[f_Inc] = x[rN2[i1]];
+								FrameY2[f_Inc] = y[rN2[i1]];
 								FrameZ2[f_Inc] = z[rN2[i1]];
 								FrameWidth[f_Inc] = bk[rID[i1]];
 								FrameHeight[f_Inc] = d[rID[i1]];

@@ -131,18 +131,18 @@ namespace wallstat1
 						case _COLUMN:
 							if (f_exist[selected_N])
 							{
-								g.DrawEllipse(pen_c_selected,PixelOriginX+ (int)(FloorX1[selected_N]*view_size)-20,
-									PixelOriginY-(int)(FloorY1[selected_N]*view_size)-20,40,40);
+								g.DrawEllipse(pen_c_selected,PixelOriginX+ (int)(FrameX1[selected_N]*view_size)-20,
+									PixelOriginY-(int)(FrameY1[selected_N]*view_size)-20,40,40);
 							}
 							break;
 						case _GIRDER:
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
-									PixelOriginX+ (int)(FloorX1[selected_N]*view_size),
-									PixelOriginY-(int)(FloorY1[selected_N]*view_size),
-									PixelOriginX+ (int)(FloorX2[selected_N]*view_size),
-									PixelOriginY- (int)(FloorY2[selected_N]*view_size));
+									PixelOriginX+ (int)(FrameX1[selected_N]*view_size),
+									PixelOriginY-(int)(FrameY1[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameX2[selected_N]*view_size),
+									PixelOriginY- (int)(FrameY2[selected_N]*view_size));
 							}
 							break;
 						case _PANEL:
@@ -316,8 +316,8 @@ namespace wallstat1
 							{
 								if (f_exist[range[i]])
 								{
-									g.DrawEllipse(pen_c_selected,PixelOriginX+ (int)(FloorX1[range[i]]*view_size)-20,
-										PixelOriginY-(int)(FloorY1[range[i]]*view_size)-20,40,40);
+									g.DrawEllipse(pen_c_selected,PixelOriginX+ (int)(FrameX1[range[i]]*view_size)-20,
+										PixelOriginY-(int)(FrameY1[range[i]]*view_size)-20,40,40);
 								}
 							}
 							break;
@@ -327,10 +327,10 @@ namespace wallstat1
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
-										PixelOriginX+ (int)(FloorX1[range[i]]*view_size),
-										PixelOriginY-(int)(FloorY1[range[i]]*view_size),
-										PixelOriginX+ (int)(FloorX2[range[i]]*view_size),
-										PixelOriginY- (int)(FloorY2[range[i]]*view_size));
+										PixelOriginX+ (int)(FrameX1[range[i]]*view_size),
+										PixelOriginY-(int)(FrameY1[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameX2[range[i]]*view_size),
+										PixelOriginY- (int)(FrameY2[range[i]]*view_size));
 								}
 							}
 							break;
@@ -791,74 +791,74 @@ namespace wallstat1
 							// Frames lying exactly along X or Y at this floor level are drawn as 6
 							// px thick rectangles. Any other frame falls through to a plain line
 							// at the end.
-							if (Math.Abs(FloorY2[i] - FloorY1[i]) < 0.00001)
+							if (Math.Abs(FrameY2[i] - FrameY1[i]) < 0.00001)
 							{
 								// The corner points are always built from the end with the smaller
 								// coordinate first. Points 0 and 3 belong to that end, and 1 and 2
 								// to the other, so the polygon never crosses itself.
-								if (FloorX2[i] - FloorX1[i] > 0)
+								if (FrameX2[i] - FrameX1[i] > 0)
 								{
 									// An end flag of 1 pushes that end 3 px past the node. Any
 									// other value pulls it 3 px inside. Joined and free ends then
 									// read differently on screen.
 									if (f_e1[i] == 1)
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
 									}
 									else
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
 									}
 									if (f_e2[i] == 1)
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
 									}
 									else
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
 									}
 								}
 								else
 								{
 									if (f_e2[i] == 1)
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
 									}
 									else
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
 									}
 									if (f_e1[i] == 1)
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
 									}
 									else
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
 									}
 								}
 
@@ -871,13 +871,13 @@ namespace wallstat1
 										// of 0.105 and a height of 0.24 print as "105X240". The
 										// text colour follows the background so it stays readable.
 										string_show(fnt1, (FrameWidth[i] * 1000).ToString("F0") + "X" + (FrameHeight[i]*1000).ToString("F0"),
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,
 											Brushes.White,g);
 									}
 									else
 									{
 										string_show(fnt1, (FrameWidth[i] * 1000).ToString("F0") + "X" + (FrameHeight[i]*1000).ToString("F0"),
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,
 											Brushes.Black,g);
 									}
 								}
@@ -899,78 +899,78 @@ namespace wallstat1
 									if (back_black)
 									{
 										string_show2(fnt1,js,
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,Brushes.White,g);
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,Brushes.White,g);
 									}
 									else
 									{
 										string_show2(fnt1,js,
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,Brushes.Black,g);
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,Brushes.Black,g);
 									}
 
 								}
 							}
-							else if (Math.Abs(FloorX2[i] - FloorX1[i]) < 0.00001)
+							else if (Math.Abs(FrameX2[i] - FrameX1[i]) < 0.00001)
 							{
-								if (FloorY2[i] - FloorY1[i] > 0)
+								if (FrameY2[i] - FrameY1[i] > 0)
 								{
 									if (f_e1[i] == 1)
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
 									}
 									else
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
 									}
 									if (f_e2[i] == 1)
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
 									}
 									else
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
 									}
 								}
 								else
 								{
 									if (f_e2[i] == 1)
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)+3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)+3);
 									}
 									else
 									{
-										FrameCorners[0] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
-										FrameCorners[3] = new Point(PixelOriginX+ (int)(FloorX2[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY2[i]*view_size)-3);
+										FrameCorners[0] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
+										FrameCorners[3] = new Point(PixelOriginX+ (int)(FrameX2[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY2[i]*view_size)-3);
 									}
 									if (f_e1[i] == 1)
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)-3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)-3);
 									}
 									else
 									{
-										FrameCorners[1] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)+3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
-										FrameCorners[2] = new Point(PixelOriginX+ (int)(FloorX1[i]*view_size)-3,
-											PixelOriginY- (int)(FloorY1[i]*view_size)+3);
+										FrameCorners[1] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)+3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
+										FrameCorners[2] = new Point(PixelOriginX+ (int)(FrameX1[i]*view_size)-3,
+											PixelOriginY- (int)(FrameY1[i]*view_size)+3);
 									}
 								}
 
@@ -980,13 +980,13 @@ namespace wallstat1
 									if (back_black)
 									{
 										string_show(fnt1, (FrameWidth[i] * 1000).ToString("F0") + "X" + (FrameHeight[i]*1000).ToString("F0"),
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,
 											Brushes.White,g);
 									}
 									else
 									{
 										string_show(fnt1, (FrameWidth[i] * 1000).ToString("F0") + "X" + (FrameHeight[i]*1000).ToString("F0"),
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,
 											Brushes.Black,g);
 									}
 								}
@@ -1005,12 +1005,12 @@ namespace wallstat1
 									if (back_black)
 									{
 										string_show2(fnt1,js,
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,Brushes.White,g);
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,Brushes.White,g);
 									}
 									else
 									{
 										string_show2(fnt1,js,
-											FloorX1[i],FloorY1[i],FloorX2[i],FloorY2[i],font_size,2* font_size,Brushes.Black,g);
+											FrameX1[i],FrameY1[i],FrameX2[i],FrameY2[i],font_size,2* font_size,Brushes.Black,g);
 									}
 
 								}
@@ -1018,10 +1018,10 @@ namespace wallstat1
 							else
 							{
 								g.DrawLine(pen_f,
-									PixelOriginX+ (int)(FloorX1[i]*view_size),
-									PixelOriginY-(int)(FloorY1[i]*view_size),
-									PixelOriginX+ (int)(FloorX2[i]*view_size),
-									PixelOriginY- (int)(FloorY2[i]*view_size));
+									PixelOriginX+ (int)(FrameX1[i]*view_size),
+									PixelOriginY-(int)(FrameY1[i]*view_size),
+									PixelOriginX+ (int)(FrameX2[i]*view_size),
+									PixelOriginY- (int)(FrameY2[i]*view_size));
 							}
 						}
 						// A frame whose ends differ in z and that starts at this floor is a
@@ -1032,16 +1032,16 @@ namespace wallstat1
 						{
 							pen_c.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
-							g.DrawRectangle(pen_c,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
-								PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
+							g.DrawRectangle(pen_c,PixelOriginX+ (int)(FrameX1[i]*view_size)-8,
+								PixelOriginY-(int)(FrameY1[i]*view_size)-8,16,16);
 						    if (joint_show)
 							{
 								g.DrawString(parm_name[f_SParmID1[i]], fnt1,Brushes.Blue,
-									(float)(PixelOriginX+8+ (int)(FloorX1[i]*view_size)),
-									PixelOriginY+(float)(font_size*0.2)-(int)(FloorY1[i]*view_size));
+									(float)(PixelOriginX+8+ (int)(FrameX1[i]*view_size)),
+									PixelOriginY+(float)(font_size*0.2)-(int)(FrameY1[i]*view_size));
 								g.DrawString(parm_name[f_SParmID2[i]], fnt1,Brushes.Blue,
-									(float)(PixelOriginX+8+ (int)(FloorX1[i]*view_size)),
-									PixelOriginY- font_size-(int)(FloorY1[i]*view_size));
+									(float)(PixelOriginX+8+ (int)(FrameX1[i]*view_size)),
+									PixelOriginY- font_size-(int)(FrameY1[i]*view_size));
 							}
 						}
 						if (FrameZ1[i] != FrameZ2[i] 
@@ -1054,8 +1054,8 @@ namespace wallstat1
 							{
 								pen_c_cont.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
-								g.DrawEllipse(pen_c_cont,PixelOriginX + (int)(FloorX1[i]*view_size)-15,
-									PixelOriginY-(int)(FloorY1[i]*view_size)-15,30,30);
+								g.DrawEllipse(pen_c_cont,PixelOriginX + (int)(FrameX1[i]*view_size)-15,
+									PixelOriginY-(int)(FrameY1[i]*view_size)-15,30,30);
 							}
 						}
 						// The level below is drawn greyed with pen_below. That level is view_floor -
@@ -1068,8 +1068,8 @@ namespace wallstat1
 							{
 								if (FrameZ1[i] != FrameZ2[i] && FrameZ2[i] == w_floor[view_floor])
 								{
-									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
-										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FrameX1[i]*view_size)-8,
+										PixelOriginY-(int)(FrameY1[i]*view_size)-8,16,16);
 								}
 								if (FrameZ1[i] != FrameZ2[i] 
 									&& FrameZ1[i] == w_floor[view_floor-1]) 
@@ -1077,21 +1077,21 @@ namespace wallstat1
 									if (FrameZ2[i] == w_floor[view_floor+1]
 										|| FrameZ2[i] == w_floor[view_floor+2])
 									{
-										g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
-											PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
+										g.DrawRectangle(pen_below,PixelOriginX+ (int)(FrameX1[i]*view_size)-8,
+											PixelOriginY-(int)(FrameY1[i]*view_size)-8,16,16);
 										pen_c_cont.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
-										g.DrawEllipse(pen_c_cont,PixelOriginX + (int)(FloorX1[i]*view_size)-15,
-											PixelOriginY-(int)(FloorY1[i]*view_size)-15,30,30);
+										g.DrawEllipse(pen_c_cont,PixelOriginX + (int)(FrameX1[i]*view_size)-15,
+											PixelOriginY-(int)(FrameY1[i]*view_size)-15,30,30);
 									}
 								}
 								if (FrameZ1[i] == w_floor[view_floor-1] && FrameZ2[i] == w_floor[view_floor-1])
 								{
 									g.DrawLine(pen_below,
-										PixelOriginX+ (int)(FloorX1[i]*view_size),
-										PixelOriginY-(int)(FloorY1[i]*view_size),
-										PixelOriginX+ (int)(FloorX2[i]*view_size),
-										PixelOriginY- (int)(FloorY2[i]*view_size));
+										PixelOriginX+ (int)(FrameX1[i]*view_size),
+										PixelOriginY-(int)(FrameY1[i]*view_size),
+										PixelOriginX+ (int)(FrameX2[i]*view_size),
+										PixelOriginY- (int)(FrameY2[i]*view_size));
 								}
 							}
 							else
@@ -1111,33 +1111,33 @@ namespace wallstat1
 								if (FrameZ1[i] < FrameZ2[i] 
 									&& FrameZ1[i] == w_floor[k-1])
 								{
-									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
-										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FrameX1[i]*view_size)-8,
+										PixelOriginY-(int)(FrameY1[i]*view_size)-8,16,16);
 								}
 								if (FrameZ1[i] > FrameZ2[i] 
 									&& FrameZ2[i] == w_floor[k-1])
 								{
-									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
-										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FrameX1[i]*view_size)-8,
+										PixelOriginY-(int)(FrameY1[i]*view_size)-8,16,16);
 								}
 								if (FrameZ1[i] < FrameZ2[i] 
 									&& FrameZ1[i] == w_floor[k-1]
 									&& FrameZ2[i] == w_floor[k+1])
 								{
-									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FloorX1[i]*view_size)-8,
-										PixelOriginY-(int)(FloorY1[i]*view_size)-8,16,16);
+									g.DrawRectangle(pen_below,PixelOriginX+ (int)(FrameX1[i]*view_size)-8,
+										PixelOriginY-(int)(FrameY1[i]*view_size)-8,16,16);
 									pen_c_cont.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
-									g.DrawEllipse(pen_c_cont,PixelOriginX + (int)(FloorX1[i]*view_size)-15,
-										PixelOriginY-(int)(FloorY1[i]*view_size)-15,30,30);
+									g.DrawEllipse(pen_c_cont,PixelOriginX + (int)(FrameX1[i]*view_size)-15,
+										PixelOriginY-(int)(FrameY1[i]*view_size)-15,30,30);
 								}
 								if (FrameZ1[i] == w_floor[k-1] && FrameZ2[i] == w_floor[k-1])
 								{
 									g.DrawLine(pen_below,
-										PixelOriginX+ (int)(FloorX1[i]*view_size),
-										PixelOriginY-(int)(FloorY1[i]*view_size),
-										PixelOriginX+ (int)(FloorX2[i]*view_size),
-										PixelOriginY- (int)(FloorY2[i]*view_size));
+										PixelOriginX+ (int)(FrameX1[i]*view_size),
+										PixelOriginY-(int)(FrameY1[i]*view_size),
+										PixelOriginX+ (int)(FrameX2[i]*view_size),
+										PixelOriginY- (int)(FrameY2[i]*view_size));
 								}
 							}
 						}
@@ -1553,9 +1553,9 @@ namespace wallstat1
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
-									PixelOriginX+ (int)(FloorX1[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameX1[selected_N]*view_size),
 									PixelOriginY-(int)(FrameZ1[selected_N]*view_size),
-									PixelOriginX+ (int)(FloorX2[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameX2[selected_N]*view_size),
 									PixelOriginY- (int)(FrameZ2[selected_N]*view_size));
 							}
 							break;
@@ -1690,9 +1690,9 @@ namespace wallstat1
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
-										PixelOriginX+ (int)(FloorX1[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameX1[range[i]]*view_size),
 										PixelOriginY-(int)(FrameZ1[range[i]]*view_size),
-										PixelOriginX+ (int)(FloorX2[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameX2[range[i]]*view_size),
 										PixelOriginY- (int)(FrameZ2[range[i]]*view_size));
 								}
 								break;
@@ -1993,14 +1993,14 @@ namespace wallstat1
 
 				for(int i=1;i<=f_Inc;i++)
 				{
-					if (f_exist[i] && Math.Abs(FloorY1[i]-view_y) < 0.001 && Math.Abs(FloorY2[i]-view_y) < 0.001)
+					if (f_exist[i] && Math.Abs(FrameY1[i]-view_y) < 0.001 && Math.Abs(FrameY2[i]-view_y) < 0.001)
 					{
 						if (FrameZ1[i] != FrameZ2[i])
 						{
 							g.DrawLine(pen_f,
-								PixelOriginX+ (int)(FloorX1[i]*view_size),
+								PixelOriginX+ (int)(FrameX1[i]*view_size),
 								PixelOriginY-(int)(FrameZ1[i]*view_size),
-								PixelOriginX+ (int)(FloorX2[i]*view_size),
+								PixelOriginX+ (int)(FrameX2[i]*view_size),
 								PixelOriginY- (int)(FrameZ2[i]*view_size));
 							if (joint_show)
 							{
@@ -2010,19 +2010,19 @@ namespace wallstat1
 								if (FrameZ1[i] < FrameZ2[i])
 								{
 									g.DrawString(parm_name[f_SParmID1[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorX1[i]*view_size),
+										PixelOriginX+8+ (int)(FrameX1[i]*view_size),
 										PixelOriginY- font_size*2-(int)(FrameZ1[i]*view_size));
 									g.DrawString(parm_name[f_SParmID2[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorX2[i]*view_size),
+										PixelOriginX+8+ (int)(FrameX2[i]*view_size),
 										PixelOriginY+font_size- (int)(FrameZ2[i]*view_size));
 								}
 								else
 								{
 									g.DrawString(parm_name[f_SParmID1[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorX1[i]*view_size),
+										PixelOriginX+8+ (int)(FrameX1[i]*view_size),
 										PixelOriginY+font_size-(int)(FrameZ1[i]*view_size));
 									g.DrawString(parm_name[f_SParmID2[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorX2[i]*view_size),
+										PixelOriginX+8+ (int)(FrameX2[i]*view_size),
 										PixelOriginY-font_size-(int)(FrameZ2[i]*view_size));
 								}
 
@@ -2031,9 +2031,9 @@ namespace wallstat1
 						else
 						{
 							g.DrawLine(pen_f,
-								PixelOriginX+ (int)(FloorX1[i]*view_size),
+								PixelOriginX+ (int)(FrameX1[i]*view_size),
 								PixelOriginY-(int)(FrameZ1[i]*view_size),
-								PixelOriginX+ (int)(FloorX2[i]*view_size),
+								PixelOriginX+ (int)(FrameX2[i]*view_size),
 								PixelOriginY- (int)(FrameZ2[i]*view_size));
 						}
 					}
@@ -2220,9 +2220,9 @@ namespace wallstat1
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
-									PixelOriginX+ (int)(FloorY1[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameY1[selected_N]*view_size),
 									PixelOriginY-(int)(FrameZ1[selected_N]*view_size),
-									PixelOriginX+ (int)(FloorY2[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameY2[selected_N]*view_size),
 									PixelOriginY- (int)(FrameZ2[selected_N]*view_size));
 							}
 							break;
@@ -2230,9 +2230,9 @@ namespace wallstat1
 							if (f_exist[selected_N])
 							{
 								g.DrawLine(pen_f_selected,
-									PixelOriginX+ (int)(FloorY1[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameY1[selected_N]*view_size),
 									PixelOriginY-(int)(FrameZ1[selected_N]*view_size),
-									PixelOriginX+ (int)(FloorY2[selected_N]*view_size),
+									PixelOriginX+ (int)(FrameY2[selected_N]*view_size),
 									PixelOriginY- (int)(FrameZ2[selected_N]*view_size));
 							}
 							break;
@@ -2368,9 +2368,9 @@ namespace wallstat1
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
-										PixelOriginX+ (int)(FloorY1[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameY1[range[i]]*view_size),
 										PixelOriginY-(int)(FrameZ1[range[i]]*view_size),
-										PixelOriginX+ (int)(FloorY2[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameY2[range[i]]*view_size),
 										PixelOriginY- (int)(FrameZ2[range[i]]*view_size));
 								}
 								break;
@@ -2378,9 +2378,9 @@ namespace wallstat1
 								if (f_exist[range[i]])
 								{
 									g.DrawLine(pen_f_selected,
-										PixelOriginX+ (int)(FloorY1[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameY1[range[i]]*view_size),
 										PixelOriginY-(int)(FrameZ1[range[i]]*view_size),
-										PixelOriginX+ (int)(FloorY2[range[i]]*view_size),
+										PixelOriginX+ (int)(FrameY2[range[i]]*view_size),
 										PixelOriginY- (int)(FrameZ2[range[i]]*view_size));
 								}
 								break;
@@ -2678,14 +2678,14 @@ namespace wallstat1
 
 				for(int i=1;i<=f_Inc;i++)
 				{
-					if (f_exist[i] && Math.Abs(FloorX1[i]-view_x) < 0.001 && Math.Abs(FloorX2[i]-view_x) < 0.001)
+					if (f_exist[i] && Math.Abs(FrameX1[i]-view_x) < 0.001 && Math.Abs(FrameX2[i]-view_x) < 0.001)
 					{
 						if (FrameZ1[i] != FrameZ2[i])
 						{
 							g.DrawLine(pen_f,
-								PixelOriginX+ (int)(FloorY1[i]*view_size),
+								PixelOriginX+ (int)(FrameY1[i]*view_size),
 								PixelOriginY-(int)(FrameZ1[i]*view_size),
-								PixelOriginX+ (int)(FloorY2[i]*view_size),
+								PixelOriginX+ (int)(FrameY2[i]*view_size),
 								PixelOriginY- (int)(FrameZ2[i]*view_size));
 							// In the side view, joint names use fixed pixel offsets (10 above, 5
 							// below) rather than font-size offsets.
@@ -2694,19 +2694,19 @@ namespace wallstat1
 								if (FrameZ1[i] < FrameZ2[i])
 								{
 									g.DrawString(parm_name[f_SParmID1[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorY1[i]*view_size),
+										PixelOriginX+8+ (int)(FrameY1[i]*view_size),
 										PixelOriginY- 10-(int)(FrameZ1[i]*view_size));
 									g.DrawString(parm_name[f_SParmID2[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorY2[i]*view_size),
+										PixelOriginX+8+ (int)(FrameY2[i]*view_size),
 										PixelOriginY+5- (int)(FrameZ2[i]*view_size));
 								}
 								else
 								{
 									g.DrawString(parm_name[f_SParmID1[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorY1[i]*view_size),
+										PixelOriginX+8+ (int)(FrameY1[i]*view_size),
 										PixelOriginY +5-(int)(FrameZ1[i]*view_size));
 									g.DrawString(parm_name[f_SParmID2[i]], fnt1,Brushes.Blue,
-										PixelOriginX+8+ (int)(FloorY2[i]*view_size),
+										PixelOriginX+8+ (int)(FrameY2[i]*view_size),
 										PixelOriginY-10- (int)(FrameZ2[i]*view_size));
 								}
 							}
@@ -2714,9 +2714,9 @@ namespace wallstat1
 						else
 						{
 							g.DrawLine(pen_f,
-								PixelOriginX+ (int)(FloorY1[i]*view_size),
+								PixelOriginX+ (int)(FrameY1[i]*view_size),
 								PixelOriginY-(int)(FrameZ1[i]*view_size),
-								PixelOriginX+ (int)(FloorY2[i]*view_size),
+								PixelOriginX+ (int)(FrameY2[i]*view_size),
 								PixelOriginY- (int)(FrameZ2[i]*view_size));
 						}
 

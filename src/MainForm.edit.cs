@@ -68,7 +68,7 @@ namespace wallstat1
                             // + PixelOriginY, which is why the Y terms carry the opposite signs.
                             // All four tests must pass, so both ends of the member have to be
                             // inside.
-                            if ( ( FloorX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX1[c] * view_size - PixelOriginX ) > 0 && ( FloorX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX2[c] * view_size - PixelOriginX ) > 0 && ( - FloorY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FloorY1[c] * view_size - PixelOriginY ) > 0 && ( - FloorY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FloorY2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( FrameX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX1[c] * view_size - PixelOriginX ) > 0 && ( FrameX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX2[c] * view_size - PixelOriginX ) > 0 && ( - FrameY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameY1[c] * view_size - PixelOriginY ) > 0 && ( - FrameY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameY2[c] * view_size - PixelOriginY ) > 0 )
                             {
                                 // range_N is incremented before storing, which keeps the list
                                 // 1-based.
@@ -91,7 +91,7 @@ namespace wallstat1
                                     {
                                         if ( f_exist[c] && FrameZ1[c] == FrameZ2[c] && FrameZ1[c] == w_floor[view_floor] )
                                         {
-                            if ( ( FloorX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX1[c] * view_size - PixelOriginX ) > 0 && ( FloorX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX2[c] * view_size - PixelOriginX ) > 0 && ( - FloorY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FloorY1[c] * view_size - PixelOriginY ) > 0 && ( - FloorY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FloorY2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( FrameX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX1[c] * view_size - PixelOriginX ) > 0 && ( FrameX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX2[c] * view_size - PixelOriginX ) > 0 && ( - FrameY1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameY1[c] * view_size - PixelOriginY ) > 0 && ( - FrameY2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameY2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -296,9 +296,9 @@ namespace wallstat1
                                     {
                                         // A tolerance of 0.001 is used for the plane check, unlike
                                         // the exact equality used for levels in plan.
-                                        if ( f_exist[c] && System.Math.Abs ( FloorY1[c] - view_y ) < 0.001 && System.Math.Abs ( FloorY2[c] - view_y ) < 0.001 && FrameZ1[c] != FrameZ2[c] )
+                                        if ( f_exist[c] && System.Math.Abs ( FrameY1[c] - view_y ) < 0.001 && System.Math.Abs ( FrameY2[c] - view_y ) < 0.001 && FrameZ1[c] != FrameZ2[c] )
                                         {
-                            if ( ( FloorX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX1[c] * view_size - PixelOriginX ) > 0 && ( FloorX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( FrameX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX1[c] * view_size - PixelOriginX ) > 0 && ( FrameX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -314,9 +314,9 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
-                                        if ( f_exist[c] && System.Math.Abs ( FloorY1[c] - view_y ) < 0.001 && System.Math.Abs ( FloorY2[c] - view_y ) < 0.001 && FrameZ1[c] == FrameZ2[c] )
+                                        if ( f_exist[c] && System.Math.Abs ( FrameY1[c] - view_y ) < 0.001 && System.Math.Abs ( FrameY2[c] - view_y ) < 0.001 && FrameZ1[c] == FrameZ2[c] )
                                         {
-                            if ( ( FloorX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX1[c] * view_size - PixelOriginX ) > 0 && ( FloorX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorX2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( FrameX1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX1[c] * view_size - PixelOriginX ) > 0 && ( FrameX2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameX2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -427,11 +427,11 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
-                                        if ( f_exist[c] && System.Math.Abs ( FloorX1[c] - view_x ) < 0.001 && System.Math.Abs ( FloorX2[c] - view_x ) < 0.001 && FrameZ1[c] != FrameZ2[c] )
+                                        if ( f_exist[c] && System.Math.Abs ( FrameX1[c] - view_x ) < 0.001 && System.Math.Abs ( FrameX2[c] - view_x ) < 0.001 && FrameZ1[c] != FrameZ2[c] )
                                         {
                             // Model Y feeds the horizontal screen axis here, so it is tested
                             // against last_x and now_x.
-                            if ( ( FloorY1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorY1[c] * view_size - PixelOriginX ) > 0 && ( FloorY2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorY2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( FrameY1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameY1[c] * view_size - PixelOriginX ) > 0 && ( FrameY2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameY2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -447,9 +447,9 @@ namespace wallstat1
 
                                     for ( c = 1 ; c <= f_Inc ; c ++ )
                                     {
-                                        if ( f_exist[c] && System.Math.Abs ( FloorX1[c] - view_x ) < 0.001 && System.Math.Abs ( FloorX2[c] - view_x ) < 0.001 && FrameZ1[c] == FrameZ2[c] )
+                                        if ( f_exist[c] && System.Math.Abs ( FrameX1[c] - view_x ) < 0.001 && System.Math.Abs ( FrameX2[c] - view_x ) < 0.001 && FrameZ1[c] == FrameZ2[c] )
                                         {
-                            if ( ( FloorY1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorY1[c] * view_size - PixelOriginX ) > 0 && ( FloorY2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FloorY2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
+                            if ( ( FrameY1[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameY1[c] * view_size - PixelOriginX ) > 0 && ( FrameY2[c] * view_size + PixelOriginX - last_x ) * ( now_x - FrameY2[c] * view_size - PixelOriginX ) > 0 && ( - FrameZ1[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ1[c] * view_size - PixelOriginY ) > 0 && ( - FrameZ2[c] * view_size + PixelOriginY - last_y ) * ( now_y + FrameZ2[c] * view_size - PixelOriginY ) > 0 )
                             {	// 画面上長方形で囲まれた中に端面が存在
                                 range_N ++ ;
                                 range[range_N] = c ;
@@ -598,11 +598,11 @@ namespace wallstat1
                                 dialog1.dialog1ins.dataGridView2Visible = true;
                                 dialog1.dialog1ins.dataGridView3Visible = true;
 
-                                dialog1.dialog1ins.j1_xText = FloorX1[selected_N].ToString();
-                                dialog1.dialog1ins.j1_yText = FloorY1[selected_N].ToString();
+                                dialog1.dialog1ins.j1_xText = FrameX1[selected_N].ToString();
+                                dialog1.dialog1ins.j1_yText = FrameY1[selected_N].ToString();
                                 dialog1.dialog1ins.j1_zText = FrameZ1[selected_N].ToString();
-                                dialog1.dialog1ins.j2_xText = FloorX2[selected_N].ToString();
-                                dialog1.dialog1ins.j2_yText = FloorY2[selected_N].ToString();
+                                dialog1.dialog1ins.j2_xText = FrameX2[selected_N].ToString();
+                                dialog1.dialog1ins.j2_yText = FrameY2[selected_N].ToString();
                                 dialog1.dialog1ins.j2_zText = FrameZ2[selected_N].ToString();
 
                                 dialog1.dialog1ins.b_labelText = "幅" ;
@@ -686,11 +686,11 @@ namespace wallstat1
                                 dialog1.dialog1ins.e1_gBVisible = true;
                                 dialog1.dialog1ins.e2_gBVisible = true;
 
-                                dialog1.dialog1ins.j1_xText = FloorX1[selected_N].ToString();
-                                dialog1.dialog1ins.j1_yText = FloorY1[selected_N].ToString();
+                                dialog1.dialog1ins.j1_xText = FrameX1[selected_N].ToString();
+                                dialog1.dialog1ins.j1_yText = FrameY1[selected_N].ToString();
                                 dialog1.dialog1ins.j1_zText = FrameZ1[selected_N].ToString();
-                                dialog1.dialog1ins.j2_xText = FloorX2[selected_N].ToString();
-                                dialog1.dialog1ins.j2_yText = FloorY2[selected_N].ToString();
+                                dialog1.dialog1ins.j2_xText = FrameX2[selected_N].ToString();
+                                dialog1.dialog1ins.j2_yText = FrameY2[selected_N].ToString();
                                 dialog1.dialog1ins.j2_zText = FrameZ2[selected_N].ToString();
 
                                 dialog1.dialog1ins.b_labelText = "幅" ;

@@ -130,8 +130,8 @@ namespace wallstat1
 				
 				
 				// The min and max start at the first floor's start point, or at 0 with no floors.
-				x_min = f_Inc > 0 ? Math.Round(FloorX1[1], 6) : 0.0;
-				y_min = f_Inc > 0 ? Math.Round(FloorY1[1], 6) : 0.0;
+				x_min = f_Inc > 0 ? Math.Round(FrameX1[1], 6) : 0.0;
+				y_min = f_Inc > 0 ? Math.Round(FrameY1[1], 6) : 0.0;
 				x_max = x_min;
 				y_max = y_min;
 				
@@ -139,18 +139,18 @@ namespace wallstat1
 				// count inclusive.
 				for (i = 1; i <= f_Inc; i++) {
 					f_exist[i] = true;
-					FloorX1[i] = Math.Round(FloorX1[i], 6);
-					FloorX2[i] = Math.Round(FloorX2[i], 6);
-					FloorY1[i] = Math.Round(FloorY1[i], 6);
-					FloorY2[i] = Math.Round(FloorY2[i], 6);
-					if (x_min > FloorX1[i]) x_min = FloorX1[i];
-					if (y_min > FloorY1[i]) y_min = FloorY1[i];
-					if (x_min > FloorX2[i]) x_min = FloorX2[i];
-					if (y_min > FloorY2[i]) y_min = FloorY2[i];
-					if (x_max < FloorX1[i]) x_max = FloorX1[i];
-					if (y_max < FloorY1[i]) y_max = FloorY1[i];
-					if (x_max < FloorX2[i]) x_max = FloorX2[i];
-					if (y_max < FloorY2[i]) y_max = FloorY2[i]; }
+					FrameX1[i] = Math.Round(FrameX1[i], 6);
+					FrameX2[i] = Math.Round(FrameX2[i], 6);
+					FrameY1[i] = Math.Round(FrameY1[i], 6);
+					FrameY2[i] = Math.Round(FrameY2[i], 6);
+					if (x_min > FrameX1[i]) x_min = FrameX1[i];
+					if (y_min > FrameY1[i]) y_min = FrameY1[i];
+					if (x_min > FrameX2[i]) x_min = FrameX2[i];
+					if (y_min > FrameY2[i]) y_min = FrameY2[i];
+					if (x_max < FrameX1[i]) x_max = FrameX1[i];
+					if (y_max < FrameY1[i]) y_max = FrameY1[i];
+					if (x_max < FrameX2[i]) x_max = FrameX2[i];
+					if (y_max < FrameY2[i]) y_max = FrameY2[i]; }
 					
 				// short_L is the smaller plan dimension, e.g. 10 by 6 gives 6.
 				if ((x_max - x_min) > (y_max - y_min)) {

@@ -207,11 +207,11 @@ namespace wallstat1
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
 								frameElementType[f_Inc]=2;
-								FloorX1[f_Inc]=di;
-								FloorY1[f_Inc]=ei;
+								FrameX1[f_Inc]=di;
+								FrameY1[f_Inc]=ei;
 								FrameZ1[f_Inc]=w_floor[view_floor];
-								FloorX2[f_Inc]=di;
-								FloorY2[f_Inc]=ei;
+								FrameX2[f_Inc]=di;
+								FrameY2[f_Inc]=ei;
 								FrameZ2[f_Inc]=w_floor[view_floor+1];
 								FrameWidth[f_Inc]=last_c_b;
 								FrameHeight[f_Inc]=last_c_h;
@@ -238,11 +238,11 @@ namespace wallstat1
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
 								frameElementType[f_Inc]=2;
-								FloorX1[f_Inc]=di;
-								FloorY1[f_Inc]=ei;
+								FrameX1[f_Inc]=di;
+								FrameY1[f_Inc]=ei;
 								FrameZ1[f_Inc]=w_floor[view_floor];
-								FloorX2[f_Inc]=di;
-								FloorY2[f_Inc]=ei;
+								FrameX2[f_Inc]=di;
+								FrameY2[f_Inc]=ei;
 								FrameZ2[f_Inc]=w_floor[a];
 								FrameWidth[f_Inc]=last_c_b;
 								FrameHeight[f_Inc]=last_c_h;
@@ -265,17 +265,17 @@ namespace wallstat1
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
 								frameElementType[f_Inc]=1;
-								FloorX1[f_Inc]=last_sx;
-								FloorY1[f_Inc]=last_sy;
+								FrameX1[f_Inc]=last_sx;
+								FrameY1[f_Inc]=last_sy;
 								FrameZ1[f_Inc]=w_floor[view_floor];
-								FloorX2[f_Inc]=di;
-								FloorY2[f_Inc]=ei;
+								FrameX2[f_Inc]=di;
+								FrameY2[f_Inc]=ei;
 								FrameZ2[f_Inc]=w_floor[view_floor];
 								// A squared plan length of 0.0001 or less (length 0.01) cancels
 								// the new girder. Its slot is marked absent and the counter is
 								// rolled back.
-								if((FloorX1[f_Inc]-FloorX2[f_Inc])*(FloorX1[f_Inc]-FloorX2[f_Inc])
-									+(FloorY1[f_Inc]-FloorY2[f_Inc])*(FloorY1[f_Inc]-FloorY2[f_Inc]) > 0.0001)
+								if((FrameX1[f_Inc]-FrameX2[f_Inc])*(FrameX1[f_Inc]-FrameX2[f_Inc])
+									+(FrameY1[f_Inc]-FrameY2[f_Inc])*(FrameY1[f_Inc]-FrameY2[f_Inc]) > 0.0001)
 								{
 									// Girders on floor 0 take the last sill section and
 									// parameters. Girders on other floors take the last floor-beam
@@ -897,8 +897,8 @@ namespace wallstat1
 								// Columns are hit within 20 px of their plan position. They must
 								// stand on the viewed level and rise more than 0.1 above it, or
 								// hang down to it from above.
-								if(f_exist[a] & System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
-									& System.Math.Abs(e.Y - PixelOriginY + (int)(FloorY1[a]*view_size))< 20)
+								if(f_exist[a] & System.Math.Abs(e.X - PixelOriginX - (int)(FrameX1[a]*view_size))< 20
+									& System.Math.Abs(e.Y - PixelOriginY + (int)(FrameY1[a]*view_size))< 20)
 								{
 									// & binds tighter than |, so this reads (starts here and
 									// rises) or (ends here and starts above).
@@ -922,10 +922,10 @@ namespace wallstat1
 								{
 									// Member parallel to X: within 20 px vertically, and strictly
 									// between the two end X positions in either order.
-									if(FloorY1[a]==FloorY2[a])
+									if(FrameY1[a]==FrameY2[a])
 									{
-										if(System.Math.Abs(e.Y - PixelOriginY + (int)(FloorY1[a]*view_size))< 20
-											& ((e.X > PixelOriginX + (int)(FloorX1[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX2[a]*view_size)) | (e.X > PixelOriginX + (int)(FloorX2[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX1[a]*view_size))))
+										if(System.Math.Abs(e.Y - PixelOriginY + (int)(FrameY1[a]*view_size))< 20
+											& ((e.X > PixelOriginX + (int)(FrameX1[a]*view_size)) & (e.X < PixelOriginX + (int)(FrameX2[a]*view_size)) | (e.X > PixelOriginX + (int)(FrameX2[a]*view_size)) & (e.X < PixelOriginX + (int)(FrameX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
@@ -933,10 +933,10 @@ namespace wallstat1
 										}
 							
 									}
-									else if(FloorX1[a]==FloorX2[a])
+									else if(FrameX1[a]==FrameX2[a])
 									{
-										if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
-											& ((e.Y > PixelOriginY - (int)(FloorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FloorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY1[a]*view_size))))
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(FrameX1[a]*view_size))< 20
+											& ((e.Y > PixelOriginY - (int)(FrameY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameY2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FrameY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameY1[a]*view_size))))
 										{
 											//画像の変更
 											select_element(a);
@@ -948,10 +948,10 @@ namespace wallstat1
 										// Slanted member: the click must fall strictly inside the
 										// screen box spanned by its ends. The four terms cover
 										// each ordering of the two corners.
-										if((e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY2[a]*view_size))
-										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY1[a]*view_size))
-										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY2[a]*view_size))
-										| (e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FloorY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FloorY1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(FrameX1[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FrameX2[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameY1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FrameX2[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameY1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameY2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FrameX1[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameY2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameY1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -1481,14 +1481,14 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								FloorX1[f_Inc]=last_sx;
+								FrameX1[f_Inc]=last_sx;
 								FrameZ1[f_Inc]=last_sy;
 								// In the X elevation every new member lies in the plane Y =
 								// view_y, and clicked heights go to Z.
-								FloorY1[f_Inc]=view_y;
-								FloorX2[f_Inc]=di;
+								FrameY1[f_Inc]=view_y;
+								FrameX2[f_Inc]=di;
 								FrameZ2[f_Inc]=ei;
-								FloorY2[f_Inc]=view_y;
+								FrameY2[f_Inc]=view_y;
 								//部材要素種別
 								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
@@ -1496,7 +1496,7 @@ namespace wallstat1
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((FloorX1[f_Inc]-FloorX2[f_Inc])*(FloorX1[f_Inc]-FloorX2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
+								if((FrameX1[f_Inc]-FrameX2[f_Inc])*(FrameX1[f_Inc]-FrameX2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
 									{
 									FrameWidth[f_Inc]=last_c_b;
 									FrameHeight[f_Inc]=last_c_h;
@@ -1536,12 +1536,12 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								FloorX1[f_Inc]=last_sx;
+								FrameX1[f_Inc]=last_sx;
 								FrameZ1[f_Inc]=last_sy;
-								FloorY1[f_Inc]=view_y;
-								FloorX2[f_Inc]=di;
+								FrameY1[f_Inc]=view_y;
+								FrameX2[f_Inc]=di;
 								FrameZ2[f_Inc]=ei;
-								FloorY2[f_Inc]=view_y;
+								FrameY2[f_Inc]=view_y;
 								//部材要素種別
 								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
@@ -1549,7 +1549,7 @@ namespace wallstat1
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((FloorX1[f_Inc]-FloorX2[f_Inc])*(FloorX1[f_Inc]-FloorX2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
+								if((FrameX1[f_Inc]-FrameX2[f_Inc])*(FrameX1[f_Inc]-FrameX2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
                                 {
 									FrameWidth[f_Inc]=last_f_b;
 									FrameHeight[f_Inc]=last_f_h;
@@ -1993,24 +1993,24 @@ namespace wallstat1
 							{
 								// Only members lying within 0.001 of the viewed Y plane can be
 								// selected in this elevation.
-								if(f_exist[a] & System.Math.Abs(FloorY1[a]-view_y)<0.001
-									& System.Math.Abs(FloorY2[a]-view_y)<0.001)
+								if(f_exist[a] & System.Math.Abs(FrameY1[a]-view_y)<0.001
+									& System.Math.Abs(FrameY2[a]-view_y)<0.001)
 								{
 									if(FrameZ1[a]==FrameZ2[a])
 									{
 										//柱の幅と同じの時
 										
 										if(System.Math.Abs(e.Y - PixelOriginY + (int)(FrameZ1[a]*view_size))< 20
-											& ((e.X > PixelOriginX + (int)(FloorX1[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX2[a]*view_size)) | (e.X > PixelOriginX + (int)(FloorX2[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorX1[a]*view_size))))
+											& ((e.X > PixelOriginX + (int)(FrameX1[a]*view_size)) & (e.X < PixelOriginX + (int)(FrameX2[a]*view_size)) | (e.X > PixelOriginX + (int)(FrameX2[a]*view_size)) & (e.X < PixelOriginX + (int)(FrameX1[a]*view_size))))
 										{
 										//画像の変更
 										select_element(a);
 										break;
 										}
 									}
-									else if(FloorX1[a]==FloorX2[a])
+									else if(FrameX1[a]==FrameX2[a])
 									{
-										if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorX1[a]*view_size))< 20
+										if(System.Math.Abs(e.X - PixelOriginX - (int)(FrameX1[a]*view_size))< 20
 											& ((e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))))
 										{
 											//画像の変更
@@ -2020,10 +2020,10 @@ namespace wallstat1
 									}
 									else
 									{
-										if((e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
-										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))
-										| (e.X > PixelOriginX + (int)(FloorX2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
-										| (e.X > PixelOriginX + (int)(FloorX1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size)))
+										if((e.X > PixelOriginX + (int)(FrameX1[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FrameX2[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FrameX2[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+										| (e.X > PixelOriginX + (int)(FrameX1[a]*view_size))&(e.X < PixelOriginX + (int)(FrameX2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size)))
 										{
 										//画像の変更
 										select_element(a);
@@ -2348,14 +2348,14 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								FloorY1[f_Inc]=last_sx;
+								FrameY1[f_Inc]=last_sx;
 								FrameZ1[f_Inc]=last_sy;
 								// In the Y elevation every new member lies in the plane X =
 								// view_x. The first screen coordinate goes to Y.
-								FloorX1[f_Inc]=view_x;
-								FloorY2[f_Inc]=di;
+								FrameX1[f_Inc]=view_x;
+								FrameY2[f_Inc]=di;
 								FrameZ2[f_Inc]=ei;
-								FloorX2[f_Inc]=view_x;
+								FrameX2[f_Inc]=view_x;
 								//部材要素種別
 								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
@@ -2363,7 +2363,7 @@ namespace wallstat1
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((FloorY1[f_Inc]-FloorY2[f_Inc])*(FloorY1[f_Inc]-FloorY2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
+								if((FrameY1[f_Inc]-FrameY2[f_Inc])*(FrameY1[f_Inc]-FrameY2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
 									{
 									FrameWidth[f_Inc]=last_c_b;
 									FrameHeight[f_Inc]=last_c_h;
@@ -2402,12 +2402,12 @@ namespace wallstat1
 							{
 								f_Inc=f_Inc+1;
 								f_exist[f_Inc]=true;
-								FloorY1[f_Inc]=last_sx;
+								FrameY1[f_Inc]=last_sx;
 								FrameZ1[f_Inc]=last_sy;
-								FloorX1[f_Inc]=view_x;
-								FloorY2[f_Inc]=di;
+								FrameX1[f_Inc]=view_x;
+								FrameY2[f_Inc]=di;
 								FrameZ2[f_Inc]=ei;
-								FloorX2[f_Inc]=view_x;
+								FrameX2[f_Inc]=view_x;
 								//部材要素種別
 								if(FrameZ1[f_Inc]==FrameZ2[f_Inc])
 									frameElementType[f_Inc]=2;
@@ -2415,7 +2415,7 @@ namespace wallstat1
 									frameElementType[f_Inc]=1;
 
 								//始点座標＝終点座標はキャンセル
-								if((FloorY1[f_Inc]-FloorY2[f_Inc])*(FloorY1[f_Inc]-FloorY2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
+								if((FrameY1[f_Inc]-FrameY2[f_Inc])*(FrameY1[f_Inc]-FrameY2[f_Inc])+(FrameZ1[f_Inc]-FrameZ2[f_Inc])*(FrameZ1[f_Inc]-FrameZ2[f_Inc]) > 0.0001)
                                 {
 									FrameWidth[f_Inc]=last_f_b;
 									FrameHeight[f_Inc]=last_f_h;
@@ -2856,24 +2856,24 @@ namespace wallstat1
 						for(a=1;a<=f_Inc;a=a+1)
 						{
 							// Only members within 0.001 of the viewed X plane are candidates.
-							if(f_exist[a] & System.Math.Abs(FloorX1[a]-view_x)<0.001
-								& System.Math.Abs(FloorX2[a]-view_x)<0.001)
+							if(f_exist[a] & System.Math.Abs(FrameX1[a]-view_x)<0.001
+								& System.Math.Abs(FrameX2[a]-view_x)<0.001)
 							{
 								if(FrameZ1[a]==FrameZ2[a])
 								{
 									//柱の幅と同じの時
 									
 									if(System.Math.Abs(e.Y - PixelOriginY + (int)(FrameZ1[a]*view_size))< 20
-										& ((e.X > PixelOriginX + (int)(FloorY1[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorY2[a]*view_size)) | (e.X > PixelOriginX + (int)(FloorY2[a]*view_size)) & (e.X < PixelOriginX + (int)(FloorY1[a]*view_size))))
+										& ((e.X > PixelOriginX + (int)(FrameY1[a]*view_size)) & (e.X < PixelOriginX + (int)(FrameY2[a]*view_size)) | (e.X > PixelOriginX + (int)(FrameY2[a]*view_size)) & (e.X < PixelOriginX + (int)(FrameY1[a]*view_size))))
 									{
 										//画像の変更
 										select_element(a);
 										break;
 									}
 								}
-								else if(FloorY1[a]==FloorY2[a])
+								else if(FrameY1[a]==FrameY2[a])
 								{
-									if(System.Math.Abs(e.X - PixelOriginX - (int)(FloorY1[a]*view_size))< 20
+									if(System.Math.Abs(e.X - PixelOriginX - (int)(FrameY1[a]*view_size))< 20
 										& ((e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size)) | (e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))))
 									{
 										//画像の変更
@@ -2883,10 +2883,10 @@ namespace wallstat1
 								}
 								else
 								{
-									if((e.X > PixelOriginX + (int)(FloorY1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
-									| (e.X > PixelOriginX + (int)(FloorY2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))
-									| (e.X > PixelOriginX + (int)(FloorY2[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
-									| (e.X > PixelOriginX + (int)(FloorY1[a]*view_size))&(e.X < PixelOriginX + (int)(FloorY2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size)))
+									if((e.X > PixelOriginX + (int)(FrameY1[a]*view_size))&(e.X < PixelOriginX + (int)(FrameY2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(FrameY2[a]*view_size))&(e.X < PixelOriginX + (int)(FrameY1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size))
+									| (e.X > PixelOriginX + (int)(FrameY2[a]*view_size))&(e.X < PixelOriginX + (int)(FrameY1[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ1[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ2[a]*view_size))
+									| (e.X > PixelOriginX + (int)(FrameY1[a]*view_size))&(e.X < PixelOriginX + (int)(FrameY2[a]*view_size))&(e.Y > PixelOriginY - (int)(FrameZ2[a]*view_size)) & (e.Y < PixelOriginY - (int)(FrameZ1[a]*view_size)))
 									{
 										//画像の変更
 										select_element(a);
@@ -3121,11 +3121,11 @@ namespace wallstat1
 						dialog1.dialog1ins.e2_gBVisible=true;
 						dialog1.dialog1ins.dataGridView2Visible=true;
 						dialog1.dialog1ins.dataGridView3Visible=true;
-						dialog1.dialog1ins.j1_xText=FloorX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=FloorY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=FrameX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=FrameY1[selected_N].ToString();
 						dialog1.dialog1ins.j1_zText=FrameZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=FloorX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=FloorY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=FrameX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=FrameY2[selected_N].ToString();
 						dialog1.dialog1ins.j2_zText=FrameZ2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="幅";
 						dialog1.dialog1ins.h_labelText="高さ";
@@ -3176,11 +3176,11 @@ namespace wallstat1
 						dialog1.dialog1ins.dataGridView3Visible=true;
 						dialog1.dialog1ins.e1_gBVisible=true;
 						dialog1.dialog1ins.e2_gBVisible=true;
-						dialog1.dialog1ins.j1_xText=FloorX1[selected_N].ToString();
-						dialog1.dialog1ins.j1_yText=FloorY1[selected_N].ToString();
+						dialog1.dialog1ins.j1_xText=FrameX1[selected_N].ToString();
+						dialog1.dialog1ins.j1_yText=FrameY1[selected_N].ToString();
 						dialog1.dialog1ins.j1_zText=FrameZ1[selected_N].ToString();
-						dialog1.dialog1ins.j2_xText=FloorX2[selected_N].ToString();
-						dialog1.dialog1ins.j2_yText=FloorY2[selected_N].ToString();
+						dialog1.dialog1ins.j2_xText=FrameX2[selected_N].ToString();
+						dialog1.dialog1ins.j2_yText=FrameY2[selected_N].ToString();
 						dialog1.dialog1ins.j2_zText=FrameZ2[selected_N].ToString();
 						dialog1.dialog1ins.b_labelText="幅";
 						dialog1.dialog1ins.h_labelText="高さ";

@@ -57,8 +57,8 @@ namespace wallstat1
 			for (i = 1; i <= MainForm.f_Inc; i++)
 			{
 				if (!MainForm.f_exist[i]) continue;
-				int n1 = node(MainForm.FloorX1[i], MainForm.FloorY1[i], MainForm.FrameZ1[i], MainForm.FrameWidth[i], MainForm.FrameHeight[i], i);
-				int n2 = node(MainForm.FloorX2[i], MainForm.FloorY2[i], MainForm.FrameZ2[i], MainForm.FrameWidth[i], MainForm.FrameHeight[i], i);
+				int n1 = node(MainForm.FrameX1[i], MainForm.FrameY1[i], MainForm.FrameZ1[i], MainForm.FrameWidth[i], MainForm.FrameHeight[i], i);
+				int n2 = node(MainForm.FrameX2[i], MainForm.FrameY2[i], MainForm.FrameZ2[i], MainForm.FrameWidth[i], MainForm.FrameHeight[i], i);
 				MainForm.Side_ParmID[n1] = MainForm.f_SParmID1[i]; MainForm.Side_ParmIDb[n1] = MainForm.f_SParmID1b[i];
 				MainForm.Side_ParmID[n2] = MainForm.f_SParmID2[i]; MainForm.Side_ParmIDb[n2] = MainForm.f_SParmID2b[i];
 				spring(n1, n2, MainForm.f_ParmID[i], 1);
@@ -137,8 +137,8 @@ namespace wallstat1
 			return MainForm.f_exist[i] && MainForm.frameElementType[i] == 1;
 		}
 
-		static double fx(int i, int e) { return e == 1 ? MainForm.FloorX1[i] : MainForm.FloorX2[i]; }
-		static double fy(int i, int e) { return e == 1 ? MainForm.FloorY1[i] : MainForm.FloorY2[i]; }
+		static double fx(int i, int e) { return e == 1 ? MainForm.FrameX1[i] : MainForm.FrameX2[i]; }
+		static double fy(int i, int e) { return e == 1 ? MainForm.FrameY1[i] : MainForm.FrameY2[i]; }
 		static double fz(int i, int e) { return e == 1 ? MainForm.FrameZ1[i] : MainForm.FrameZ2[i]; }
 		static int[] fe(int i, int e) { return e == 1 ? MainForm.f_e1 : MainForm.f_e2; }
 

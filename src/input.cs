@@ -85,11 +85,11 @@ namespace wallstat1
                     MainForm.SectionHeight[MainForm.EleInc] = double.Parse(buffer[10]);
 
                     MainForm.frameElementType[MainForm.f_Inc] = int.Parse(buffer[0]);
-                    MainForm.FloorX1[MainForm.f_Inc] = double.Parse(buffer[1]);
-                    MainForm.FloorY1[MainForm.f_Inc] = double.Parse(buffer[2]);
+                    MainForm.FrameX1[MainForm.f_Inc] = double.Parse(buffer[1]);
+                    MainForm.FrameY1[MainForm.f_Inc] = double.Parse(buffer[2]);
                     MainForm.FrameZ1[MainForm.f_Inc] = double.Parse(buffer[3]);
-                    MainForm.FloorX2[MainForm.f_Inc] = double.Parse(buffer[4]);
-                    MainForm.FloorY2[MainForm.f_Inc] = double.Parse(buffer[5]);
+                    MainForm.FrameX2[MainForm.f_Inc] = double.Parse(buffer[4]);
+                    MainForm.FrameY2[MainForm.f_Inc] = double.Parse(buffer[5]);
                     MainForm.FrameZ2[MainForm.f_Inc] = double.Parse(buffer[6]);
                     MainForm.FrameWidth[MainForm.f_Inc] = double.Parse(buffer[9]);
                     MainForm.FrameHeight[MainForm.f_Inc] = double.Parse(buffer[10]);

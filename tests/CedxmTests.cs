@@ -45,7 +45,7 @@ namespace HouseEditor.Tests
 			Assert.Equal(1, MainForm.floor_number);
 			Assert.Equal(2.85, MainForm.w_floor[1]);
 			// Without snapping the off-grid column keeps its place.
-			Assert.Equal(1.83, MainForm.FloorX1[4]);
+			Assert.Equal(1.83, MainForm.FrameX1[4]);
 			// The column at 0,0 is drawn as a square around the origin of the plan.
 			Bitmap plan = (Bitmap)Harness.Field<PictureBox>(form, "pictureBox1").Image;
 			Assert.Equal(Color.Black.ToArgb(), plan.GetPixel(MainForm.PixelOriginX - 8, MainForm.PixelOriginY).ToArgb());
@@ -58,8 +58,8 @@ namespace HouseEditor.Tests
 			Import("house.xml", true).Dispose();
 
 			// Column 4 and the far end of beam 3 were at 1830,1815 and 2860 mm.
-			Assert.Equal(new[] { 1.82, 1.82, 2.85 }, new[] { MainForm.FloorX1[4], MainForm.FloorY1[4], MainForm.FrameZ2[4] });
-			Assert.Equal(new[] { 1.82, 1.82, 2.85 }, new[] { MainForm.FloorX2[7], MainForm.FloorY2[7], MainForm.FrameZ2[7] });
+			Assert.Equal(new[] { 1.82, 1.82, 2.85 }, new[] { MainForm.FrameX1[4], MainForm.FrameY1[4], MainForm.FrameZ2[4] });
+			Assert.Equal(new[] { 1.82, 1.82, 2.85 }, new[] { MainForm.FrameX2[7], MainForm.FrameY2[7], MainForm.FrameZ2[7] });
 			CEDXM again = new CEDXM();
 			Harness.Call(again, "CEDXM_Load", again, EventArgs.Empty);
 			Assert.True(Harness.Field<CheckBox[]>(again, "cb")[3].Checked);

@@ -38,7 +38,7 @@ namespace HouseEditor.Tests
 				Harness.Modal(() => Harness.Call(form, "menuItem33_Click", form, EventArgs.Empty), f => PickFile(f, dat));
 
 				Assert.Equal(8, MainForm.f_Inc);
-				Assert.Equal(new[] { 0, 0, 2.8, 3.64, 0, 2.8 }, new[] { MainForm.FloorX1[5], MainForm.FloorY1[5], MainForm.FrameZ1[5], MainForm.FloorX2[5], MainForm.FloorY2[5], MainForm.FrameZ2[5] });
+				Assert.Equal(new[] { 0, 0, 2.8, 3.64, 0, 2.8 }, new[] { MainForm.FrameX1[5], MainForm.FrameY1[5], MainForm.FrameZ1[5], MainForm.FrameX2[5], MainForm.FrameY2[5], MainForm.FrameZ2[5] });
 				Assert.Equal(0.24, MainForm.FrameHeight[5]);
 				Assert.Equal(6001, MainForm.f_ParmID[1]);
 				Assert.Equal(1, MainForm.w_Inc);

@@ -50,8 +50,8 @@ namespace HouseEditor.Tests
 			Down(form, 0.2, 0.3);
 
 			Assert.Equal(1, MainForm.f_Inc);
-			Assert.Equal(new[] { 0.91, 0.91, 0, 3.64, 0.91, 0 }, new[] { MainForm.FloorX1[1], MainForm.FloorY1[1], MainForm.FrameZ1[1],
-				MainForm.FloorX2[1], MainForm.FloorY2[1], MainForm.FrameZ2[1] });
+			Assert.Equal(new[] { 0.91, 0.91, 0, 3.64, 0.91, 0 }, new[] { MainForm.FrameX1[1], MainForm.FrameY1[1], MainForm.FrameZ1[1],
+				MainForm.FrameX2[1], MainForm.FrameY2[1], MainForm.FrameZ2[1] });
 			Assert.Equal(MainForm.last_s_h, MainForm.FrameHeight[1]);
 			Assert.False(MainForm.mouse_selected);
 			form.Dispose();
@@ -151,7 +151,7 @@ namespace HouseEditor.Tests
 		public void APlanClickSelectsAVerticalSpringByItsOwnEnds()
 		{
 			MainForm form = Start("radio12", false);
-			MainForm.FloorX1[1] = MainForm.FloorY1[1] = 5;
+			MainForm.FrameX1[1] = MainForm.FrameY1[1] = 5;
 			MainForm.a_Inc = 1;
 			MainForm.a_exist[1] = true;
 			MainForm.AuxX1[1] = MainForm.AuxX2[1] = MainForm.AuxY1[1] = MainForm.AuxY2[1] = 0.91;

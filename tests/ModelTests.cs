@@ -32,8 +32,8 @@ namespace HouseEditor.Tests
 			int i = ++MainForm.f_Inc;
 			MainForm.f_exist[i] = true;
 			MainForm.frameElementType[i] = type;
-			MainForm.FloorX1[i] = x1; MainForm.FloorY1[i] = y1; MainForm.FrameZ1[i] = z1;
-			MainForm.FloorX2[i] = x2; MainForm.FloorY2[i] = y2; MainForm.FrameZ2[i] = z2;
+			MainForm.FrameX1[i] = x1; MainForm.FrameY1[i] = y1; MainForm.FrameZ1[i] = z1;
+			MainForm.FrameX2[i] = x2; MainForm.FrameY2[i] = y2; MainForm.FrameZ2[i] = z2;
 			MainForm.FrameWidth[i] = 0.105;
 			MainForm.FrameHeight[i] = 0.105;
 			MainForm.f_ParmID[i] = 101;
@@ -68,8 +68,8 @@ namespace HouseEditor.Tests
 				for (int k = 1; k <= 4; k++)
 				{
 					Assert.Equal(1, MainForm.MemberType[k]);
-					Assert.Equal(new[] { MainForm.FloorX1[k], MainForm.FloorY1[k], MainForm.FrameZ1[k] }, At(MainForm.StartNode[k]));
-					Assert.Equal(new[] { MainForm.FloorX2[k], MainForm.FloorY2[k], MainForm.FrameZ2[k] }, At(MainForm.EndNode[k]));
+					Assert.Equal(new[] { MainForm.FrameX1[k], MainForm.FrameY1[k], MainForm.FrameZ1[k] }, At(MainForm.StartNode[k]));
+					Assert.Equal(new[] { MainForm.FrameX2[k], MainForm.FrameY2[k], MainForm.FrameZ2[k] }, At(MainForm.EndNode[k]));
 				}
 				Assert.Equal(5, MainForm.MemberType[5]);
 				Assert.Equal(5, MainForm.MemberType[6]);
