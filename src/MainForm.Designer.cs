@@ -6,7 +6,7 @@ namespace wallstat1
 
 		/// <summary>
 		/// The main window: the menu bar, the drawing area pictureBox1 on the left and the input
-		/// controls on the right. Menu items that no job uses are created hidden.
+		/// controls on the right. Menu items that no handler uses are created hidden.
 		/// </summary>
 		private void InitializeComponent()
 		{
